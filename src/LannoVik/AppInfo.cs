@@ -9,7 +9,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Web;
 using System.Windows.Forms;
 using LitJson;
-using WeiDian.UI;
 
 namespace LannoVik
 {

@@ -191,8 +191,10 @@ namespace LannoVik
                     Form1 fm1 = new Form1();
                     fm1.StartPosition = FormStartPosition.CenterScreen;
                     fm1.zhanghao = this.zhanghao;
-                    Form1.Expiration = Convert.ToDouble(this.Expiration);
-                    Form1.Servertime = Convert.ToDouble(this.Servertime);
+                    if (!String.IsNullOrEmpty(this.Expiration))
+                        Form1.Expiration = Convert.ToDouble(this.Expiration);
+                    if (!String.IsNullOrEmpty(this.Servertime))
+                        Form1.Servertime = Convert.ToDouble(this.Servertime);
 
                     if (!String.IsNullOrEmpty(this.Expiration))
                     { 

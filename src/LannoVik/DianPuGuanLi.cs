@@ -1,7 +1,6 @@
 using LannoVik.common;
-using MoGuJie.Model;
-using MoGuJie.Model.MoGuJie;
-using MoGuJie.Model.xss;
+using LannoVik.Model;
+using LannoVik.Model.MoGuJie;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
-using com.calrilia.GarreLia.Model;
 using LannoVik.common;
-using MoGuJie.Model;
-using MoGuJie.Model.Shopee;
+using LannoVik.Model;
+using LannoVik.Model.Shopee;
 using Newtonsoft.Json;
 using System;
 using System.Data;

@@ -6,7 +6,6 @@ using System.Data.SQLite;
 using System.IO;
 using System.Data;
 using System.Threading;
-using MoGuJie.IdleFishHeper;
 
 namespace LannoVik.common
 {
@@ -174,10 +173,10 @@ namespace LannoVik.common
                 SQLiteConnection sqliteconn = new SQLiteConnection(connectionString);
                 try
                 {
+                    // The key is set before the first write: a file that is written unkeyed stays
+                    // plain, and every later connection, which calls SetPassword before Open, fails.
+                    sqliteconn.SetPassword(key_mima);
                     sqliteconn.Open();
-                    // On a newly created file, ChangePassword encrypts the database. Every later
-                    // connection to this file must call SetPassword before Open with the same key,
-                    // or it cannot read it.
                     sqliteconn.ChangePassword(key_mima);
                     StringBuilder builder = new StringBuilder();
                     // CREATE TABLE has no IF NOT EXISTS. Calling this on a file that already has
@@ -219,6 +218,7 @@ namespace LannoVik.common
                 SQLiteConnection sqliteconn = new SQLiteConnection(connectionString);
                 try
                 {
+                    sqliteconn.SetPassword(key_mima);
                     sqliteconn.Open();
                     // This encrypts the new shop file. The callers only reach this right after
                     // CreateFile, while the file is still unencrypted.
@@ -268,6 +268,7 @@ namespace LannoVik.common
                 SQLiteConnection sqliteconn = new SQLiteConnection(connectionString);
                 try
                 {
+                    sqliteconn.SetPassword(key_mima);
                     sqliteconn.Open();
                     sqliteconn.ChangePassword(key_mima);
                     StringBuilder builder = new StringBuilder();
@@ -362,6 +363,7 @@ namespace LannoVik.common
             SQLiteConnection sqliteconn = new SQLiteConnection(connectionString);
             try
             {
+                sqliteconn.SetPassword(key_mima);
                 sqliteconn.Open();
                 // This encrypts the new goods file. CUDData, QueryData, ExecuteSql and QueryTran
                 // all set the same key before opening it.
@@ -460,6 +462,7 @@ namespace LannoVik.common
             SQLiteConnection sqliteconn = new SQLiteConnection(connectionString);
             try
             {
+                sqliteconn.SetPassword(key_mima);
                 sqliteconn.Open();
                 sqliteconn.ChangePassword(key_mima);
                 StringBuilder builder = new StringBuilder();
@@ -771,7 +774,7 @@ namespace LannoVik.common
                 }
             }
         }
-        public static System.Data.DataTable QueryData(string sql,string database_Name)
+        public static System.Data.DataTable QueryData(string sql,string database_Name, params SQLiteParameter[] para)
         {
             System.Data.DataTable result = new System.Data.DataTable();
             SQLiteConnection sqliteconn = new SQLiteConnection("Data Source=" + database_Name);
@@ -782,6 +785,7 @@ namespace LannoVik.common
                 sqliteconn.SetPassword(key_mima);
                 sqliteconn.Open();
                 SQLiteCommand oSQLCmdSetUid = new SQLiteCommand(sql, sqliteconn);
+                oSQLCmdSetUid.Parameters.AddRange(para);
                 SQLiteDataAdapter sqliteDa = new SQLiteDataAdapter(oSQLCmdSetUid);
                 sqliteDa.Fill(result);
                 sqliteconn.Close();

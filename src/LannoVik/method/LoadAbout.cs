@@ -1,5 +1,5 @@
-using MoGuJie.Model;
-using MoGuJie.Model.Shopee;
+using LannoVik.Model;
+using LannoVik.Model.Shopee;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Starts the program with the stand-ins it needs: the vendor licence server (always refuses) and the Shopee API.
+# Its files (settings aside) go to ./data; under Xvfb when there is no display.
+set -eo pipefail
+cd "$(dirname "$0")"
+root=$(pwd)
+dotnet build stubs/VendorServer -c Release -v q -nologo
+dotnet build stubs/ShopeeApi -c Release -v q -nologo
+dotnet build src -c Release -v q -nologo
+mono stubs/VendorServer/bin/Release/net48/VendorServer.exe http://127.0.0.1:18080/ & vendor=$!
+mono stubs/ShopeeApi/bin/Release/net48/ShopeeApi.exe http://127.0.0.1:18081/ & shopee=$!
+trap 'kill $vendor $shopee 2>/dev/null' EXIT
+mkdir -p data && cd data
+export MONO_IOMAP=all
+if [ -n "$DISPLAY" ]; then x=(); else x=(xvfb-run -a -s "-screen 0 1280x800x24"); fi
+"${x[@]}" mono "$root/src/bin/Release/net48/LannoVik.exe"

@@ -1,0 +1,195 @@
+namespace LannoVik
+{
+    partial class Form1
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
+            this.dgv_goods = new System.Windows.Forms.DataGridView();
+            this.col_check = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.col_id = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.col_title = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.col_price = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.col_kucun = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.col_state = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.col_result = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.col_url = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.panel_bottom = new System.Windows.Forms.Panel();
+            this.lbl_zhanghao = new System.Windows.Forms.Label();
+            this.lbl_youxiaoqi = new System.Windows.Forms.Label();
+            this.lbl_count = new System.Windows.Forms.Label();
+            ((System.ComponentModel.ISupportInitialize)(this.dgv_goods)).BeginInit();
+            this.panel_bottom.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // dgv_goods
+            // 
+            this.dgv_goods.AllowUserToAddRows = false;
+            this.dgv_goods.AutoGenerateColumns = false;
+            this.dgv_goods.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgv_goods.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.col_check,
+            this.col_id,
+            this.col_title,
+            this.col_price,
+            this.col_kucun,
+            this.col_state,
+            this.col_result,
+            this.col_url});
+            this.dgv_goods.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgv_goods.Location = new System.Drawing.Point(0, 0);
+            this.dgv_goods.Name = "dgv_goods";
+            this.dgv_goods.RowHeadersVisible = false;
+            this.dgv_goods.Size = new System.Drawing.Size(984, 531);
+            this.dgv_goods.TabIndex = 0;
+            // 
+            // col_check
+            // 
+            this.col_check.HeaderText = "选择";
+            this.col_check.Name = "col_check";
+            this.col_check.Width = 40;
+            // 
+            // col_id
+            // 
+            this.col_id.DataPropertyName = "id";
+            this.col_id.HeaderText = "编号";
+            this.col_id.Name = "col_id";
+            this.col_id.ReadOnly = true;
+            this.col_id.Width = 50;
+            // 
+            // col_title
+            // 
+            this.col_title.DataPropertyName = "goods_titile";
+            this.col_title.HeaderText = "商品标题";
+            this.col_title.Name = "col_title";
+            this.col_title.ReadOnly = true;
+            this.col_title.Width = 300;
+            // 
+            // col_price
+            // 
+            this.col_price.DataPropertyName = "goods_price";
+            this.col_price.HeaderText = "价格";
+            this.col_price.Name = "col_price";
+            this.col_price.ReadOnly = true;
+            this.col_price.Width = 80;
+            // 
+            // col_kucun
+            // 
+            this.col_kucun.DataPropertyName = "total_kucun";
+            this.col_kucun.HeaderText = "库存";
+            this.col_kucun.Name = "col_kucun";
+            this.col_kucun.ReadOnly = true;
+            this.col_kucun.Width = 60;
+            // 
+            // col_state
+            // 
+            this.col_state.DataPropertyName = "issue_state";
+            this.col_state.HeaderText = "发布状态";
+            this.col_state.Name = "col_state";
+            this.col_state.ReadOnly = true;
+            this.col_state.Width = 70;
+            // 
+            // col_result
+            // 
+            this.col_result.DataPropertyName = "issue_result";
+            this.col_result.HeaderText = "发布结果";
+            this.col_result.Name = "col_result";
+            this.col_result.ReadOnly = true;
+            this.col_result.Width = 150;
+            // 
+            // col_url
+            // 
+            this.col_url.DataPropertyName = "old_goods_url";
+            this.col_url.HeaderText = "来源网址";
+            this.col_url.Name = "col_url";
+            this.col_url.ReadOnly = true;
+            this.col_url.Width = 220;
+            // 
+            // panel_bottom
+            // 
+            this.panel_bottom.Controls.Add(this.lbl_count);
+            this.panel_bottom.Controls.Add(this.lbl_youxiaoqi);
+            this.panel_bottom.Controls.Add(this.lbl_zhanghao);
+            this.panel_bottom.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel_bottom.Location = new System.Drawing.Point(0, 531);
+            this.panel_bottom.Name = "panel_bottom";
+            this.panel_bottom.Size = new System.Drawing.Size(984, 30);
+            this.panel_bottom.TabIndex = 1;
+            // 
+            // lbl_zhanghao
+            // 
+            this.lbl_zhanghao.AutoSize = true;
+            this.lbl_zhanghao.Location = new System.Drawing.Point(12, 9);
+            this.lbl_zhanghao.Name = "lbl_zhanghao";
+            this.lbl_zhanghao.Size = new System.Drawing.Size(41, 12);
+            this.lbl_zhanghao.TabIndex = 0;
+            this.lbl_zhanghao.Text = "账号：";
+            // 
+            // lbl_youxiaoqi
+            // 
+            this.lbl_youxiaoqi.AutoSize = true;
+            this.lbl_youxiaoqi.Location = new System.Drawing.Point(240, 9);
+            this.lbl_youxiaoqi.Name = "lbl_youxiaoqi";
+            this.lbl_youxiaoqi.Size = new System.Drawing.Size(53, 12);
+            this.lbl_youxiaoqi.TabIndex = 1;
+            this.lbl_youxiaoqi.Text = "有效期：";
+            // 
+            // lbl_count
+            // 
+            this.lbl_count.AutoSize = true;
+            this.lbl_count.Location = new System.Drawing.Point(500, 9);
+            this.lbl_count.Name = "lbl_count";
+            this.lbl_count.Size = new System.Drawing.Size(53, 12);
+            this.lbl_count.TabIndex = 2;
+            this.lbl_count.Text = "商品数：";
+            // 
+            // Form1
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(984, 561);
+            this.Controls.Add(this.dgv_goods);
+            this.Controls.Add(this.panel_bottom);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Name = "Form1";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "商品助手";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
+            this.Load += new System.EventHandler(this.Form1_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dgv_goods)).EndInit();
+            this.panel_bottom.ResumeLayout(false);
+            this.panel_bottom.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        public System.Windows.Forms.DataGridView dgv_goods;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn col_check;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_id;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_title;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_price;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_kucun;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_state;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_result;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_url;
+        private System.Windows.Forms.Panel panel_bottom;
+        private System.Windows.Forms.Label lbl_zhanghao;
+        private System.Windows.Forms.Label lbl_youxiaoqi;
+        private System.Windows.Forms.Label lbl_count;
+    }
+}
