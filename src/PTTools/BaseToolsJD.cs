@@ -1,6 +1,5 @@
 using LannoVik.common;
 using Newtonsoft.Json.Linq;
-using PTTools.AnalysisIpify.Request;
 using PTTools.Model;
 using System;
 using System.Collections.Generic;

@@ -257,24 +257,97 @@ namespace LannoVik.common
         /// <summary>
         /// 按字符串分隔
         /// </summary>
-        public static string[] splitSpecial(string str, string splitStr, bool removeEmpty)
+        public static string[] splitSpecial(string str, string splitStr, bool removeEndEmptyEntries = false)
         {
             if (str == null) return new string[0];
-            return str.Split(new[] { splitStr }, removeEmpty ? StringSplitOptions.RemoveEmptyEntries : StringSplitOptions.None);
+            return str.Split(new[] { splitStr }, removeEndEmptyEntries ? StringSplitOptions.RemoveEmptyEntries : StringSplitOptions.None);
         }
 
         /// <summary>
-        /// 取两个字符串中间的内容，找不到返回空
+        /// 取两个字符串中间的内容，前后加上 addBefore/addAfter；找不到返回空
         /// </summary>
-        public static string GetZhongjianStr(string str, string leftstr, string rightstr)
+        /// <param name="index">取第几个（从1开始）</param>
+        /// <param name="mode">保留</param>
+        public static string GetZhongjianStr(string str, string leftstr, string rightstr, string addBefore = "", string addAfter = "", int index = 1, int mode = 1)
         {
-            if (string.IsNullOrEmpty(str)) return "";
-            int i = str.IndexOf(leftstr, StringComparison.Ordinal);
-            if (i < 0) return "";
-            i += leftstr.Length;
-            int j = str.IndexOf(rightstr, i, StringComparison.Ordinal);
-            if (j < 0) return "";
-            return str.Substring(i, j - i);
+            List<string> list = PTTools.BaseTools.str_FindStr(str, leftstr, rightstr, index <= 1 ? 1 : 0);
+            if (list.Count < index || list.Count == 0) return "";
+            return addBefore + list[Math.Max(index, 1) - 1] + addAfter;
+        }
+
+        /// <summary>
+        /// 查找 startStr 与 strEnd 之间的内容（同 BaseTools.str_FindStr）
+        /// </summary>
+        public static List<string> str_FindStr(string source, string startStr, string strEnd, int mode = 0, bool iscontainStart = false, bool iscontainEnd = false, bool ispositive = false, string addBefore = "", string addAfter = "", string removeStr = "", string replaceWith = "")
+        {
+            return PTTools.BaseTools.str_FindStr(source, startStr, strEnd, mode, iscontainStart, iscontainEnd, ispositive, addBefore, addAfter, removeStr, replaceWith);
+        }
+
+        /// <summary>
+        /// 去掉HTML标签
+        /// </summary>
+        public static string RemoveHTMLTag(string html)
+        {
+            return PTTools.BaseTools.RemoveHTMLTag(html);
+        }
+
+        /// <summary>
+        /// 取服务器令牌（采集接口用）
+        /// </summary>
+        public static string GetTokenAndCookie(string type = "")
+        {
+            return MoGuJieHelper.GetTokenAndCookie();
+        }
+
+        /// <summary>
+        /// 小店图片上传（网络图片）：返回接口的JSON
+        /// </summary>
+        public static string UpLoadPic_MoGujIe(string url, string name, int type)
+        {
+            return UpLoad_XiaoDian("url=" + System.Web.HttpUtility.UrlEncode(url) + "&name=" + System.Web.HttpUtility.UrlEncode(name) + "&type=" + type);
+        }
+
+        /// <summary>
+        /// 小店图片上传（webp 已换成 jpg 的网络图片）
+        /// </summary>
+        public static string UpLoadPicture_Webp(string url, string name, int type)
+        {
+            return UpLoadPic_MoGujIe(url, name, type);
+        }
+
+        /// <summary>
+        /// 小店图片上传（裁剪后上传）
+        /// </summary>
+        public static string UpLoadPicture_Uri_Caijian_MoGuJie(string url, string name, int type)
+        {
+            return UpLoadPic_MoGujIe(url, name, type);
+        }
+
+        /// <summary>
+        /// 小店图片上传（本地图片，base64）
+        /// </summary>
+        public static string UpLoadPicture_MoGuJie(string localPath, int type)
+        {
+            string base64 = GetBase64FromImage(System.Drawing.Image.FromFile(localPath));
+            return UpLoad_XiaoDian("thumb=" + System.Web.HttpUtility.UrlEncode("data:image/jpg;base64," + base64) + "&type=" + type);
+        }
+
+        private static string UpLoad_XiaoDian(string param)
+        {
+            try { return HttpHelper.HttpPost("https://api.vdian.com/media/upload?access_token=" + GetValue("access_token"), param, "utf-8"); }
+            catch (Exception ex) { return "{\"success\":false,\"msg\":\"" + ex.Message.Replace("\"", "'") + "\"}"; }
+        }
+
+        /// <summary>
+        /// 图片转base64（不带前缀）
+        /// </summary>
+        public static string GetBase64FromImage(System.Drawing.Image img)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                img.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                return Convert.ToBase64String(ms.ToArray());
+            }
         }
     }
 }

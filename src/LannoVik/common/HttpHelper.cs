@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace LannoVik.common
 {
@@ -10,6 +12,8 @@ namespace LannoVik.common
     /// </summary>
     public static class HttpHelper
     {
+        private const string UserAgent = "Mozilla/5.0 (Windows NT 10.0; Win64; x64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/70.0 Safari/537.36";
+
         static HttpHelper()
         {
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12;
@@ -17,31 +21,44 @@ namespace LannoVik.common
         }
 
         /// <summary>
-        /// GET请求，query为查询字符串（可为空）
+        /// GET请求，query为查询字符串（可为空）；encoding 为空时按响应或页面声明的字符集解码
         /// </summary>
-        public static string HttpGet(string url, string query)
+        public static string HttpGet(string url, string query = "", string encoding = "", string cookie = "", string referer = "")
         {
             string full = string.IsNullOrEmpty(query) ? url : url + (url.Contains("?") ? "&" : "?") + query;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(full);
-            request.Method = "GET";
-            request.UserAgent = "Mozilla/5.0 (Windows NT 10.0; Win64; x64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/70.0 Safari/537.36";
-            return ReadResponse(request, Encoding.UTF8);
+            return Request(full, "GET", null, encoding, null, cookie, referer, null, null);
         }
 
         /// <summary>
-        /// POST表单，encoding 为 "utf-8" 或 "gbk"
+        /// POST表单，encoding 为 "utf-8" 或 "gbk"；可带 Cookie、Referer、Host 及其他请求头
         /// </summary>
-        public static string HttpPost(string url, string postData, string encoding)
+        public static string HttpPost(string url, string postData, string encoding, string cookie = "", string referer = "", string host = "", Dictionary<string, string> headers = null)
         {
-            Encoding enc = Encoding.GetEncoding(encoding);
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-            request.Method = "POST";
-            request.ContentType = "application/x-www-form-urlencoded";
-            byte[] data = enc.GetBytes(postData ?? "");
-            request.ContentLength = data.Length;
-            using (Stream s = request.GetRequestStream())
-                s.Write(data, 0, data.Length);
-            return ReadResponse(request, enc);
+            return Request(url, "POST", postData, encoding, "application/x-www-form-urlencoded", cookie, referer, host, headers);
+        }
+
+        /// <summary>
+        /// 指定请求方式提交表单（带 Cookie）
+        /// </summary>
+        public static string HttpPost22(string url, string method, string postData, string contentType, string cookie, string referer)
+        {
+            return Request(url, method.ToUpper(), postData, "utf-8", string.IsNullOrEmpty(contentType) ? "application/x-www-form-urlencoded; charset=UTF-8" : contentType, cookie, referer, null, null);
+        }
+
+        /// <summary>
+        /// 下载页面（失败返回空字符串）
+        /// </summary>
+        public static string GetWebClient(string url, string encoding)
+        {
+            try
+            {
+                using (WebClient client = new WebClient())
+                {
+                    client.Headers[HttpRequestHeader.UserAgent] = UserAgent;
+                    return Encoding.GetEncoding(encoding).GetString(client.DownloadData(url));
+                }
+            }
+            catch (Exception) { return ""; }
         }
 
         /// <summary>
@@ -65,38 +82,61 @@ namespace LannoVik.common
         }
 
         /// <summary>
-        /// shopee 接口请求：body 为JSON，authorization 为签名，cookie/referer 为空时不发送
+        /// shopee 接口请求：body 为JSON，authorization 为签名
         /// </summary>
-        public static string HttpPostshopp(string url, string method, string body, string cookie, string authorization, string referer)
+        public static string HttpPostshopp(string url, string method, string body, string contentType, string authorization, string referer)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ShopeeUrl(url));
-            request.Method = method.ToUpper();
-            request.ContentType = "application/json";
-            request.Headers["Authorization"] = authorization;
+            Dictionary<string, string> headers = new Dictionary<string, string> { { "Authorization", authorization } };
+            return Request(ShopeeUrl(url), method.ToUpper(), body, "utf-8", string.IsNullOrEmpty(contentType) ? "application/json" : contentType, null, referer, null, headers);
+        }
+
+        private static string Request(string url, string method, string body, string encoding, string contentType, string cookie, string referer, string host, Dictionary<string, string> headers)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.Method = method;
+            request.UserAgent = UserAgent;
+            request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
             if (!string.IsNullOrEmpty(cookie)) request.Headers["Cookie"] = cookie;
             if (!string.IsNullOrEmpty(referer)) request.Referer = referer;
-            byte[] data = Encoding.UTF8.GetBytes(body ?? "");
-            request.ContentLength = data.Length;
-            using (Stream s = request.GetRequestStream())
-                s.Write(data, 0, data.Length);
-            return ReadResponse(request, Encoding.UTF8);
+            if (!string.IsNullOrEmpty(host)) request.Host = host;
+            if (headers != null)
+                foreach (KeyValuePair<string, string> h in headers) request.Headers[h.Key] = h.Value;
+            Encoding enc = string.IsNullOrEmpty(encoding) ? null : Encoding.GetEncoding(encoding);
+            if (body != null)
+            {
+                request.ContentType = contentType;
+                byte[] data = (enc ?? Encoding.UTF8).GetBytes(body);
+                request.ContentLength = data.Length;
+                using (Stream s = request.GetRequestStream())
+                    s.Write(data, 0, data.Length);
+            }
+            return ReadResponse(request, enc);
         }
 
         /// <summary>
-        /// 读取响应内容（错误响应也读取其内容；响应声明了字符集时按其字符集解码）
+        /// 读取响应内容（错误响应也读取其内容）：响应声明了字符集时按其字符集，
+        /// 否则按给定编码，未给定时按页面 meta 声明的字符集（默认 utf-8）
         /// </summary>
         private static string ReadResponse(HttpWebRequest request, Encoding enc)
         {
             HttpWebResponse response;
             try { response = (HttpWebResponse)request.GetResponse(); }
             catch (WebException ex) when (ex.Response != null) { response = (HttpWebResponse)ex.Response; }
-            if (response.ContentType != null && response.ContentType.ToLower().Contains("charset="))
-            {
-                try { enc = Encoding.GetEncoding(response.CharacterSet); } catch (ArgumentException) { }
-            }
+            byte[] bytes;
             using (response)
-            using (StreamReader reader = new StreamReader(response.GetResponseStream(), enc))
-                return reader.ReadToEnd();
+            using (MemoryStream ms = new MemoryStream())
+            {
+                response.GetResponseStream().CopyTo(ms);
+                bytes = ms.ToArray();
+            }
+            Match m = Regex.Match(response.ContentType ?? "", @"charset\s*=\s*[""']?([\w.:-]+)", RegexOptions.IgnoreCase);
+            if (!m.Success && enc == null)
+                m = Regex.Match(Encoding.ASCII.GetString(bytes, 0, Math.Min(bytes.Length, 4096)), @"charset\s*=\s*[""']?([\w.:-]+)", RegexOptions.IgnoreCase);
+            if (m.Success)
+            {
+                try { enc = Encoding.GetEncoding(m.Groups[1].Value); } catch (ArgumentException) { }
+            }
+            return (enc ?? Encoding.UTF8).GetString(bytes);
         }
     }
 }

@@ -1,8 +1,8 @@
 using System;
 using LitJson;
-using MoGuJie.Model;
+using LannoVik.Model;
 using LannoVik.common;
-using MoGuJie.Model.MoGuJie;
+using LannoVik.Model.MoGuJie;
 using System.Web.Security;
 using System.IO;
 using System.Net;
