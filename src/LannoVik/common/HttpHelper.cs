@@ -123,13 +123,15 @@ namespace LannoVik.common
             try { response = (HttpWebResponse)request.GetResponse(); }
             catch (WebException ex) when (ex.Response != null) { response = (HttpWebResponse)ex.Response; }
             byte[] bytes;
+            string contentType;
             using (response)
             using (MemoryStream ms = new MemoryStream())
             {
+                contentType = response.ContentType;
                 response.GetResponseStream().CopyTo(ms);
                 bytes = ms.ToArray();
             }
-            Match m = Regex.Match(response.ContentType ?? "", @"charset\s*=\s*[""']?([\w.:-]+)", RegexOptions.IgnoreCase);
+            Match m = Regex.Match(contentType ?? "", @"charset\s*=\s*[""']?([\w.:-]+)", RegexOptions.IgnoreCase);
             if (!m.Success && enc == null)
                 m = Regex.Match(Encoding.ASCII.GetString(bytes, 0, Math.Min(bytes.Length, 4096)), @"charset\s*=\s*[""']?([\w.:-]+)", RegexOptions.IgnoreCase);
             if (m.Success)
