@@ -137,7 +137,7 @@ namespace LannoVik.Tests
             }
             File.Delete(exe);
             var http = new HttpListener();
-            http.Prefixes.Add("http://127.0.0.1:18182/");
+            http.Prefixes.Add("http://127.0.0.1:" + (TestEnv.PortBase + 2) + "/");
             http.Start();
             new Thread(() =>
             {
@@ -155,7 +155,7 @@ namespace LannoVik.Tests
                 "LoadAssembly(\"" + Path.Combine(bin, "LannoVik.exe") + "\");\n" +
                 "LannoVik.Program.LoadParams();\n" +
                 "var fm = new LannoVik.Down_Fm();\n" +
-                "fm.Url = \"http://127.0.0.1:18182/update.zip\"; fm.SavePath = \"" + work + "\"; fm.FileName = \"update.zip\"; fm.Rj_id = \"7\";\n" +
+                "fm.Url = \"http://127.0.0.1:" + (TestEnv.PortBase + 2) + "/update.zip\"; fm.SavePath = \"" + work + "\"; fm.FileName = \"update.zip\"; fm.Rj_id = \"7\";\n" +
                 "System.Windows.Forms.Application.Run(fm);\n");
             var psi = new ProcessStartInfo("csharp", script) { UseShellExecute = false, WorkingDirectory = work };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";

@@ -18,8 +18,10 @@ namespace LannoVik.Tests
     /// </summary>
     public static class TestEnv
     {
-        public const string VendorPrefix = "http://127.0.0.1:18180/";
-        public const string ShopeePrefix = "http://127.0.0.1:18181/";
+        /// <summary>Ports from LANNOVIK_TEST_PORT_BASE (default 18180): vendor +0, Shopee +1, pages made for the tests +2 and up.</summary>
+        public static readonly int PortBase = int.TryParse(Environment.GetEnvironmentVariable("LANNOVIK_TEST_PORT_BASE"), out int b) ? b : 18180;
+        public static readonly string VendorPrefix = "http://127.0.0.1:" + PortBase + "/";
+        public static readonly string ShopeePrefix = "http://127.0.0.1:" + (PortBase + 1) + "/";
         public static VendorServer.RefusingServer Vendor;
         public static ShopeeApi.ShopeeServer Shopee;
         public static string Dir;

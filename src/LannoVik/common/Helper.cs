@@ -14,7 +14,7 @@ namespace LannoVik.common
     /// <summary>
     /// 通用帮助类（设置读写、时间、机器信息、进程、字符串截取）
     /// </summary>
-    public class Helper
+    public partial class Helper
     {
         /// <summary>分隔符：行与行之间</summary>
         public static string split_str1 = "*M*-*FG2*";
