@@ -27,11 +27,17 @@ namespace LannoVik
             this.col_state = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_result = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_url = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.panel_top = new System.Windows.Forms.Panel();
+            this.flp_buttons = new System.Windows.Forms.FlowLayoutPanel();
+            this.btn_DianPu = new System.Windows.Forms.Button();
             this.panel_bottom = new System.Windows.Forms.Panel();
+            this.lbl_dianpu = new System.Windows.Forms.Label();
             this.lbl_zhanghao = new System.Windows.Forms.Label();
             this.lbl_youxiaoqi = new System.Windows.Forms.Label();
             this.lbl_count = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.dgv_goods)).BeginInit();
+            this.panel_top.SuspendLayout();
+            this.flp_buttons.SuspendLayout();
             this.panel_bottom.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -118,8 +124,36 @@ namespace LannoVik
             this.col_url.ReadOnly = true;
             this.col_url.Width = 220;
             // 
+            // panel_top
+            // 
+            this.panel_top.Controls.Add(this.flp_buttons);
+            this.panel_top.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel_top.Location = new System.Drawing.Point(0, 0);
+            this.panel_top.Name = "panel_top";
+            this.panel_top.Size = new System.Drawing.Size(984, 70);
+            this.panel_top.TabIndex = 2;
+            // 
+            // flp_buttons
+            // 
+            this.flp_buttons.Controls.Add(this.btn_DianPu);
+            this.flp_buttons.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.flp_buttons.Location = new System.Drawing.Point(0, 0);
+            this.flp_buttons.Name = "flp_buttons";
+            this.flp_buttons.Size = new System.Drawing.Size(984, 70);
+            this.flp_buttons.TabIndex = 0;
+            // 
+            // btn_DianPu
+            // 
+            this.btn_DianPu.Name = "btn_DianPu";
+            this.btn_DianPu.Size = new System.Drawing.Size(85, 28);
+            this.btn_DianPu.TabIndex = 0;
+            this.btn_DianPu.Text = "店铺管理";
+            this.btn_DianPu.UseVisualStyleBackColor = true;
+            this.btn_DianPu.Click += new System.EventHandler(this.btn_DianPu_Click);
+            // 
             // panel_bottom
             // 
+            this.panel_bottom.Controls.Add(this.lbl_dianpu);
             this.panel_bottom.Controls.Add(this.lbl_count);
             this.panel_bottom.Controls.Add(this.lbl_youxiaoqi);
             this.panel_bottom.Controls.Add(this.lbl_zhanghao);
@@ -156,12 +190,22 @@ namespace LannoVik
             this.lbl_count.TabIndex = 2;
             this.lbl_count.Text = "商品数：";
             // 
+            // lbl_dianpu
+            // 
+            this.lbl_dianpu.AutoSize = true;
+            this.lbl_dianpu.Location = new System.Drawing.Point(640, 9);
+            this.lbl_dianpu.Name = "lbl_dianpu";
+            this.lbl_dianpu.Size = new System.Drawing.Size(65, 12);
+            this.lbl_dianpu.TabIndex = 3;
+            this.lbl_dianpu.Text = "当前店铺：";
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(984, 561);
             this.Controls.Add(this.dgv_goods);
+            this.Controls.Add(this.panel_top);
             this.Controls.Add(this.panel_bottom);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Form1";
@@ -170,6 +214,8 @@ namespace LannoVik
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.Load += new System.EventHandler(this.Form1_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgv_goods)).EndInit();
+            this.flp_buttons.ResumeLayout(false);
+            this.panel_top.ResumeLayout(false);
             this.panel_bottom.ResumeLayout(false);
             this.panel_bottom.PerformLayout();
             this.ResumeLayout(false);
@@ -187,7 +233,11 @@ namespace LannoVik
         private System.Windows.Forms.DataGridViewTextBoxColumn col_state;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_result;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_url;
+        private System.Windows.Forms.Panel panel_top;
+        private System.Windows.Forms.FlowLayoutPanel flp_buttons;
+        public System.Windows.Forms.Button btn_DianPu;
         private System.Windows.Forms.Panel panel_bottom;
+        public System.Windows.Forms.Label lbl_dianpu;
         private System.Windows.Forms.Label lbl_zhanghao;
         private System.Windows.Forms.Label lbl_youxiaoqi;
         private System.Windows.Forms.Label lbl_count;

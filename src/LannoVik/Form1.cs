@@ -65,6 +65,7 @@ namespace LannoVik
                 this.Icon = Properties.Resources.bitbug_favicon_tjb;
             lbl_zhanghao.Text = "账号：" + zhanghao;
             lbl_youxiaoqi.Text = "有效期：" + youxiaoqi;
+            Change_Dp(Helper.GetValue("Dp_Name"));
             Bind_Goods();
             // 服务已过期：打开续费窗口
             if (Servertime > Expiration)
@@ -84,6 +85,22 @@ namespace LannoVik
             DataTable dt = SQLiteHelper.QueryData("select * from goods order by id", Helper.GetValue("dataBaseName"));
             dgv_goods.DataSource = dt;
             lbl_count.Text = "商品数：" + (dt == null ? 0 : dt.Rows.Count);
+        }
+
+        /// <summary>
+        /// 显示当前店铺
+        /// </summary>
+        public void Change_Dp(string dp_name)
+        {
+            lbl_dianpu.Text = "当前店铺：" + dp_name;
+        }
+
+        private void btn_DianPu_Click(object sender, EventArgs e)
+        {
+            DianPuGuanLi fm = new DianPuGuanLi();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.ch_lbl = new DianPuGuanLi.ChangeLbl(Change_Dp);
+            fm.Show();
         }
 
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)

@@ -57,6 +57,7 @@ namespace LannoVik.Tests
             fm.Usertoken = "u-1";
             fm.Show();
             int before = TestEnv.Vendor.Requests.Count;
+            int mains = Application.OpenForms.OfType<Form1>().Count();
             var texts = TestEnv.CloseDialogs(() => TestEnv.Find<Button>(fm, "btn_Bing").PerformClick());
             Assert.Contains(texts, t => t.Contains("授权服务器拒绝"));
             string req = TestEnv.Vendor.Requests.Skip(before).Single();
@@ -64,7 +65,7 @@ namespace LannoVik.Tests
             Assert.Contains("gxtype=0&bdtype=0&bddata=" + Helper.Get_CPUID() + Helper.GetHardDiskID(), req);
             Assert.Contains("usertoken=u-1&appid=10001&submit=1", req);
             Assert.True(fm.Visible);
-            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is Form1);
+            Assert.Equal(mains, Application.OpenForms.OfType<Form1>().Count());
             fm.Dispose();
         }
 

@@ -51,7 +51,9 @@ namespace LannoVik.Tests
         /// <summary>
         /// Runs an action that may open message boxes or modal dialogs; each one is closed and its text recorded.
         /// </summary>
-        public static List<string> CloseDialogs(Action action, Func<Form, bool> handle = null)
+        /// <param name="handle">returns true for a dialog it handles itself (left open)</param>
+        /// <param name="answer">the button a message box is answered with</param>
+        public static List<string> CloseDialogs(Action action, Func<Form, bool> handle = null, DialogResult answer = DialogResult.Cancel)
         {
             var texts = new List<string>();
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -63,7 +65,8 @@ namespace LannoVik.Tests
                     if (before.Contains(f) || !f.Modal) continue;
                     if (handle != null && handle(f)) continue;
                     texts.Add(DialogText(f));
-                    f.Close();
+                    if (answer == DialogResult.Cancel) f.Close();
+                    else f.DialogResult = answer;
                 }
             };
             timer.Start();
