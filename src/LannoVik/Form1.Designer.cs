@@ -30,6 +30,8 @@ namespace LannoVik
             this.panel_top = new System.Windows.Forms.Panel();
             this.flp_buttons = new System.Windows.Forms.FlowLayoutPanel();
             this.btn_DianPu = new System.Windows.Forms.Button();
+            this.btn_Jiebang = new System.Windows.Forms.Button();
+            this.btn_Sms = new System.Windows.Forms.Button();
             this.panel_bottom = new System.Windows.Forms.Panel();
             this.lbl_dianpu = new System.Windows.Forms.Label();
             this.lbl_zhanghao = new System.Windows.Forms.Label();
@@ -136,6 +138,8 @@ namespace LannoVik
             // flp_buttons
             // 
             this.flp_buttons.Controls.Add(this.btn_DianPu);
+            this.flp_buttons.Controls.Add(this.btn_Jiebang);
+            this.flp_buttons.Controls.Add(this.btn_Sms);
             this.flp_buttons.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flp_buttons.Location = new System.Drawing.Point(0, 0);
             this.flp_buttons.Name = "flp_buttons";
@@ -150,6 +154,24 @@ namespace LannoVik
             this.btn_DianPu.Text = "店铺管理";
             this.btn_DianPu.UseVisualStyleBackColor = true;
             this.btn_DianPu.Click += new System.EventHandler(this.btn_DianPu_Click);
+            // 
+            // btn_Jiebang
+            // 
+            this.btn_Jiebang.Name = "btn_Jiebang";
+            this.btn_Jiebang.Size = new System.Drawing.Size(85, 28);
+            this.btn_Jiebang.TabIndex = 20;
+            this.btn_Jiebang.Text = "解绑记录";
+            this.btn_Jiebang.UseVisualStyleBackColor = true;
+            this.btn_Jiebang.Click += new System.EventHandler(this.btn_Jiebang_Click);
+            // 
+            // btn_Sms
+            // 
+            this.btn_Sms.Name = "btn_Sms";
+            this.btn_Sms.Size = new System.Drawing.Size(85, 28);
+            this.btn_Sms.TabIndex = 21;
+            this.btn_Sms.Text = "手机验证";
+            this.btn_Sms.UseVisualStyleBackColor = true;
+            this.btn_Sms.Click += new System.EventHandler(this.btn_Sms_Click);
             // 
             // panel_bottom
             // 
@@ -236,6 +258,8 @@ namespace LannoVik
         private System.Windows.Forms.Panel panel_top;
         private System.Windows.Forms.FlowLayoutPanel flp_buttons;
         public System.Windows.Forms.Button btn_DianPu;
+        public System.Windows.Forms.Button btn_Jiebang;
+        public System.Windows.Forms.Button btn_Sms;
         private System.Windows.Forms.Panel panel_bottom;
         public System.Windows.Forms.Label lbl_dianpu;
         private System.Windows.Forms.Label lbl_zhanghao;

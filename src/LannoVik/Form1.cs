@@ -103,6 +103,20 @@ namespace LannoVik
             fm.Show();
         }
 
+        private void btn_Jiebang_Click(object sender, EventArgs e)
+        {
+            Mogujie.Fm_Jiebang fm = new Mogujie.Fm_Jiebang();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.Show();
+        }
+
+        private void btn_Sms_Click(object sender, EventArgs e)
+        {
+            Mogujie.Sms_fm fm = new Mogujie.Sms_fm();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.Show();
+        }
+
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
             Application.Exit();
