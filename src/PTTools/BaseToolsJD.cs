@@ -754,7 +754,7 @@ namespace PTTools
                 tempXj = "--";
                 jiage = "--";
             }
-            if (listChima.Count > 0 && listYanse.Count > 0)
+            if (listChima?.Count > 0 && listYanse?.Count > 0)
             {
                 //先颜色后尺码
                 for (int i = 0; i < listYanse.Count; i++)
@@ -786,7 +786,7 @@ namespace PTTools
                     }
                 }
             }
-            else if (listChima.Count == 0 && listYanse.Count > 0)
+            else if ((listChima?.Count ?? 0) == 0 && listYanse?.Count > 0)
             {
                 for (int i = 0; i < listYanse.Count; i++)
                 {
@@ -795,7 +795,7 @@ namespace PTTools
                     {
                         //"--*M*-*FG3*黑色*M*-*FG3*F*M*-*FG3*ufi1x836v4nq3abcui*M*-*FG3*1*M*-*FG3*8*M*-*FG3*200*M*-*FG3*9387440030*M*-*FG3*1"
                         //"--*M*-*FG3*白B*M*-*FG3*F*M*-*FG3*ufi1x7upv4nq3abcui*M*-*FG3*1*M*-*FG3*8*M*-*FG3*200*M*-*FG3*9387440030*M*-*FG3*1"
-                        tempStr = "--" + TabStr2 + listYanse[i] + TabStr2 + "--" + TabStr2 + skuImglist[i] + TabStr2 + tempXj + TabStr2 + jiage + TabStr2 + "200" + TabStr2 + "--" + TabStr2 + "1";
+                        tempStr = "--" + TabStr2 + listYanse[i] + TabStr2 + "--" + TabStr2 + skuImglist[i > (skuImglist.Count - 1) ? 0 : i] + TabStr2 + tempXj + TabStr2 + jiage + TabStr2 + "200" + TabStr2 + "--" + TabStr2 + "1";
                     }
                     else 
                     {

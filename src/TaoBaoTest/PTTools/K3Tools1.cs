@@ -329,9 +329,9 @@ namespace TaoBaoTest.PTTools
             }
             else
             {
-                // With no h1, the method returns at once with only the flag "商品价格存在"="0". Callers
+                // With no h1, the method returns at once with only the flag "商品存在"="0". Callers
                 // must test for that flag, because every other key is absent.
-                dictionary.Add("商品价格存在", "0");
+                dictionary.Add("商品存在", "0");
                 return dictionary;
             }
             // The item number is the text inside the square brackets that open the r_title_tip
@@ -353,9 +353,9 @@ namespace TaoBaoTest.PTTools
             }
             else
             {
-                // A missing price adds "商品存在"="0" but parsing continues, so the other keys are
+                // A missing price adds "商品价格存在"="0" but parsing continues, so the other keys are
                 // still filled.
-                dictionary.Add("商品存在", "0");
+                dictionary.Add("商品价格存在", "0");
             }
             startStr = "class=\"box_input_img\"";
             strEnd = "</ul>";
@@ -535,8 +535,7 @@ namespace TaoBaoTest.PTTools
             }
             else
             {
-                // With no title element, the method returns with only "商品存在"="0". Note that this
-                // is the opposite key to the one mmggTools uses for its early return.
+                // With no title element, the method returns with only "商品存在"="0".
                 dictionary.Add("商品存在", "0");
                 return dictionary;
             }

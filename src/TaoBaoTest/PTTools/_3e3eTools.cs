@@ -1,4 +1,5 @@
 using PTTools;
+using Model = PTTools.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
