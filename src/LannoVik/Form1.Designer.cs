@@ -29,6 +29,11 @@ namespace LannoVik
             this.col_url = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.panel_top = new System.Windows.Forms.Panel();
             this.flp_buttons = new System.Windows.Forms.FlowLayoutPanel();
+            this.txt_url = new System.Windows.Forms.TextBox();
+            this.btn_caiji = new System.Windows.Forms.Button();
+            this.txt_caiji_info = new System.Windows.Forms.TextBox();
+            this.btn_UrlCaiji = new System.Windows.Forms.Button();
+            this.btn_ZdCaiji = new System.Windows.Forms.Button();
             this.btn_DianPu = new System.Windows.Forms.Button();
             this.btn_Jiebang = new System.Windows.Forms.Button();
             this.btn_Sms = new System.Windows.Forms.Button();
@@ -129,22 +134,74 @@ namespace LannoVik
             // panel_top
             // 
             this.panel_top.Controls.Add(this.flp_buttons);
+            this.panel_top.Controls.Add(this.txt_caiji_info);
+            this.panel_top.Controls.Add(this.btn_caiji);
+            this.panel_top.Controls.Add(this.txt_url);
             this.panel_top.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel_top.Location = new System.Drawing.Point(0, 0);
             this.panel_top.Name = "panel_top";
-            this.panel_top.Size = new System.Drawing.Size(984, 70);
+            this.panel_top.Size = new System.Drawing.Size(984, 150);
             this.panel_top.TabIndex = 2;
             // 
             // flp_buttons
             // 
+            this.flp_buttons.Controls.Add(this.btn_UrlCaiji);
+            this.flp_buttons.Controls.Add(this.btn_ZdCaiji);
             this.flp_buttons.Controls.Add(this.btn_DianPu);
             this.flp_buttons.Controls.Add(this.btn_Jiebang);
             this.flp_buttons.Controls.Add(this.btn_Sms);
-            this.flp_buttons.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.flp_buttons.Location = new System.Drawing.Point(0, 0);
+            this.flp_buttons.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.flp_buttons.Location = new System.Drawing.Point(0, 80);
             this.flp_buttons.Name = "flp_buttons";
             this.flp_buttons.Size = new System.Drawing.Size(984, 70);
             this.flp_buttons.TabIndex = 0;
+            // 
+            // txt_url
+            // 
+            this.txt_url.Location = new System.Drawing.Point(8, 6);
+            this.txt_url.Multiline = true;
+            this.txt_url.Name = "txt_url";
+            this.txt_url.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txt_url.Size = new System.Drawing.Size(520, 68);
+            this.txt_url.TabIndex = 0;
+            // 
+            // btn_caiji
+            // 
+            this.btn_caiji.Location = new System.Drawing.Point(536, 6);
+            this.btn_caiji.Name = "btn_caiji";
+            this.btn_caiji.Size = new System.Drawing.Size(75, 68);
+            this.btn_caiji.TabIndex = 1;
+            this.btn_caiji.Text = "采集";
+            this.btn_caiji.UseVisualStyleBackColor = true;
+            this.btn_caiji.Click += new System.EventHandler(this.btn_caiji_Click);
+            // 
+            // txt_caiji_info
+            // 
+            this.txt_caiji_info.Location = new System.Drawing.Point(619, 6);
+            this.txt_caiji_info.Multiline = true;
+            this.txt_caiji_info.Name = "txt_caiji_info";
+            this.txt_caiji_info.ReadOnly = true;
+            this.txt_caiji_info.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txt_caiji_info.Size = new System.Drawing.Size(357, 68);
+            this.txt_caiji_info.TabIndex = 2;
+            // 
+            // btn_UrlCaiji
+            // 
+            this.btn_UrlCaiji.Name = "btn_UrlCaiji";
+            this.btn_UrlCaiji.Size = new System.Drawing.Size(85, 28);
+            this.btn_UrlCaiji.TabIndex = 1;
+            this.btn_UrlCaiji.Text = "整页采集";
+            this.btn_UrlCaiji.UseVisualStyleBackColor = true;
+            this.btn_UrlCaiji.Click += new System.EventHandler(this.btn_UrlCaiji_Click);
+            // 
+            // btn_ZdCaiji
+            // 
+            this.btn_ZdCaiji.Name = "btn_ZdCaiji";
+            this.btn_ZdCaiji.Size = new System.Drawing.Size(85, 28);
+            this.btn_ZdCaiji.TabIndex = 2;
+            this.btn_ZdCaiji.Text = "整店采集";
+            this.btn_ZdCaiji.UseVisualStyleBackColor = true;
+            this.btn_ZdCaiji.Click += new System.EventHandler(this.btn_ZdCaiji_Click);
             // 
             // btn_DianPu
             // 
@@ -256,6 +313,11 @@ namespace LannoVik
         private System.Windows.Forms.DataGridViewTextBoxColumn col_result;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_url;
         private System.Windows.Forms.Panel panel_top;
+        public System.Windows.Forms.TextBox txt_url;
+        public System.Windows.Forms.Button btn_caiji;
+        public System.Windows.Forms.TextBox txt_caiji_info;
+        public System.Windows.Forms.Button btn_UrlCaiji;
+        public System.Windows.Forms.Button btn_ZdCaiji;
         private System.Windows.Forms.FlowLayoutPanel flp_buttons;
         public System.Windows.Forms.Button btn_DianPu;
         public System.Windows.Forms.Button btn_Jiebang;

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SQLite;
+using System.Linq;
 using System.Windows.Forms;
 using LannoVik.common;
+using PTTools;
 
 namespace LannoVik
 {
@@ -93,6 +96,145 @@ namespace LannoVik
         public void Change_Dp(string dp_name)
         {
             lbl_dianpu.Text = "当前店铺：" + dp_name;
+        }
+
+        /// <summary>
+        /// 采集网址框中的商品（每行一个网址）
+        /// </summary>
+        private void btn_caiji_Click(object sender, EventArgs e)
+        {
+            string[] urls = txt_url.Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(u => u.Trim()).Where(u => u != "").ToArray();
+            if (urls.Length == 0)
+            {
+                MessageBox.Show("请输入商品网址，每行一个");
+                return;
+            }
+            btn_caiji.Enabled = false;
+            foreach (string url in urls)
+            {
+                txt_caiji_info.AppendText(url + "  " + Caiji_Url(url) + "\r\n");
+                Application.DoEvents();
+            }
+            btn_caiji.Enabled = true;
+            Bind_Goods();
+        }
+
+        /// <summary>
+        /// 采集一个网址并写入当天商品库，返回结果说明
+        /// </summary>
+        public string Caiji_Url(string url)
+        {
+            List<I_PtTools> tools = Get_PtTools(url);
+            if (tools.Count == 0)
+                return "不支持该网址";
+            string page = null;
+            foreach (I_PtTools tool in tools)
+            {
+                Dictionary<string, string> dic = null;
+                try
+                {
+                    if (Is_UrlTools(tool))
+                    {
+                        dic = tool.Get_ItemInfo(url, 1, 1, 1);
+                    }
+                    else
+                    {
+                        if (page == null)
+                            page = HttpHelper.HttpGet(url);
+                        dic = tool.Get_ItemInfo(page, 1, 1, 1);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    if (page == null && !Is_UrlTools(tool))
+                        return "网页打开失败：" + ex.Message;
+                }
+                if (dic != null && dic.ContainsKey("商品标题") && dic["商品标题"] != "" && !(dic.ContainsKey("商品存在") && dic["商品存在"] == "0"))
+                {
+                    Save_Goods(dic, url);
+                    return "采集成功：" + dic["商品标题"];
+                }
+            }
+            return "未找到商品（商品不存在或已下架）";
+        }
+
+        /// <summary>
+        /// 按网址中的站点名选采集类；有两个采集类的站点，第一个找不到商品时用第二个
+        /// </summary>
+        public static List<I_PtTools> Get_PtTools(string url)
+        {
+            string u = url.ToLower();
+            List<I_PtTools> tools = new List<I_PtTools>();
+            if (u.Contains("3e3e")) tools.Add(new TaoBaoTest.PTTools._3e3eTools());
+            else if (u.Contains("bao66")) tools.Add(new TaoBaoTest.PTTools.bao66Tools());
+            else if (u.Contains("sooxie")) tools.Add(new TaoBaoTest.PTTools.sooxieTools());
+            else if (u.Contains("mmgg")) tools.Add(new TaoBaoTest.PTTools.mmggTools());
+            else if (u.Contains("k3")) tools.Add(new TaoBaoTest.PTTools.K3Tools1());
+            return tools;
+        }
+
+        /// <summary>
+        /// 传网址（而不是网页源码）的采集类
+        /// </summary>
+        private static bool Is_UrlTools(I_PtTools tool)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// 采集结果写入当天商品库
+        /// </summary>
+        private static void Save_Goods(Dictionary<string, string> dic, string url)
+        {
+            Func<string[], string> v = keys =>
+            {
+                foreach (string k in keys)
+                    if (dic.ContainsKey(k) && dic[k] != null) return dic[k];
+                return "";
+            };
+            string[][] cols =
+            {
+                new[] { "goods_titile", "商品标题" }, new[] { "goods_tellof", "商品描述" }, new[] { "goods_h_no", "商品货号" },
+                new[] { "goods_id", "商品ID" }, new[] { "goods_price", "商品价格" }, new[] { "goods_old_price", "原价", "商品原价" },
+                new[] { "goods_shichang_price", "商品市场价" }, new[] { "goods_colour", "颜色", "商品颜色" }, new[] { "goods_size", "尺码", "商品尺码" },
+                new[] { "goods_sku", "商品SKU图构造" }, new[] { "goods_property", "商品属性" }, new[] { "goods_master_map", "商品主图" },
+                new[] { "goods_sku_map", "商品SKU图" }, new[] { "goods_detailed_map", "商品详情图" }, new[] { "goods_dress_map", "穿着效果图" },
+                new[] { "goods_recommended_map", "商品轮播图" }, new[] { "goods_chima_biao", "尺码表" },
+            };
+            List<SQLiteParameter> paras = new List<SQLiteParameter>();
+            foreach (string[] c in cols)
+                paras.Add(new SQLiteParameter("@" + c[0], v(c.Skip(1).ToArray())));
+            paras.Add(new SQLiteParameter("@old_goods_url", url));
+            paras.Add(new SQLiteParameter("@save_time", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")));
+            string names = string.Join(",", paras.Select(p => p.ParameterName.Substring(1)));
+            string values = string.Join(",", paras.Select(p => p.ParameterName));
+            SQLiteHelper.ExecuteSql("insert into goods(" + names + ") values(" + values + ");select last_insert_rowid();", paras, Helper.GetValue("dataBaseName"));
+        }
+
+        private void btn_UrlCaiji_Click(object sender, EventArgs e)
+        {
+            Mogujie.Fm_UrlCaiji fm = new Mogujie.Fm_UrlCaiji();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.adt = new Mogujie.Fm_UrlCaiji.addtext(Add_url);
+            fm.jj = new Mogujie.Fm_UrlCaiji.jujiao(() => txt_url.Focus());
+            fm.Show();
+        }
+
+        /// <summary>
+        /// 整页采集选中的网址加入网址框
+        /// </summary>
+        public void Add_url(string urls)
+        {
+            if (txt_url.Text != "" && !txt_url.Text.EndsWith("\r\n"))
+                txt_url.AppendText("\r\n");
+            txt_url.AppendText(urls);
+        }
+
+        private void btn_ZdCaiji_Click(object sender, EventArgs e)
+        {
+            WeiDian.Fm_ZdCaiji fm = new WeiDian.Fm_ZdCaiji();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.Show();
         }
 
         private void btn_DianPu_Click(object sender, EventArgs e)

@@ -255,6 +255,24 @@ namespace LannoVik.common
         }
 
         /// <summary>
+        /// 是否含有汉字
+        /// </summary>
+        public static bool HasChinese(string str)
+        {
+            return !string.IsNullOrEmpty(str) && System.Text.RegularExpressions.Regex.IsMatch(str, "[\u4e00-\u9fa5]");
+        }
+
+        /// <summary>
+        /// 正则提取汉字：type 1 取第一段连续汉字，其他取全部汉字
+        /// </summary>
+        public static string zhengZe_zhongwen(string str, int type)
+        {
+            System.Text.RegularExpressions.MatchCollection ms = System.Text.RegularExpressions.Regex.Matches(str ?? "", "[\u4e00-\u9fa5]+");
+            if (ms.Count == 0) return "";
+            return type == 1 ? ms[0].Value : string.Concat(ms.Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value));
+        }
+
+        /// <summary>
         /// 按字符串分隔
         /// </summary>
         public static string[] splitSpecial(string str, string splitStr, bool removeEndEmptyEntries = false)

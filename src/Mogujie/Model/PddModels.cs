@@ -34,3 +34,23 @@ namespace WeiDian.Model
         public string data { get; set; }
     }
 }
+
+namespace Mogujie.Model.Pdd.Zyzq_model
+{
+    /// <summary>
+    /// 店铺商品搜索接口返回
+    /// </summary>
+    public class Rootobject
+    {
+        public Item[] items { get; set; }
+    }
+
+    /// <summary>
+    /// 一个商品
+    /// </summary>
+    public class Item
+    {
+        public string url { get; set; }
+        public string title { get; set; }
+    }
+}
