@@ -53,7 +53,7 @@ namespace PTTools
 					string tmp = retList[0].Replace(" - 阿里巴巴", "").Replace("\n", "").Replace("\r", "");
 					tmp = tmp.Replace("<span>", "").Replace("</span>", "").Replace(" ", "");
 					itemInfo.Add("商品存在", "1");
-					itemInfo.Add("商品标题", tmp.Replace("<spanclass =\"title-text-iconbest-offer-icon\">", ""));
+					itemInfo.Add("商品标题", tmp.Replace("<spanclass=\"title-text-iconbest-offer-icon\">", ""));
 				}
 				else
 				{

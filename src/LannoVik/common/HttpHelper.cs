@@ -30,19 +30,21 @@ namespace LannoVik.common
         }
 
         /// <summary>
-        /// POST表单，encoding 为 "utf-8" 或 "gbk"；可带 Cookie、Referer、Host 及其他请求头
+        /// POST表单，encoding 为 "utf-8" 或 "gbk"；可带 Cookie、Referer、Host 及其他请求头；连不上时返回空
         /// </summary>
         public static string HttpPost(string url, string postData, string encoding, string cookie = "", string referer = "", string host = "", Dictionary<string, string> headers = null)
         {
-            return Request(url, "POST", postData, encoding, "application/x-www-form-urlencoded", cookie, referer, host, headers);
+            try { return Request(url, "POST", postData, encoding, "application/x-www-form-urlencoded", cookie, referer, host, headers); }
+            catch (WebException) { return ""; }
         }
 
         /// <summary>
-        /// 指定请求方式提交表单（带 Cookie）
+        /// 指定请求方式提交表单（带 Cookie）；连不上时返回空
         /// </summary>
         public static string HttpPost22(string url, string method, string postData, string contentType, string cookie, string referer)
         {
-            return Request(url, method.ToUpper(), postData, "utf-8", string.IsNullOrEmpty(contentType) ? "application/x-www-form-urlencoded; charset=UTF-8" : contentType, cookie, referer, null, null);
+            try { return Request(url, method.ToUpper(), postData, "utf-8", string.IsNullOrEmpty(contentType) ? "application/x-www-form-urlencoded; charset=UTF-8" : contentType, cookie, referer, null, null); }
+            catch (WebException) { return ""; }
         }
 
         /// <summary>
