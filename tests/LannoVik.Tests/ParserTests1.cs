@@ -15,18 +15,21 @@ namespace LannoVik.Tests
     /// <summary>
     /// Parsers A1688Tools, A1688Toolsgbk, A1688Toolsgbknew, JDTools, K3CommonTools, MoGuJieTools, TaoBaoTools11 and
     /// TaobaoToolsnew1, each on input made for it (data/parsers). Detail pages that the 1688 parsers fetch by the
-    /// page's own detailUrl are served on 127.0.0.1; requests to fixed outside hosts fail here.
+    /// page's own detailUrl are served on 127.0.0.1. Requests to fixed outside hosts go to a proxy address where
+    /// nothing listens, so they fail here whatever the network.
     /// </summary>
-    public class ParserTests1
+    public class ParserTests1 : IDisposable
     {
         const string FG2 = "*M*-*FG2*";
         const string FG3 = "*M*-*FG3*";
         static HttpListener server;
         static string baseUrl;
+        readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
 
         public ParserTests1()
         {
             TestEnv.Init();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + (TestEnv.PortBase + 11), true, new[] { @"127\.0\.0\.1" });
             if (server == null)
             {
                 baseUrl = "http://127.0.0.1:" + (TestEnv.PortBase + 10) + "/";
@@ -53,6 +56,8 @@ namespace LannoVik.Tests
                 }) { IsBackground = true }.Start();
             }
         }
+
+        public void Dispose() { WebRequest.DefaultWebProxy = proxy; }
 
         static string DataDir => Path.Combine(Path.GetDirectoryName(typeof(TestEnv).Assembly.Location), "data", "parsers");
 

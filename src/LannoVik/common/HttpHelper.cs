@@ -35,7 +35,7 @@ namespace LannoVik.common
         public static string HttpPost(string url, string postData, string encoding, string cookie = "", string referer = "", string host = "", Dictionary<string, string> headers = null)
         {
             try { return Request(url, "POST", postData, encoding, "application/x-www-form-urlencoded", cookie, referer, host, headers); }
-            catch (WebException) { return ""; }
+            catch (Exception) { return ""; }
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace LannoVik.common
         public static string HttpPost22(string url, string method, string postData, string contentType, string cookie, string referer)
         {
             try { return Request(url, method.ToUpper(), postData, "utf-8", string.IsNullOrEmpty(contentType) ? "application/x-www-form-urlencoded; charset=UTF-8" : contentType, cookie, referer, null, null); }
-            catch (WebException) { return ""; }
+            catch (Exception) { return ""; }
         }
 
         /// <summary>
