@@ -59,6 +59,23 @@ namespace PTTools
             }
         }
         #endregion
+        #region 接口默认实现
+        /// <summary>
+        /// 按商品ID采集（平台未提供时返回空）
+        /// </summary>
+        public Dictionary<string, string> Get_ItemInfoByGoodID(string GoodID)
+        {
+            return new Dictionary<string, string>();
+        }
+
+        /// <summary>
+        /// 平台类目（平台未提供时返回空）
+        /// </summary>
+        public Model.Category_List Get_Category()
+        {
+            return new Model.Category_List();
+        }
+        #endregion
         #region 网页工具类
         /// <summary>
         /// Returns the response body, or the exception message on any failure. Callers cannot tell

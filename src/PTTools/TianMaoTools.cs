@@ -9,7 +9,6 @@ using LannoVik.common;
 using Newtonsoft.Json;
 using System.Data;
 using LannoVik;
-using PTTools.Bll;
 
 namespace PTTools
 {

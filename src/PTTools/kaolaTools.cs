@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LannoVik.common;
-using ShareModel;
-using System.Black.net;
 using LitJson;
 using PTTools.Model;
 namespace PTTools

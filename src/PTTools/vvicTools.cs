@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LannoVik.common;
-using MoGuJie.Model;
+using LannoVik.Model;
 
 namespace PTTools
 {
     using Newtonsoft.Json;
-    using MoGuJie.Model.MoGuJie;
+    using LannoVik.Model.MoGuJie;
 
     /// <summary>
     /// Parses one product page's HTML into a dictionary of named fields for the listing tool. Each
