@@ -12,6 +12,7 @@ namespace PTTools
         /// 查找 startStr 与其后第一个 strEnd 之间的内容，找不到返回空列表（不返回null）
         /// </summary>
         /// <param name="mode">1 只取第一个，0 取全部</param>
+        /// <param name="iscontainStart">true：结果中又含 startStr 时，只取最后一个 startStr 之后的部分（即离 strEnd 最近的开头）</param>
         /// <param name="addBefore">结果前加的内容</param>
         /// <param name="addAfter">结果后加的内容</param>
         /// <param name="removeStr">结果中要替换的内容</param>
@@ -30,6 +31,8 @@ namespace PTTools
                 int j = source.IndexOf(strEnd, i, System.StringComparison.Ordinal);
                 if (j < 0) break;
                 string s = source.Substring(i, j - i);
+                if (iscontainStart && s.LastIndexOf(startStr, System.StringComparison.Ordinal) >= 0)
+                    s = s.Substring(s.LastIndexOf(startStr, System.StringComparison.Ordinal) + startStr.Length);
                 if (!string.IsNullOrEmpty(removeStr))
                     s = s.Replace(removeStr, replaceWith ?? "");
                 list.Add(addBefore + s + addAfter);

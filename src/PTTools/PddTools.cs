@@ -281,13 +281,15 @@ namespace PTTools
                             {
                                 size.Add(sizeValue, "");
                             }
-                            // An empty thumb writes "--" plus the thumb column, which is itself
-                            // empty, so that row gets one extra column.
+                            // An empty thumb is written as "--" in the thumb column.
                             if (it_dic["thumb_url"].ToString() == "")
                             {
                                 tupian_urls = tupian_urls + "--" + splitxh;
                             }
-                            tupian_urls += it_dic["thumb_url"] + splitxh;
+                            else
+                            {
+                                tupian_urls += it_dic["thumb_url"] + splitxh;
+                            }
 
                             // Collected for every SKU, including empty thumbs. This list is not
                             // read afterwards.

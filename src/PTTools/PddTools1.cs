@@ -105,9 +105,7 @@ namespace PTTools
                         }
                         if (lb.Count > 0)
                         {
-                            // Here attributes are joined with split2, while PddTools joins them
-                            // with split1's value.
-                            goods.Add("商品属性", string.Join(split2, lb.ToArray()));
+                            goods.Add("商品属性", string.Join(split1, lb.ToArray()));
                         }
                          
                         var skus = res.skus.ToList();

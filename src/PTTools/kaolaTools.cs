@@ -222,9 +222,7 @@ namespace PTTools
                 }
                 else
                 {
-                    // The first colour is cleaned of "/n", while later colours are cleaned of
-                    // "\n".
-                    rr_str = sTempStr.Replace("/n", "").Trim();
+                    rr_str = sTempStr.Replace("\n", "").Trim();
                 }
                 strTempList3_3.Add(sTempStr.Replace("\n", "").Trim());
             }
@@ -356,9 +354,11 @@ namespace PTTools
             qiefen_str = "*M*-*FG2*";
             string qiefen_str2 = "*M*-*FG3*";
 
-            // Each colour entry pairs with the main image at the same index in the loop below.
+            // Each colour entry pairs with the colour image (商品SKU图) at the same index in the loop
+            // below; without colour images the main image at that index is used.
             string[] nnn_2 = LannoVik.common.Helper.splitSpecial(ItemInfoDic["商品颜色"], qiefen_str, true);
             string[] imgs = LannoVik.common.Helper.splitSpecial(ItemInfoDic["商品主图"], qiefen_str, true);
+            string[] skuImgs = LannoVik.common.Helper.splitSpecial(ItemInfoDic["商品SKU图"], qiefen_str, true);
 
             temp_str_start = "$addGoods";
             temp_str_end = "]);";
@@ -396,7 +396,7 @@ namespace PTTools
                     shuxing_str = shuxing_str + "--"+qiefen_str2
                         +nnn_2[i] + qiefen_str2
                         +nnn[j] + qiefen_str2
-                        +imgs[i] + qiefen_str2
+                        +(i < skuImgs.Length ? skuImgs[i] : imgs[i]) + qiefen_str2
                         +price + qiefen_str2
                         +price + qiefen_str2
                         +kuchun + qiefen_str2

@@ -465,6 +465,8 @@ namespace PTTools
                 for (int i = 0; i < SKulist.Length; i++)
                 {
                     GoodItem_code = "--" + SkuSplit;
+                    GoodItem_color = "";
+                    GoodItem_size = "";
                     // A skuid is split on ';', and its second and third parts are used. Each skuid
                     // therefore needs at least three parts.
                     var SkuIDAry = SKulist[i].skuid.Split(';');
@@ -491,8 +493,7 @@ namespace PTTools
                         }
 
                     }
-                    // These variables are not cleared at the start of each SKU. "--" is used only
-                    // when no earlier SKU set a value either.
+                    // A SKU whose colour (or, below, size) id matches no entry gets "--".
                     if (string.IsNullOrWhiteSpace(GoodItem_color))
                     {
                         GoodItem_color = "--" + SkuSplit;
