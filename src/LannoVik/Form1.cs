@@ -165,7 +165,18 @@ namespace LannoVik
         {
             string u = url.ToLower();
             List<I_PtTools> tools = new List<I_PtTools>();
-            if (u.Contains("3e3e")) tools.Add(new TaoBaoTest.PTTools._3e3eTools());
+            if (u.Contains("m.1688.com")) tools.Add(new A1688Toolsgbk());
+            else if (u.Contains("1688.com")) { tools.Add(new A1688Tools()); tools.Add(new A1688Toolsgbknew()); }
+            else if (u.Contains("tmall.com")) tools.Add(new TianMaoTools());
+            else if (u.Contains("taobao.com")) { tools.Add(new WeiDian.AnalysisTools.PTTools.TaobaoToolsnew1()); tools.Add(new Pdd.AnalysisTools.PTTools.TaoBaoTools11()); }
+            else if (u.Contains("jd.com")) tools.Add(new JDTools());
+            else if (u.Contains("mogujie")) tools.Add(new MoGuJieTools());
+            else if (u.Contains("yangkeduo") || u.Contains("pinduoduo")) { tools.Add(new PddTools1()); tools.Add(new PddTools()); }
+            else if (u.Contains("17zwd")) tools.Add(new _17zwdTools());
+            else if (u.Contains("571xz")) tools.Add(new _571xzTools());
+            else if (u.Contains("kaola")) tools.Add(new kaolaTools());
+            else if (u.Contains("vvic")) tools.Add(new vvicTools());
+            else if (u.Contains("3e3e")) tools.Add(new TaoBaoTest.PTTools._3e3eTools());
             else if (u.Contains("bao66")) tools.Add(new TaoBaoTest.PTTools.bao66Tools());
             else if (u.Contains("sooxie")) tools.Add(new TaoBaoTest.PTTools.sooxieTools());
             else if (u.Contains("mmgg")) tools.Add(new TaoBaoTest.PTTools.mmggTools());
@@ -178,7 +189,7 @@ namespace LannoVik
         /// </summary>
         private static bool Is_UrlTools(I_PtTools tool)
         {
-            return false;
+            return tool is A1688Toolsgbknew || tool is Pdd.AnalysisTools.PTTools.TaoBaoTools11;
         }
 
         /// <summary>

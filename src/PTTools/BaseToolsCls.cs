@@ -169,13 +169,5 @@ namespace PTTools
 
         }
         #endregion
-        /// <summary>
-        /// 按商品ID采集（本平台不支持时返回空）
-        /// </summary>
-        public Dictionary<string, string> Get_ItemInfoByGoodID(string GoodID) { return new Dictionary<string, string>(); }
-        /// <summary>
-        /// 平台类目（本平台不支持时返回空列表）
-        /// </summary>
-        public Model.Category_List Get_Category() { return new Model.Category_List(); }
     }
 }

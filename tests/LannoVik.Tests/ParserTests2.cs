@@ -117,9 +117,9 @@ namespace LannoVik.Tests
         [Fact]
         public void TianMao_Page_GivesFieldsAndDetailImages()
         {
-            using (var server = new PageServer(TestEnv.PortBase + 10))
+            using (var server = new PageServer(TestEnv.PortBase + 12))
             {
-                string page = Data("tmall.html").Replace("{PORT}", (TestEnv.PortBase + 10).ToString());
+                string page = Data("tmall.html").Replace("{PORT}", (TestEnv.PortBase + 12).ToString());
                 var d = new TianMaoTools().Get_ItemInfo(page, 1, 1, 1);
 
                 Assert.Equal("1", d["商品存在"]);
