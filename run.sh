@@ -12,5 +12,5 @@ mono stubs/ShopeeApi/bin/Release/net48/ShopeeApi.exe http://127.0.0.1:18081/ & s
 trap 'kill $vendor $shopee 2>/dev/null' EXIT
 mkdir -p data && cd data
 export MONO_IOMAP=all
-if [ -n "$DISPLAY" ]; then x=(); else x=(xvfb-run -a -s "-screen 0 1280x800x24"); fi
+if [ -n "$DISPLAY" ]; then x=(); else x=(xvfb-run -a -n $((100 + RANDOM % 5000)) -s "-screen 0 1280x800x24"); fi
 "${x[@]}" mono "$root/src/bin/Release/net48/LannoVik.exe"
