@@ -152,5 +152,21 @@ namespace PTTools
 
         }
         #endregion
+
+        /// <summary>
+        /// 按商品ID采集（未实现的平台返回空）
+        /// </summary>
+        public Dictionary<string, string> Get_ItemInfoByGoodID(string GoodID)
+        {
+            return new Dictionary<string, string>();
+        }
+
+        /// <summary>
+        /// 平台类目（未实现的平台返回空列表）
+        /// </summary>
+        public Model.Category_List Get_Category()
+        {
+            return new Model.Category_List();
+        }
     }
 }

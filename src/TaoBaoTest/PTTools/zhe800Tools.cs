@@ -237,11 +237,11 @@ namespace TaoBaoTest.PTTools
                                 {
                                     if (colors != "")
                                     {
-                                        colors += cc + colorArr[c].Replace(",", "").Replace("\"", "") + bb + colorImgArr[c].Replace(",", "").Replace("\"", "");
+                                        colors += cc + colorArr[c].Replace(",", "").Replace("\"", "") + bb + colorImgArr[c].Split(',')[0].Replace("\"", "");
                                     }
                                     else
                                     {
-                                        colors = colorArr[c].Replace(",", "").Replace("\"", "") + bb + colorImgArr[c].Replace(",", "").Replace("\"", "");
+                                        colors = colorArr[c].Replace(",", "").Replace("\"", "") + bb + colorImgArr[c].Split(',')[0].Replace("\"", "");
                                     }
                                 }
                             }
@@ -272,10 +272,8 @@ namespace TaoBaoTest.PTTools
                     {
                         startStr = "\"name\":";
                         endStr = ",";
-                        // Size names are searched in the whole reply, not only in sizeMap, so
-                        // every "name" entry in the reply, colour names included, ends up in the
-                        // list.
-                        List<string> sizeArr = BaseTools.str_FindStr(TB_Str, startStr, endStr, 0, false, false, false, "", "", "", "");
+                        // Size names are searched in the sizeMap text only.
+                        List<string> sizeArr = BaseTools.str_FindStr(title[0], startStr, endStr, 0, false, false, false, "", "", "", "");
                         for (int c = 0; c < sizeArr.Count; c++)
                         {
                             string sizeitem = BaseTools.UnicodeReplace(sizeArr[c]).Replace(@"\", "").Replace("}", "");

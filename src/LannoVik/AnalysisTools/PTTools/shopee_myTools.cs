@@ -43,17 +43,16 @@ namespace LannoVik.AnalysisTools.PTTools
                 string goodPrice = "";
                 if (xim.item.price_max == xim.item.price_min)
                 {
-                    // Prices are integers scaled by 100000. Both operands are int, so the division
-                    // truncates before the rate is applied: a price of 2550000 gives 25, then 25 *
-                    // 1.6616 formats as "41.54".
-                    goodPrice = Convert.ToDouble(xim.item.price / 100000 * 1.6616).ToString("0.00");//转换为马币
+                    // Prices are integers scaled by 100000: a price of 2550000 gives 25.5, then 25.5 *
+                    // 1.6616 formats as "42.37".
+                    goodPrice = Convert.ToDouble(xim.item.price / 100000.0 * 1.6616).ToString("0.00");//转换为马币
                 }
                 else
                 {
-                    // The same integer division applies to each bound. The two formatted values
+                    // The same conversion applies to each bound. The two formatted values
                     // are joined with "-" to give a "min-max" range.
-                    string m_goodPrice1 = Convert.ToDouble(xim.item.price_min / 100000 * 1.6616).ToString("0.00");
-                    string m_goodPrice2 = Convert.ToDouble(xim.item.price_max / 100000 * 1.6616).ToString("0.00");
+                    string m_goodPrice1 = Convert.ToDouble(xim.item.price_min / 100000.0 * 1.6616).ToString("0.00");
+                    string m_goodPrice2 = Convert.ToDouble(xim.item.price_max / 100000.0 * 1.6616).ToString("0.00");
                     goodPrice = m_goodPrice1 + "-" + m_goodPrice2;
                 }
                 dic.Add("商品价格", goodPrice);
@@ -238,11 +237,10 @@ namespace LannoVik.AnalysisTools.PTTools
                         string m_goodOutColor = Helper.splitSpecial(dic["商品主图"], "*M*-*FG2*", true)[0];
                         skuGoodColor = m_goodOutColor + m_Trans10_12;
 
-                        // Prices truncate the same way as the item price: a model price of 1999999
-                        // becomes 19 before conversion.
-                        string goodPrice1 = Convert.ToDouble(xim.item.models[i].price_before_discount / 100000 * 1.6616).ToString("0.00");
+                        // Prices convert the same way as the item price.
+                        string goodPrice1 = Convert.ToDouble(xim.item.models[i].price_before_discount / 100000.0 * 1.6616).ToString("0.00");
                         m_skuPicPrice1 = goodPrice1 + m_Trans10_12;//商品原价
-                        string goodPrice2 = Convert.ToDouble(xim.item.models[i].price / 100000 * 1.6616).ToString("0.00");
+                        string goodPrice2 = Convert.ToDouble(xim.item.models[i].price / 100000.0 * 1.6616).ToString("0.00");
                         m_skuPicPrice2 = goodPrice2 + m_Trans10_12;//商品价格
                         Default_skuGoodNum = xim.item.models[i].stock + m_Trans10_12;
                         Control_num = "--" + m_Trans10_12;
@@ -272,9 +270,9 @@ namespace LannoVik.AnalysisTools.PTTools
                     string[] skuPicArrays = Helper.splitSpecial(dic["商品主图"], "*M*-*FG2*", true);
                     skuGoodColor = skuPicArrays[0] + m_Trans10_12;
 
-                    string goodPrice1 = Convert.ToDouble(xim.item.price_before_discount / 100000 * 1.6616).ToString("0.00");
+                    string goodPrice1 = Convert.ToDouble(xim.item.price_before_discount / 100000.0 * 1.6616).ToString("0.00");
                     m_skuPicPrice1 = goodPrice1 + m_Trans10_12;
-                    string goodPrice2 = Convert.ToDouble(xim.item.price / 100000 * 1.6616).ToString("0.00");
+                    string goodPrice2 = Convert.ToDouble(xim.item.price / 100000.0 * 1.6616).ToString("0.00");
                     m_skuPicPrice2 = goodPrice2 + m_Trans10_12;
                     Default_skuGoodNum = xim.item.stock + m_Trans10_12;
                     Control_num = "--" + m_Trans10_12;

@@ -170,8 +170,8 @@ namespace LannoVik.AnalysisTools.PTTools
             //SKU图构造
             for (int i = 0; i < tempList.Count; i++)
             {
-                // Unlike the marketplace rows, the second field here is the size and the third is
-                // the colour.
+                // As in the marketplace rows, the second field is the colour and the third is the
+                // size.
                 tempSku_颜色备用 = "--" + skuPostionMarker;
                 start = "&nbsp;";
                 end = "</td>";
@@ -241,7 +241,7 @@ namespace LannoVik.AnalysisTools.PTTools
                 tempSku_限制数 = "--" + skuPostionMarker;
                 tempSku_标记 = "1";
                 // Price comes before original price, matching the marketplace row order.
-                tempSkutu = tempSku_颜色备用 + tempSku_尺码 + tempSku_颜色 + tempSku_仿图 + tempSku_价格 + tempSku_原价 + tempSku_数量 + tempSku_限制数 + tempSku_标记 + skuControlMarker;
+                tempSkutu = tempSku_颜色备用 + tempSku_颜色 + tempSku_尺码 + tempSku_仿图 + tempSku_价格 + tempSku_原价 + tempSku_数量 + tempSku_限制数 + tempSku_标记 + skuControlMarker;
                 SKU += tempSkutu;
             }
             dic.Add("商品SKU图构造", SKU);

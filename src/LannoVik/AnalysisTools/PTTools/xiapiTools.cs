@@ -5,14 +5,8 @@ using LitJson;
 using System.Data;
 using LannoVik.common;
 using System.Web;
-using MoGuJie.HttpMethod;
-using MoGuJie.Model.MoGuJie;
-using MoGuJie.BLL.MoGuJie;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using MoGuJie.BLL;
-using MoGuJie.Model;
-using MoGuJie.HtmlParse;
 using System.Windows.Forms;
 using PTTools.Model;
 using PTTools;
@@ -212,15 +206,14 @@ namespace LannoVik.AnalysisTools.PTTools
                 string str = "";
                 if(dGood_base.item.price_max==dGood_base.item.price_min)
                 {
-                    // price / 100000 is integer division, so the fraction is dropped before
-                    // applying the rate. For example, price 12345678 gives 123, and with rate 4.61
-                    // that is "567.03".
-                    str = Convert.ToDouble(((dGood_base.item.price / 100000) * rate)).ToString("0.00");
+                    // price / 100000.0 keeps the fraction before applying the rate. For example,
+                    // price 12345678 gives 123.45678, and with rate 4.61 that is "569.14".
+                    str = Convert.ToDouble(((dGood_base.item.price / 100000.0) * rate)).ToString("0.00");
                 }
                 else
                 {
-                     string str1 =  Convert.ToDouble(((dGood_base.item.price_min / 100000) * rate)).ToString("0.00");
-                     string str2 =  Convert.ToDouble(((dGood_base.item.price_max / 100000) * rate)).ToString("0.00");
+                     string str1 =  Convert.ToDouble(((dGood_base.item.price_min / 100000.0) * rate)).ToString("0.00");
+                     string str2 =  Convert.ToDouble(((dGood_base.item.price_max / 100000.0) * rate)).ToString("0.00");
                      // Range prices are joined with '-'. The Weidian path uses '~' instead.
                      str =str1 + "-" + str2;
                 }
@@ -300,11 +293,10 @@ namespace LannoVik.AnalysisTools.PTTools
                         sku_name_s = ToSimplifiedChinese(dGood_base.item.models[i].name) + sp1;
                         string[] lsArray = LannoVik.common.Helper.splitSpecial(dic["商品主图"], "*M*-*FG2*", true);
                         sku_img_s = lsArray[0] + sp1;//goods_thumb
-                        // The same integer-division truncation applies per model, so cents in the
-                        // source price are lost.
-                        string priceColor = Convert.ToDouble(dGood_base.item.models[i].price_before_discount / 100000 * rate).ToString("0.00");
+                        // The same conversion applies per model.
+                        string priceColor = Convert.ToDouble(dGood_base.item.models[i].price_before_discount / 100000.0 * rate).ToString("0.00");
                         sku_origin_price_s = priceColor + sp1;//price
-                        string priceColor1 = Convert.ToDouble(dGood_base.item.models[i].price / 100000 * rate).ToString("0.00");
+                        string priceColor1 = Convert.ToDouble(dGood_base.item.models[i].price / 100000.0 * rate).ToString("0.00");
                         sku_price_s = priceColor1 + sp1;//promote_price
                         sku_stock_s = dGood_base.item.models[i].stock + sp1;//stock
                         sku_barcode_s = "--" + sp1;
@@ -323,9 +315,9 @@ namespace LannoVik.AnalysisTools.PTTools
                     sku_name_s = "--" + sp1;
                     string[] lsArray = LannoVik.common.Helper.splitSpecial(dic["商品主图"], "*M*-*FG2*", true);
                     sku_img_s = lsArray[0] + sp1;//goods_thumb
-                    string priceColor = Convert.ToDouble(dGood_base.item.price_before_discount / 100000 * rate).ToString("0.00");
+                    string priceColor = Convert.ToDouble(dGood_base.item.price_before_discount / 100000.0 * rate).ToString("0.00");
                     sku_origin_price_s = priceColor + sp1;//price
-                    string priceColor1 = Convert.ToDouble(dGood_base.item.price / 100000 * rate).ToString("0.00");
+                    string priceColor1 = Convert.ToDouble(dGood_base.item.price / 100000.0 * rate).ToString("0.00");
                     sku_price_s = priceColor1 + sp1;//promote_price
                     sku_stock_s = dGood_base.item.stock + sp1;//stock
 
@@ -340,13 +332,14 @@ namespace LannoVik.AnalysisTools.PTTools
         }
 
         /// <summary>
-        /// Converts traditional Chinese to simplified through VB StrConv with locale 0.
+        /// Converts traditional Chinese to simplified through VB StrConv with locale 0 (Windows only;
+        /// elsewhere through Helper.FanToJian).
         /// </summary>
         public static string ToSimplifiedChinese(string strTraditional)
 
         {
 
-            string strSimple = Microsoft.VisualBasic.Strings.StrConv(strTraditional, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, 0);
+            string strSimple = Environment.OSVersion.Platform == PlatformID.Win32NT ? Microsoft.VisualBasic.Strings.StrConv(strTraditional, Microsoft.VisualBasic.VbStrConv.SimplifiedChinese, 0) : LannoVik.common.Helper.FanToJian(strTraditional);
 
             return strSimple;
 

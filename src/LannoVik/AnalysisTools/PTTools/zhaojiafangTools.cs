@@ -5,6 +5,7 @@ using System.Linq;
 
 namespace LannoVik.AnalysisTools.PTTools
 {
+    using Model = global::PTTools.Model;
     /// <summary>
     /// Parses a saved product page into a dictionary keyed by Chinese field names; multi-value
     /// fields are joined with "*M*-*FG2*" and the parts of one SKU entry with "*M*-*FG3*".
