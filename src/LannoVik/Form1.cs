@@ -169,6 +169,7 @@ namespace LannoVik
             else if (u.Contains("1688.com")) { tools.Add(new A1688Tools()); tools.Add(new A1688Toolsgbknew()); }
             else if (u.Contains("tmall.com")) tools.Add(new TianMaoTools());
             else if (u.Contains("taobao.com")) { tools.Add(new WeiDian.AnalysisTools.PTTools.TaobaoToolsnew1()); tools.Add(new Pdd.AnalysisTools.PTTools.TaoBaoTools11()); }
+            else if (u.Contains("zhe800")) tools.Add(new TaoBaoTest.PTTools.zhe800Tools());
             else if (u.Contains("jd.com")) tools.Add(new JDTools());
             else if (u.Contains("mogujie")) tools.Add(new MoGuJieTools());
             else if (u.Contains("yangkeduo") || u.Contains("pinduoduo")) { tools.Add(new PddTools1()); tools.Add(new PddTools()); }
@@ -176,6 +177,11 @@ namespace LannoVik
             else if (u.Contains("571xz")) tools.Add(new _571xzTools());
             else if (u.Contains("kaola")) tools.Add(new kaolaTools());
             else if (u.Contains("vvic")) tools.Add(new vvicTools());
+            else if (u.Contains("weidian")) tools.Add(new LannoVik.AnalysisTools.PTTools.WeiDianTools());
+            else if (u.Contains("shuiyipifa")) tools.Add(new LannoVik.AnalysisTools.PTTools.shuiyipifaTools());
+            else if (u.Contains("zhaojiafang")) tools.Add(new LannoVik.AnalysisTools.PTTools.zhaojiafangTools());
+            else if (u.Contains("shopee.com.my")) tools.Add(new LannoVik.AnalysisTools.PTTools.shopee_myTools());
+            else if (u.Contains("shopee") || u.Contains("xiapi")) tools.Add(new LannoVik.AnalysisTools.PTTools.xiapiTools());
             else if (u.Contains("3e3e")) tools.Add(new TaoBaoTest.PTTools._3e3eTools());
             else if (u.Contains("bao66")) tools.Add(new TaoBaoTest.PTTools.bao66Tools());
             else if (u.Contains("sooxie")) tools.Add(new TaoBaoTest.PTTools.sooxieTools());
@@ -189,7 +195,7 @@ namespace LannoVik
         /// </summary>
         private static bool Is_UrlTools(I_PtTools tool)
         {
-            return tool is A1688Toolsgbknew || tool is Pdd.AnalysisTools.PTTools.TaoBaoTools11;
+            return tool is A1688Toolsgbknew || tool is Pdd.AnalysisTools.PTTools.TaoBaoTools11 || tool is TaoBaoTest.PTTools.zhe800Tools;
         }
 
         /// <summary>
