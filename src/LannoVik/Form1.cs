@@ -131,25 +131,20 @@ namespace LannoVik
             foreach (I_PtTools tool in tools)
             {
                 Dictionary<string, string> dic = null;
+                if (!Is_UrlTools(tool) && page == null)
+                {
+                    page = HttpHelper.HttpGet(url);
+                    if (page == "")
+                        return "网页打开失败";
+                }
                 try
                 {
-                    if (Is_UrlTools(tool))
-                    {
-                        dic = tool.Get_ItemInfo(url, 1, 1, 1);
-                    }
-                    else
-                    {
-                        if (page == null)
-                            page = HttpHelper.HttpGet(url);
-                        dic = tool.Get_ItemInfo(page, 1, 1, 1);
-                    }
+                    dic = tool.Get_ItemInfo(Is_UrlTools(tool) ? url : page, 1, 1, 1);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    if (page == null && !Is_UrlTools(tool))
-                        return "网页打开失败：" + ex.Message;
                 }
-                if (dic != null && dic.ContainsKey("商品标题") && dic["商品标题"] != "" && !(dic.ContainsKey("商品存在") && dic["商品存在"] == "0"))
+                if (dic != null && dic.ContainsKey("商品标题") && !string.IsNullOrEmpty(dic["商品标题"]) && !(dic.ContainsKey("商品存在") && dic["商品存在"] == "0"))
                 {
                     Save_Goods(dic, url);
                     return "采集成功：" + dic["商品标题"];

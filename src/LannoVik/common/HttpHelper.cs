@@ -21,12 +21,13 @@ namespace LannoVik.common
         }
 
         /// <summary>
-        /// GET请求，query为查询字符串（可为空）；encoding 为空时按响应或页面声明的字符集解码
+        /// GET请求，query为查询字符串（可为空）；encoding 为空时按响应或页面声明的字符集解码；连不上时返回空
         /// </summary>
         public static string HttpGet(string url, string query = "", string encoding = "", string cookie = "", string referer = "")
         {
             string full = string.IsNullOrEmpty(query) ? url : url + (url.Contains("?") ? "&" : "?") + query;
-            return Request(full, "GET", null, encoding, null, cookie, referer, null, null);
+            try { return Request(full, "GET", null, encoding, null, cookie, referer, null, null); }
+            catch (Exception) { return ""; }
         }
 
         /// <summary>
