@@ -349,7 +349,7 @@ namespace LannoVik
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Guanli_Goods";
             this.Text = "批量管理商品";
-            this.AutoSizeChanged += new System.EventHandler(this.Guanli_Goods_AutoSizeChanged);
+            this.SizeChanged += new System.EventHandler(this.Guanli_Goods_AutoSizeChanged);
             this.Load += new System.EventHandler(this.Guanli_Goods_Load);
             this.contextMenuStrip1.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);

@@ -1,9 +1,8 @@
 using LannoVik.common;
-using MoGuJie.Model;
-using MoGuJie.Model.GoodsGuanLi;
-using MoGuJie.Model.MoGuJie;
-using MoGuJie.Model.Shopee;
-using CefSharp.WinForms;
+using LannoVik.Model;
+using LannoVik.Model.GoodsGuanLi;
+using LannoVik.Model.MoGuJie;
+using LannoVik.Model.Shopee;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -14,9 +14,9 @@ using Newtonsoft.Json;
 using ICSharpCode.SharpZipLib.Zip;
 using Ionic.Zip;
 using LannoVik.common;
-using LannoVik.Model.LannoVik;
+using LannoVik.Model.MoGuJie;
 using HttpHelper = LannoVik.common.HttpHelper;
-using GoodsDataItem = LannoVik.Model.LannoVik.GoodsDataItem;
+using GoodsDataItem = LannoVik.Model.MoGuJie.GoodsDataItem;
 using Model = LannoVik.Model;
 using LannoVik.Model.Attr;
 using LannoVik.Model.Shopee.discount;
@@ -66,7 +66,7 @@ namespace LannoVik
             // changed after signing or the signature no longer matches what is posted.
             string basestring2 = url3 + "|" + data2;
             string key2 = Helper.GetValue("Key");
-            string sign2 = LannoVikHelper.sha256_HMAC(basestring2, key2);
+            string sign2 = MoGuJieHelper.sha256_HMAC(basestring2, key2);
             string res2 = HttpHelper.post_shopee(url3, sign2, data2);
             Model.Shopee.discount.Rootobject rooobj = JsonConvert.DeserializeObject<Model.Shopee.discount.Rootobject>(res2);
             List<AttrModel2> list_attr = new List<AttrModel2>();
@@ -166,10 +166,10 @@ namespace LannoVik
             {
                 state = "2";
             }
-            List<GoodsDataItem> list2 = GetItems_model2(state);
-            list_items2.AddRange(list2);
             try
             {
+                List<GoodsDataItem> list2 = GetItems_model2(state);
+                list_items2.AddRange(list2);
                 if (list_items2.Count > 0)
                 {
                     for (int j = 0; j < list_items2.Count; j++)
@@ -213,6 +213,7 @@ namespace LannoVik
             catch (Exception oe)
             {
                 MessageBox.Show(oe.Message);
+                btn_Jiazaishangpin.Enabled = true;
             }
         }
         void txtshow(int s, int total)
@@ -309,7 +310,7 @@ namespace LannoVik
                         string key4 = Helper.GetValue("Key");
                         string sign4 = shopeeApi.sha256_HMAC(basestring4, key4);
                         string res4 = HttpHelper.HttpPostshopp(url4, "post", data3, "", sign4, "");
-                        Model.LannoVik.shopeegoodslist.Rootobject rooobj1 = JsonConvert.DeserializeObject<Model.LannoVik.shopeegoodslist.Rootobject>(res4);
+                        Model.MoGuJie.shopeegoodslist.Rootobject rooobj1 = JsonConvert.DeserializeObject<Model.MoGuJie.shopeegoodslist.Rootobject>(res4);
                         if (rooobj1.items != null)
                         {
                             for (int x = 0; x < rooobj1.items.Count(); x++)
@@ -320,7 +321,7 @@ namespace LannoVik
                                 string key5 = Helper.GetValue("Key");
                                 string sign5 = shopeeApi.sha256_HMAC(basestring5, key5);
                                 string res5 = HttpHelper.HttpPostshopp(url5, "post", data4, "", sign5, "");
-                                Model.LannoVik.shopeegoodsdetail.Rootobject rooobj5 = JsonConvert.DeserializeObject<Model.LannoVik.shopeegoodsdetail.Rootobject>(res5);
+                                Model.MoGuJie.shopeegoodsdetail.Rootobject rooobj5 = JsonConvert.DeserializeObject<Model.MoGuJie.shopeegoodsdetail.Rootobject>(res5);
                                 if (rooobj5.item.discount_id.ToString() == "0")
                                 {
                                     list_item2.Add(rooobj5.item.item_id.ToString());
@@ -354,7 +355,7 @@ namespace LannoVik
                         string key5 = Helper.GetValue("Key");
                         string sign5 = shopeeApi.sha256_HMAC(basestring5, key5);
                         string res5 = HttpHelper.HttpPostshopp(url5, "post", data4, "", sign5, "");
-                        Model.LannoVik.shopeegoodsdetail.Rootobject goodsdetailobj = JsonConvert.DeserializeObject<Model.LannoVik.shopeegoodsdetail.Rootobject>(res5);
+                        Model.MoGuJie.shopeegoodsdetail.Rootobject goodsdetailobj = JsonConvert.DeserializeObject<Model.MoGuJie.shopeegoodsdetail.Rootobject>(res5);
                         if (goodsdetailobj.item != null)
                         {
                             GoodsDataItem gitem = new GoodsDataItem();
@@ -363,6 +364,7 @@ namespace LannoVik
                             gitem.title = goodsdetailobj.item.name;
                             gitem.price = goodsdetailobj.item.price.ToString();
                             gitem.stock = goodsdetailobj.item.stock.ToString();
+                            gitem.variations = goodsdetailobj.item.variations.Select(v => v.variation_id.ToString()).ToList();
                             items.Add(gitem);
                         }
                     }
@@ -378,9 +380,9 @@ namespace LannoVik
         /// <param name="list_old"></param>
         /// <param name="key_str"></param>
         /// <returns></returns>
-        List<Model.LannoVik.xianshizhekoumodel3> GetlistByKeyStr2(List<Model.LannoVik.xianshizhekoumodel3> list_old, string key_str)
+        List<Model.MoGuJie.xianshizhekoumodel3> GetlistByKeyStr2(List<Model.MoGuJie.xianshizhekoumodel3> list_old, string key_str)
         {
-            List<Model.LannoVik.xianshizhekoumodel3> list_new = new List<Model.LannoVik.xianshizhekoumodel3>();
+            List<Model.MoGuJie.xianshizhekoumodel3> list_new = new List<Model.MoGuJie.xianshizhekoumodel3>();
             // An empty key returns the input list itself. "1" keeps entries with no discountType,
             // and any other key keeps entries that have one.
             if (string.IsNullOrEmpty(key_str))
@@ -426,7 +428,7 @@ namespace LannoVik
             // after disabling it. So trd is set whenever this branch is reached.
             if (!btn_Jiazaishangpin.Enabled)
             {
-                if (this.trd.ThreadState == ThreadState.Running || this.trd.ThreadState == ThreadState.Background)
+                if (this.trd.IsAlive)
                 {
                     // The loader is paused while the question is shown. Yes re-enables the load
                     // button, and No resumes the thread.
@@ -533,7 +535,9 @@ namespace LannoVik
                                         string variationstr = "";
                                         variationstr = "[";
 
-                                        variationstr += "{\"variation_id\":" + discountid + ",\"variation_promotion_price\":" + zhekou_price + "},";
+                                        // 每个规格一条；无规格的商品规格ID为0
+                                        foreach (string variation_id in itemdata.variations.DefaultIfEmpty("0"))
+                                            variationstr += "{\"variation_id\":" + variation_id + ",\"variation_promotion_price\":" + zhekou_price + "},";
                                         variationstr = variationstr.TrimEnd(',');
                                         variationstr += "]";
                                         data = "{\"discount_id\":" + discountid + ",\"items\":[{\"item_id\":" + shopid + ",\"variations\":" + variationstr + ",\"purchase_limit\":" + purchase_limit + "}],\"partner_id\":" + Helper.GetValue("PartnerID") + ",\"shopid\":" + Helper.GetValue("shop_id") + ",\"timestamp\":" + Helper.GetTimeStamp() + "}";

@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Windows.Forms;
+using LannoVik;
+using LannoVik.common;
+using LannoVik.Model.MoGuJie;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace LannoVik.Tests
+{
+    /// <summary>
+    /// 批量管理商品 (Guanli_Goods) and 限时折扣 (XianShiZheKou), opened as Form1 opens them, against the Shopee stand-in
+    /// holding items made here with item/add.
+    /// </summary>
+    public class ShopGoodsTests
+    {
+        const string Shop = "220001";
+        const long Campaign = 1000001;
+        static HttpListener pictures;
+        static byte[] png;
+        static readonly string PicBase = "http://127.0.0.1:" + (TestEnv.PortBase + 30) + "/";
+        static string uploaded;
+
+        public ShopGoodsTests()
+        {
+            TestEnv.Init();
+            Helper.SaveValue("shop_id", Shop);
+            Helper.SaveValue("xgshuliang", "");
+            GlobalParams.softtype = "0";
+            StartPictures();
+            ClearShop();
+        }
+
+        // ---- the picture server: /img/<n>.png at once, /slow/<n>.png after 300 ms ----
+        static void StartPictures()
+        {
+            if (pictures != null) return;
+            using (var bmp = new Bitmap(8, 8))
+            using (var ms = new MemoryStream())
+            {
+                using (var g = Graphics.FromImage(bmp)) g.Clear(Color.Orange);
+                bmp.Save(ms, ImageFormat.Png);
+                png = ms.ToArray();
+            }
+            pictures = new HttpListener();
+            pictures.Prefixes.Add(PicBase);
+            pictures.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = pictures.GetContext(); } catch { return; }
+                    ThreadPool.QueueUserWorkItem(_ =>
+                    {
+                        if (ctx.Request.Url.AbsolutePath.StartsWith("/slow/")) Thread.Sleep(300);
+                        ctx.Response.ContentType = "image/png";
+                        ctx.Response.ContentLength64 = png.Length;
+                        ctx.Response.OutputStream.Write(png, 0, png.Length);
+                        ctx.Response.Close();
+                    });
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        // ---- signed requests to the stand-in, as the program signs them ----
+        static JObject Api(string endpoint, JObject q)
+        {
+            string url = "https://partner.shopeemobile.com/api/v1/" + endpoint;
+            q["partner_id"] = 100001;
+            q["shopid"] = long.Parse(Shop);
+            q["timestamp"] = long.Parse(Helper.GetTimeStamp());
+            string body = q.ToString(Newtonsoft.Json.Formatting.None);
+            return JObject.Parse(HttpHelper.post_shopee(url, shopeeApi.sha256_HMAC(url + "|" + body, "standin-partner-key-0001"), body));
+        }
+
+        static void ClearShop()
+        {
+            foreach (var it in TestEnv.Shopee.Items.Where(i => i.Shopid.ToString() == Shop))
+                Api("item/delete", new JObject { ["item_id"] = it.ItemId });
+        }
+
+        static string Picture()
+        {
+            if (uploaded == null)
+                uploaded = (string)Api("image/upload", new JObject { ["images"] = new JArray(PicBase + "img/1.png") })["images"][0]["shopee_image_url"];
+            return uploaded;
+        }
+
+        static long AddItem(string name, double price, int stock = 10, string image = null, bool variations = false)
+        {
+            var q = new JObject
+            {
+                ["category_id"] = 2002, ["name"] = name, ["description"] = name + "的描述", ["price"] = price, ["stock"] = stock,
+                ["weight"] = 0.5, ["images"] = new JArray(new JObject { ["url"] = image ?? Picture() }),
+                ["logistics"] = new JArray(new JObject { ["logistic_id"] = 30001, ["enabled"] = true }),
+            };
+            if (variations)
+                q["variations"] = new JArray(new JObject { ["name"] = "红色", ["price"] = price, ["stock"] = stock },
+                                             new JObject { ["name"] = "蓝色", ["price"] = price, ["stock"] = stock });
+            JObject r = Api("item/add", q);
+            Assert.True(r["item_id"] != null, r.ToString());
+            return (long)r["item_id"];
+        }
+
+        static void Unlist(long id, bool unlist) =>
+            Api("items/unlist", new JObject { ["items"] = new JArray(new JObject { ["item_id"] = id, ["unlist"] = unlist }) });
+
+        static ShopeeApi.Item Item(long id) => TestEnv.Shopee.Items.FirstOrDefault(i => i.ItemId == id);
+
+        static ShopeeApi.Discount Discount() => TestEnv.Shopee.Discounts.Single(d => d.DiscountId == Campaign);
+
+        static List<UserControl2> Tiles(Form f) => TestEnv.Find<FlowLayoutPanel>(f, "flowLayoutPanel1").Controls.OfType<UserControl2>().ToList();
+
+        static List<string> Ids(Form f) => Tiles(f).Select(t => ((GoodsDataItem)t.Tag).itemId).ToList();
+
+        static void Click(Form f, string button) => TestEnv.Find<Button>(f, button).PerformClick();
+
+        static void Check(Form f, params long[] ids)
+        {
+            foreach (var t in Tiles(f)) if (ids.Contains(long.Parse(((GoodsDataItem)t.Tag).itemId))) t.isChanged = true;
+        }
+
+        // ---- 批量管理商品 ----
+        static Guanli_Goods OpenGuanli()
+        {
+            var f = new Guanli_Goods();
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        /// <summary>加载商品 with the given view, pages and filters; waits until the load button is enabled again.</summary>
+        static List<string> Load(Guanli_Goods f, bool onSale, string page1 = "1", string page2 = "2", string key = null, string price1 = null, string price2 = null)
+        {
+            TestEnv.Find<RadioButton>(f, onSale ? "rb_Chushou" : "rb_Xiajia").Checked = true;
+            TestEnv.Find<TextBox>(f, "tb_yeShu1").Text = page1;
+            TestEnv.Find<TextBox>(f, "tb_yeShu2").Text = page2;
+            TestEnv.Find<CheckBox>(f, "cb_BiaoTi_key").Checked = key != null;
+            TestEnv.Find<TextBox>(f, "txt_key").Text = key ?? "";
+            TestEnv.Find<CheckBox>(f, "cb_jiagejiazai").Checked = price1 != null;
+            TestEnv.Find<TextBox>(f, "txt_jiage1").Text = price1 ?? "";
+            TestEnv.Find<TextBox>(f, "txt_jiage2").Text = price2 ?? "";
+            Button load = TestEnv.Find<Button>(f, "btn_Jiazai");
+            return TestEnv.CloseDialogs(() =>
+            {
+                load.PerformClick();
+                Assert.True(TestEnv.Pump(() => load.Enabled, 20000), "the load did not finish");
+            });
+        }
+
+        /// <summary>
+        /// 批量处理 with the chosen action, answering its question with Yes; waits for that many log lines, or with 0 for
+        /// the one message box it shows instead.
+        /// </summary>
+        static List<string> Chuli(Guanli_Goods f, string action, int lines)
+        {
+            TestEnv.Find<RadioButton>(f, action).Checked = true;
+            TextBox info = TestEnv.Find<TextBox>(f, "txt_info");
+            info.Text = "";
+            int dialogs = 0;
+            return TestEnv.CloseDialogs(() =>
+            {
+                Click(f, "btn_Chuli");
+                Assert.True(TestEnv.Pump(() => lines == 0 ? dialogs > 0 : info.Lines.Count(l => l != "") >= lines, 10000));
+            }, d => { dialogs++; return false; }, DialogResult.Yes);
+        }
+
+        [Fact]
+        public void Guanli_LoadsOnSaleAndDelistedItems_ByPage_Keyword_AndPrice()
+        {
+            // 26 items: page 1 holds the first 24 (by item id), page 2 the other two
+            var ids = new List<long>();
+            for (int i = 1; i <= 26; i++)
+                ids.Add(AddItem("收纳盒" + i.ToString("00") + (i % 5 == 0 ? " 加厚款" : ""), 10 * i));
+            Unlist(ids[2], true);
+            Unlist(ids[25], true);
+            var f = OpenGuanli();
+
+            Assert.Empty(Load(f, true));
+            var onSale = ids.Where((id, i) => i != 2 && i != 25).Select(id => id.ToString()).ToList();
+            Assert.Equal(onSale, Ids(f));
+            Assert.Equal("(1)收纳盒01", Tiles(f)[0].Text);
+            Assert.All(Tiles(f), t => Assert.NotNull(t.Image));
+            Assert.True(TestEnv.Find<RadioButton>(f, "rb_PL_Xiajia").Checked);
+            Assert.False(TestEnv.Find<RadioButton>(f, "rb_PL_Shangjia").Enabled);
+
+            Load(f, true, "2", "2");
+            Assert.Equal(new[] { ids[24].ToString() }, Ids(f));
+
+            Load(f, false);
+            Assert.Equal(new[] { ids[2].ToString(), ids[25].ToString() }, Ids(f));
+            Assert.True(TestEnv.Find<RadioButton>(f, "rb_PL_Shangjia").Checked);
+
+            Load(f, true, key: "加厚");
+            Assert.Equal(new[] { 4, 9, 14, 19, 24 }.Select(i => ids[i].ToString()), Ids(f));
+
+            Load(f, true, price1: "95", price2: "130");
+            Assert.Equal(new[] { 9, 10, 11, 12 }.Select(i => ids[i].ToString()), Ids(f));
+            f.Dispose();
+        }
+
+        [Fact]
+        public void Guanli_ListsDelistsAndDeletesTheCheckedItems()
+        {
+            long a = AddItem("置物架A", 50), b = AddItem("置物架B", 60), c = AddItem("置物架C", 70), d = AddItem("置物架D", 80);
+            Unlist(d, true);
+            var f = OpenGuanli();
+            Load(f, true);
+            Assert.Equal(new[] { a, b, c }.Select(x => x.ToString()), Ids(f));
+
+            // nothing checked: the message, and nothing changes
+            var texts = Chuli(f, "rb_PL_Xiajia", 0);
+            Assert.Contains(texts, t => t.Contains("您尚未选择任何商品"));
+            Assert.All(new[] { a, b, c }, x => Assert.Equal("NORMAL", Item(x).Status));
+
+            Check(f, a, b);
+            Chuli(f, "rb_PL_Xiajia", 2);
+            Assert.Equal("UNLIST", Item(a).Status);
+            Assert.Equal("UNLIST", Item(b).Status);
+            Assert.Equal("NORMAL", Item(c).Status);
+            Assert.Contains("商品：" + a + "已下架", TestEnv.Find<TextBox>(f, "txt_info").Text);
+            Assert.All(Tiles(f).Take(2), t => Assert.False(t.Enabled || t.isChanged));
+
+            Load(f, false);
+            Assert.Equal(new[] { a, b, d }.Select(x => x.ToString()), Ids(f));
+            Check(f, a, d);
+            Chuli(f, "rb_PL_Shangjia", 2);
+            Assert.Equal("NORMAL", Item(a).Status);
+            Assert.Equal("NORMAL", Item(d).Status);
+            Assert.Equal("UNLIST", Item(b).Status);
+            Assert.Contains("商品：" + d + "已上架", TestEnv.Find<TextBox>(f, "txt_info").Text);
+
+            Check(f, b);
+            Chuli(f, "rb_PL_Shanchu", 1);
+            Assert.Null(Item(b));
+            Assert.Contains("商品：" + b + "已删除", TestEnv.Find<TextBox>(f, "txt_info").Text);
+            Assert.Equal(3, TestEnv.Shopee.Items.Count(i => i.Shopid.ToString() == Shop));
+
+            // a shop whose authorisation is gone: the message, nothing is sent
+            Helper.SaveValue("shop_id", "");
+            Check(f, a);
+            texts = Chuli(f, "rb_PL_Shanchu", 0);
+            Assert.Contains(texts, t => t.Contains("店铺授权已失效"));
+            Assert.NotNull(Item(a));
+            f.Dispose();
+        }
+    }
+}
