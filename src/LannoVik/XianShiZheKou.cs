@@ -30,6 +30,7 @@ namespace LannoVik
         /// </summary>
         List<GoodsDataItem> list_items2 = new List<GoodsDataItem>();
         private Thread trd;
+        private ManualResetEvent trd_go = new ManualResetEvent(true);//停止加载时暂停加载线程（代替 Thread.Suspend/Resume，Mono 下挂起的线程使程序无法退出）
 
         public XianShiZheKou()
         {
@@ -144,6 +145,7 @@ namespace LannoVik
         {
             // A background thread does not keep the process alive when the form closes.
             trd = new Thread(new ThreadStart(() => TheadLoadGoods()));
+            trd_go.Set();
             trd.IsBackground = true;
             trd.Start();
         }
@@ -174,6 +176,8 @@ namespace LannoVik
                 {
                     for (int j = 0; j < list_items2.Count; j++)
                     {
+                        trd_go.WaitOne();
+                        if (Thread.CurrentThread != trd) return;//已停止，又开始了新的加载
                         UserControl2 uc2 = new UserControl2();
                         uc2.isGouXuan = true;
                         // Products whose image is not an http(s) link still get a control, but
@@ -432,7 +436,7 @@ namespace LannoVik
                 {
                     // The loader is paused while the question is shown. Yes re-enables the load
                     // button, and No resumes the thread.
-                    this.trd.Suspend();
+                    this.trd_go.Reset();
                     DialogResult dialogResult = MessageBox.Show("正在加载图片，现在停止有些图片将显示不出来，是否停止加载？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                     if (dialogResult == DialogResult.Yes)
@@ -441,7 +445,7 @@ namespace LannoVik
                     }
                     else
                     {
-                        this.trd.Resume();
+                        this.trd_go.Set();
                     }
                 }
             }

@@ -204,6 +204,30 @@ namespace LannoVik.Tests
 
             Load(f, true, price1: "95", price2: "130");
             Assert.Equal(new[] { 9, 10, 11, 12 }.Select(i => ids[i].ToString()), Ids(f));
+
+            // the window's controls follow its size
+            var panel = TestEnv.Find<FlowLayoutPanel>(f, "flowLayoutPanel1");
+            int width = panel.Width;
+            f.ClientSize = new Size(f.ClientSize.Width * 2, f.ClientSize.Height);
+            Application.DoEvents();
+            Assert.InRange(panel.Width, width * 2 - 2, width * 2 + 2);
+            f.Dispose();
+        }
+
+        [Fact]
+        public void Guanli_Load_WrongPagesOrFilters_OrNothingMatching_ShowTheMessage()
+        {
+            AddItem("收纳袋", 30);
+            var f = OpenGuanli();
+            Assert.Contains("请填写正确的页码", Assert.Single(Load(f, true, "1", "5")));
+            Assert.Contains("请填写正确的页码", Assert.Single(Load(f, true, "3", "2")));
+            Assert.Contains("关键字不能为空", Assert.Single(Load(f, true, key: " ")));
+            Assert.Contains("价格不能为空", Assert.Single(Load(f, true, price1: "10", price2: "")));
+            Assert.Contains("价格填写有误", Assert.Single(Load(f, true, price1: "50", price2: "10")));
+            Assert.Contains("未能筛选到", Assert.Single(Load(f, true, key: "衣架")));
+            Assert.Empty(Tiles(f));
+            Assert.Empty(Load(f, true, price1: "30", price2: "30"));
+            Assert.Single(Tiles(f));
             f.Dispose();
         }
 
@@ -251,6 +275,181 @@ namespace LannoVik.Tests
             Assert.Contains(texts, t => t.Contains("店铺授权已失效"));
             Assert.NotNull(Item(a));
             f.Dispose();
+        }
+
+        [Fact]
+        public void Guanli_StopLoading_EndsTheLoadBeforeTheNextTile()
+        {
+            for (int i = 1; i <= 6; i++) AddItem("慢图商品" + i, 20 + i, image: PicBase + "slow/" + i + ".png");
+            var f = OpenGuanli();
+            Button load = TestEnv.Find<Button>(f, "btn_Jiazai");
+            TestEnv.Find<RadioButton>(f, "rb_Chushou").Checked = true;
+            load.PerformClick();
+            Assert.True(TestEnv.Pump(() => Tiles(f).Count >= 1));
+            Assert.False(load.Enabled);
+            Click(f, "btn_stopJiazai");
+            Assert.True(load.Enabled);
+            TestEnv.Pump(() => false, 700);   // the tile being fetched when stopped may still come
+            int shown = Tiles(f).Count;
+            TestEnv.Pump(() => false, 1000);
+            Assert.Equal(shown, Tiles(f).Count);
+            Assert.True(shown < 6, shown + " tiles");
+            f.Dispose();
+        }
+
+        // ---- 限时折扣 ----
+        static XianShiZheKou OpenZheKou()
+        {
+            var f = new XianShiZheKou();
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        /// <summary>
+        /// 加载商品 of the campaign (in it, or not yet discounted: a hidden choice), waiting until the load button is enabled
+        /// again, then 加载活动, which picks the bulk action that fits (remove, or the hidden add). The four radio buttons
+        /// are one group, so the action is chosen after the load.
+        /// </summary>
+        static List<string> LoadCampaignGoods(XianShiZheKou f, bool inCampaign)
+        {
+            TestEnv.Find<RadioButton>(f, inCampaign ? "rb_dazhezhong" : "rb_weidazhe").Checked = true;
+            Button load = TestEnv.Find<Button>(f, "btn_Jiazaishangpin");
+            var texts = TestEnv.CloseDialogs(() =>
+            {
+                load.PerformClick();
+                Assert.True(TestEnv.Pump(() => load.Enabled, 20000), "the load did not finish");
+            });
+            Click(f, "btn_jiazai");
+            return texts;
+        }
+
+        /// <summary>批量设置 on the checked tiles, answering its question with Yes.</summary>
+        static List<string> PiLiangSheZhi(XianShiZheKou f) =>
+            TestEnv.CloseDialogs(() => Click(f, "button3"), answer: DialogResult.Yes);
+
+        [Fact]
+        public void ZheKou_LoadsTheRunningCampaign_AddsCheckedItemsAtTheRate_AndRemovesThem()
+        {
+            Helper.SaveValue("xgshuliang", "5");
+            long a = AddItem("保温杯A", 100, stock: 3), b = AddItem("保温杯B", 120), c = AddItem("保温杯C", 200, variations: true);
+            var f = OpenZheKou();
+            ComboBox box = TestEnv.Find<ComboBox>(f, "zhekoubox");
+            Assert.Equal("演示限时折扣|1000001|1", box.Text);
+
+            // the campaign holds nothing yet
+            var texts = LoadCampaignGoods(f, true);
+            Assert.Contains(texts, t => t.Contains("未能筛选到"));
+            Assert.Empty(Tiles(f));
+
+            // the items in no campaign; add two of them at 9.5 (95 %)
+            texts = LoadCampaignGoods(f, false);
+            Assert.Empty(texts);
+            Assert.Equal(new[] { a, b, c }.Select(x => x.ToString()), Ids(f));
+            Assert.True(TestEnv.Find<RadioButton>(f, "rbpiliangdazhe").Checked);
+            Check(f, a, c);
+            Assert.Contains("确定要立即批量添加这些商品吗", Assert.Single(PiLiangSheZhi(f)));
+            var added = Discount().Items;
+            Assert.Equal(new[] { a, c }, added.Select(x => x.ItemId));
+            Assert.Equal(95, added[0].ItemPromotionPrice.Value, 3);
+            Assert.Equal(3, added[0].PurchaseLimit);   // the setting 5, capped at the stock
+            Assert.Equal(Item(c).Variations.Select(v => v.VariationId), added[1].VariationPromotionPrices.Keys);
+            Assert.All(added[1].VariationPromotionPrices.Values, p => Assert.Equal(190, p, 3));
+            Assert.Equal(5, added[1].PurchaseLimit);
+            Assert.Contains("商品：" + c + "已添加", TestEnv.Find<TextBox>(f, "txtLoadJd").Text);
+
+            // the campaign's items; remove one
+            LoadCampaignGoods(f, true);
+            Assert.Equal(new[] { a, c }.Select(x => x.ToString()), Ids(f));
+            Assert.True(TestEnv.Find<RadioButton>(f, "rbpiliangyichu").Checked);
+            Check(f, a);
+            Assert.Contains("确定要立即批量移出这些商品吗", Assert.Single(PiLiangSheZhi(f)));
+            Assert.Equal(new[] { c }, Discount().Items.Select(x => x.ItemId));
+            Assert.Contains("商品：" + a + "已移出", TestEnv.Find<TextBox>(f, "txtLoadJd").Text);
+
+            // nothing checked: the message
+            texts = PiLiangSheZhi(f);
+            Assert.Contains(texts, t => t.Contains("您尚未选择任何商品"));
+            Assert.Equal(new[] { c }, Discount().Items.Select(x => x.ItemId));
+            f.Dispose();
+        }
+
+        [Fact]
+        public void ZheKou_StopLoading_PausesTheLoad_NoGoesOn_YesLeavesItStopped()
+        {
+            for (int i = 1; i <= 5; i++)
+            {
+                long id = AddItem("慢图水杯" + i, 50, image: PicBase + "slow/" + i + ".png");
+                Api("discount/items/add", new JObject { ["discount_id"] = Campaign, ["items"] = new JArray(new JObject { ["item_id"] = id, ["item_promotion_price"] = 40, ["purchase_limit"] = 1 }) });
+            }
+            var f = OpenZheKou();
+            Button load = TestEnv.Find<Button>(f, "btn_Jiazaishangpin");
+
+            load.PerformClick();
+            Assert.True(TestEnv.Pump(() => Tiles(f).Count >= 1));
+            var texts = TestEnv.CloseDialogs(() => Click(f, "button2"), answer: DialogResult.No);
+            Assert.Contains(texts, t => t.Contains("是否停止加载"));
+            Assert.True(TestEnv.Pump(() => load.Enabled && Tiles(f).Count == 5));
+
+            load.PerformClick();
+            Assert.True(TestEnv.Pump(() => Tiles(f).Count >= 1));
+            texts = TestEnv.CloseDialogs(() => Click(f, "button2"), answer: DialogResult.Yes);
+            Assert.Contains(texts, t => t.Contains("是否停止加载"));
+            Assert.True(load.Enabled);
+            TestEnv.Pump(() => false, 700);
+            int shown = Tiles(f).Count;
+            TestEnv.Pump(() => false, 1000);
+            Assert.Equal(shown, Tiles(f).Count);
+            Assert.True(shown < 5, shown + " tiles");
+
+            // a new load shows every item once: the stopped loader adds nothing more
+            load.PerformClick();
+            Assert.True(TestEnv.Pump(() => load.Enabled && Tiles(f).Count == 5));
+            TestEnv.Pump(() => false, 500);
+            Assert.Equal(5, Tiles(f).Count);
+            f.Dispose();
+        }
+
+        [Fact]
+        public void ZheKou_LoadGoods_WhenTheShopeeHostCannotBeReached_ShowsTheErrorAndCanLoadAgain()
+        {
+            var f = OpenZheKou();
+            string host = Helper.GetValue("ShopeeApiHost");
+            Helper.SaveValue("ShopeeApiHost", "http://127.0.0.1:" + (TestEnv.PortBase + 31) + "/");
+            try
+            {
+                Button load = TestEnv.Find<Button>(f, "btn_Jiazaishangpin");
+                var texts = TestEnv.CloseDialogs(() =>
+                {
+                    load.PerformClick();
+                    Assert.True(TestEnv.Pump(() => load.Enabled));
+                });
+                Assert.Single(texts);
+                Assert.Empty(Tiles(f));
+            }
+            finally { Helper.SaveValue("ShopeeApiHost", host); }
+            f.Dispose();
+        }
+
+        [Fact]
+        public void ZheKou_CreateCampaign_OpensTheSellerPageInTheBrowser()
+        {
+            // a stand-in xdg-open first on PATH records the address it is asked to open
+            string bin = Path.Combine(TestEnv.Dir, "fakebin"), log = Path.Combine(TestEnv.Dir, "xdg-open.log");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + log + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                var f = OpenZheKou();
+                Click(f, "btn_chuangjianhuodong");
+                Assert.True(TestEnv.Pump(() => File.Exists(log) && File.ReadAllText(log).Trim() != ""));
+                Assert.Equal("https://seller.shopee.tw/portal/marketing/discount/create", File.ReadAllText(log).Trim());
+                f.Dispose();
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
         }
     }
 }
