@@ -94,7 +94,7 @@ namespace LannoVik
                 // Only spaces are trimmed. The result is the folder that receives the numbered
                 // files.
                 string savepath = txt_path.Text.Trim(' ');
-                string logopath = "C:\\123.jpg";
+                string logopath = Path.Combine(Path.GetTempPath(), "123.jpg");
                 foreach (UserControl2 uc in flowLayoutPanel1.Controls)
                 {
                     // Only thumbnails carrying a source path are processed. The loader sets Tag to
@@ -106,7 +106,7 @@ namespace LannoVik
                             if (rb_zhutu.Checked)
                             {
                                 //主图处理
-                                string savePath = savepath + "\\" + (l + 1) + "(主图).jpg";
+                                string savePath = Path.Combine(savepath, (l + 1) + "(主图).jpg");
                                 Image oriImg = Image.FromFile(uc.Tag.ToString());
 
                                 //宽高均小于1024时按原图保存

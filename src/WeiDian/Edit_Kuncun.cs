@@ -76,6 +76,7 @@ namespace WeiDian
                     }
                     if (rb_newKucun.Checked)
                     {
+                        if (string.IsNullOrEmpty(txt_kucun.Text.Trim(' '))) { MessageBox.Show("请填写新的库存"); return; }
                         sel_tm = txt_kucun.Text.Trim(' ');
                         // The cached entry gets the new stock so a later edit starts from it.
                         // Fields 0 and 2 are carried over unchanged.

@@ -82,11 +82,11 @@ namespace WeiDian
                         //当切换至商品分类的时候。选择第三条。为第三条ID
                         string cbgoodstype = Form1.sel_goodsFenlei;
                         string goodstypeid = "";
-                        if (cbgoodsType_Text.Contains("|"))
+                        if (cbgoodstype.Contains("|"))
                         {
                             string[] goods = cbgoodstype.Split('|');
                             // Takes the second-to-last "|" part of sel_goodsFenlei as the id. For
-                            // example, "x|y|7|z" gives "7". When cbgoodsType_Text has no "|", an
+                            // example, "x|y|7|z" gives "7". When sel_goodsFenlei has no "|", an
                             // empty id is written.
                             goodstypeid = goods[goods.Length - 2];
                         }
