@@ -256,15 +256,14 @@ namespace LannoVik
                     addRows(type, str);
 
                     // Setuppicture is static, so it keeps growing across instances of this dialog.
-                    // Entries are joined by split1 in tick order, and each one has Local_ImgPath
-                    // put in front of it.
+                    // Entries are joined by split1 in tick order; str is already the full path.
                     if (Setuppicture != "")
                     {
-                        Setuppicture += split1 + Local_ImgPath + str;
+                        Setuppicture += split1 + str;
                     }
                     else
                     {
-                        Setuppicture = Local_ImgPath + str;
+                        Setuppicture = str;
                     }
                     LannoVik.common.Helper.SaveValue("type_name", type_name);
                 }

@@ -493,5 +493,248 @@ namespace LannoVik.Tests
             Assert.Equal("产地:台湾", Col(b, "goods_property"));
             Assert.Equal(2, calls.Count);
         }
+    
+
+        // =====================================================================================
+        // 图片分组（发布时选图）
+        // =====================================================================================
+
+        static List<UserControl2> Tiles(Control fm, int count)
+        {
+            var panel = TestEnv.Find<FlowLayoutPanel>(fm, "flowLayoutPanel1");
+            Assert.True(TestEnv.Pump(() => panel.Controls.Count == count));
+            return panel.Controls.Cast<UserControl2>().ToList();
+        }
+
+        [Fact]
+        public void PictureGroups_ChosenPicturesGoIntoTheGroupLists()
+        {
+            // Form1：当前商品的主图、SKU图（及其 _kelong 备份）
+            foreach (var l in new[] { Form1.list_ZhuTu, Form1.list_SKUTu, Form1.list_XiangQingTu, Form1.list_ZhuTu_kelong, Form1.list_SKUTu_kelong })
+                l.Clear();
+            string zhu = Serve("zhu1.png", Color.Red), sku = Serve("sku1.png", Color.Blue);
+            Form1.list_ZhuTu.Add(zhu); Form1.list_SKUTu.Add(sku);
+            Form1.list_XiangQingTu.Add("http://127.0.0.1/detail.jpg");
+            EditImg.Setuppicture = "";
+            Helper.SaveValue("cbAgain", "1");
+            var rows = new List<string>();
+            var fm = new EditImg();
+            fm.addRows = (type, url) => rows.Add(type + "|" + url);
+            fm.clearImg_list = type => rows.Add("clear|" + type);
+            fm.clearAllImg_list = () => rows.Add("clearAll");
+            fm.Show();
+            Application.DoEvents();
+
+            Click(fm, "btnShowHave");
+            List<UserControl2> tiles = Tiles(fm, 2);
+            Assert.Equal("(2)" + sku, tiles[1].Text);
+            // 选 SKU图，勾第二张：首次勾选先清空各组（cbAgain=1）
+            Check(fm, "radioButton3");
+            tiles[1].isChanged = true;
+            Assert.Empty(Form1.list_ZhuTu);
+            Assert.Empty(Form1.list_XiangQingTu);
+            Assert.Equal(new[] { sku }, Form1.list_SKUTu);
+
+            // 导入两张本地图片作主图
+            string p1 = LocalPic("g1.png", 30, 20, Color.Green), p2 = LocalPic("g2.jpg", 20, 30, Color.Yellow);
+            TestEnv.CloseDialogs(() => Click(fm, "btnImportLocalImg"), PickFiles(p1, p2));
+            tiles = Tiles(fm, 2);
+            Check(fm, "radioButton1");
+            tiles[0].isChanged = true;
+            tiles[1].isChanged = true;
+            Assert.Equal(new[] { p1, p2 }, Form1.list_ZhuTu);
+            Assert.Equal(new[] { sku }, Form1.list_SKUTu);
+            Assert.Equal(new[] { "SKU图|" + sku, "主图|" + p1, "主图|" + p2 }, rows);
+            Assert.Equal(p1 + S1 + p2, EditImg.Setuppicture);
+            Assert.Contains("图2-已加入主图", TestEnv.Find<TextBox>(fm, "txtLoadJd").Text);
+
+            Click(fm, "btnClearSelect");
+            Click(fm, "btnClearAll");
+            Assert.Equal(new[] { "clear|主图", "clearAll" }, rows.Skip(3));
+        }
+    
+
+        // =====================================================================================
+        // 自动修图
+        // =====================================================================================
+
+        static Fm_xiutu OpenXiutu(string outDir, params string[] files)
+        {
+            var fm = new Fm_xiutu();
+            fm.Show();
+            Application.DoEvents();
+            TestEnv.CloseDialogs(() => Click(fm, "btn_Daoru"), PickFiles(files));
+            Tiles(fm, files.Length);
+            Assert.True(TestEnv.Pump(() => TestEnv.Find<Button>(fm, "btn_chuli").Enabled));
+            Directory.CreateDirectory(outDir);
+            SetText(fm, "txt_path", outDir);
+            return fm;
+        }
+
+        static Size SizeOf(string file)
+        {
+            using (var img = Image.FromStream(new MemoryStream(File.ReadAllBytes(file)))) return img.Size;
+        }
+
+        [Fact]
+        public void Xiutu_ResizesTwoLocalPicturesTo1024()
+        {
+            string p1 = LocalPic("big1.jpg", 1600, 1200, Color.Orange), p2 = LocalPic("big2.png", 900, 1300, Color.Purple);
+            string outDir = Path.Combine(TestEnv.Dir, "xiutu-out");
+            var fm = OpenXiutu(outDir, p1, p2);
+            TestEnv.Field<ToolStripMenuItem>(fm, "全选ToolStripMenuItem").PerformClick();
+            Check(fm, "cb_jinzhi");
+            Click(fm, "btn_chuli");
+            var lbl = TestEnv.Find<Label>(fm, "lblchuli");
+            Assert.True(TestEnv.Pump(() => lbl.Text == "处理结束！"));
+            string o1 = Path.Combine(outDir, "1(主图).jpg"), o2 = Path.Combine(outDir, "2(主图).jpg");
+            Assert.Equal(new Size(1024, 1024), SizeOf(o1));
+            Assert.Equal(new Size(1024, 1024), SizeOf(o2));
+            Assert.Equal(2, Directory.GetFiles(outDir).Length);
+            // 处理后禁止重选
+            Assert.All(Tiles(fm, 2), t => Assert.False(t.Enabled || t.isChanged));
+        }
+
+        [Fact]
+        public void Xiutu_OnlyTickedPictures_SmallOnesKeptAsTheyAre()
+        {
+            string p1 = LocalPic("small1.png", 300, 200, Color.Teal), p2 = LocalPic("small2.png", 1100, 400, Color.Gray);
+            string outDir = Path.Combine(TestEnv.Dir, "xiutu-out2");
+            var fm = OpenXiutu(outDir, p1, p2);
+            Tiles(fm, 2)[0].isChanged = true;
+            TestEnv.Field<ToolStripMenuItem>(fm, "反选ToolStripMenuItem").PerformClick();
+            TestEnv.Field<ToolStripMenuItem>(fm, "反选ToolStripMenuItem").PerformClick();
+            Click(fm, "btn_chuli");
+            var lbl = TestEnv.Find<Label>(fm, "lblchuli");
+            Assert.True(TestEnv.Pump(() => lbl.Text == "处理结束！"));
+            Assert.Equal(new[] { Path.Combine(outDir, "1(主图).jpg") }, Directory.GetFiles(outDir));
+            Assert.Equal(new Size(300, 200), SizeOf(Path.Combine(outDir, "1(主图).jpg")));
+            // 没有保存目录：提示
+            SetText(fm, "txt_path", "");
+            Assert.Contains(ClickClosing(fm, "btn_chuli"), t => t.Contains("请填写保存图片路径！"));
+        }
+    
+
+        // =====================================================================================
+        // SKU编辑
+        // =====================================================================================
+
+        static string Sku(string code, string color, string size, string pic, string stock)
+            => string.Join(S2, code, color, size, pic, "99", "120", stock, "E" + code, "1");
+
+        /// <summary>Form1：Tag_dr_cugoods = 该商品的 goods 行，new custom_goods(库路径—id)，bind 重新加载表格</summary>
+        static custom_goods OpenSku(int id, List<string> calls)
+        {
+            Form1.Tag_dr_cugoods = Row(id);
+            var fm = new custom_goods(Db + "—" + id);
+            fm.bind = () => calls.Add("bind");
+            fm.Show();
+            Application.DoEvents();
+            return fm;
+        }
+
+        /// <summary>点进规格文本框、改文字、再点到别处（失去焦点时生效）</summary>
+        static void Type(Control fm, string box, string text)
+        {
+            var tb = TestEnv.Find<TextBox>(fm, box);
+            Assert.True(tb.Focus());
+            Application.DoEvents();
+            tb.Text = text;
+            Assert.True(TestEnv.Find<Button>(fm, "btn_save").Focus());
+            Application.DoEvents();
+        }
+
+        static DataGridView SkuGrid(Control fm, int rows)
+        {
+            var dgv = TestEnv.Find<DataGridView>(fm, "dataGridView2");
+            Assert.True(TestEnv.Pump(() => dgv.Rows.Count == rows), "rows: " + dgv.Rows.Count);
+            return dgv;
+        }
+
+        /// <summary>goods_sku 每行：颜色/尺码/图片/编码/库存</summary>
+        static List<string> SavedSkus(int id)
+        {
+            return Helper.splitSpecial(Col(id, "goods_sku"), S1, true)
+                .Select(r => r.Split(new[] { S2 }, StringSplitOptions.None))
+                .Select(f => string.Join("/", f[1], f[2], f[3], f[0], f[6])).ToList();
+        }
+
+        [Fact]
+        public void Sku_AddColourAndSize_Rename_Delete_ChangePicture_Save()
+        {
+            string main = Serve("main.png", Color.White), red = Serve("red.png", Color.Red), blue = Serve("blue.png", Color.Blue);
+            int id = AddGoods("goods_master_map", main,
+                "goods_colour", "红色" + S2 + red + S1 + "蓝色" + S2 + blue,
+                "goods_size", "S" + S1 + "M",
+                "goods_sku", string.Join(S1, Sku("1001", "红色", "S", red, "10"), Sku("1002", "红色", "M", red, "11"), Sku("1003", "蓝色", "S", blue, "12"), Sku("1004", "蓝色", "M", blue, "13")));
+            var calls = Calls();
+            var fm = OpenSku(id, calls);
+            SkuGrid(fm, 4);
+
+            // 添加颜色：每个尺码一行
+            Click(fm, "button1");
+            Type(fm, "tb_guige2", "黑色");
+            SkuGrid(fm, 6);
+            // 添加尺码：每个颜色一行
+            Click(fm, "button2");
+            Type(fm, "tb2_guige2", "L");
+            SkuGrid(fm, 9);
+            // 改名：S → XS
+            Type(fm, "tb2_guige0", "XS");
+            // 删除颜色：蓝色及其各行
+            Type(fm, "tb_guige1", "蓝色");
+            Click(fm, "button4");
+            DataGridView dgv = SkuGrid(fm, 6);
+            Assert.Equal("黑色", TestEnv.Find<TextBox>(fm, "tb_guige1").Text);
+            // 红色换本地图片
+            string local = LocalPic("red-local.png", 40, 40, Color.DarkRed);
+            TestEnv.CloseDialogs(() => Raise(TestEnv.Find<PictureBox>(fm, "pb_guige0"), "OnClick"), PickFiles(local));
+            Assert.Equal(local, dgv.Rows[0].Cells["sku路径"].Value);
+
+            Assert.Contains(ClickClosing(fm, "btn_save"), t => t.Contains("保存成功"));
+            Assert.Equal(new[] { "bind" }, calls);
+            Assert.Equal("红色" + S2 + local + S1 + "黑色" + S2 + main, Col(id, "goods_colour"));
+            Assert.Equal("XS" + S1 + "M" + S1 + "L", Col(id, "goods_size"));
+            Assert.Equal(local + S1 + main, Col(id, "goods_sku_map"));
+            Assert.Equal(new[]
+            {
+                "红色/XS/" + local + "/1001/10", "红色/M/" + local + "/1002/11",
+                "黑色/XS/" + main + "/0/200", "黑色/M/" + main + "/0/200",
+                "红色/L/" + local + "/0/200", "黑色/L/" + main + "/0/200",
+            }, SavedSkus(id));
+        }
+    
+
+        [Fact]
+        public void Sku_DuplicateNameRefused_LastSizeDeletedKeepsRowsWithoutSize()
+        {
+            string main = Serve("main.png", Color.White), red = Serve("red.png", Color.Red);
+            int id = AddGoods("goods_master_map", main,
+                "goods_colour", "红色" + S2 + red + S1 + "白色" + S2 + red,
+                "goods_size", "S",
+                "goods_sku", string.Join(S1, Sku("1", "红色", "S", red, "5"), Sku("2", "白色", "S", red, "6")));
+            var calls = Calls();
+            var fm = OpenSku(id, calls);
+            SkuGrid(fm, 2);
+            // 改成已有的颜色：拒绝，焦点回到该框
+            var tb = TestEnv.Find<TextBox>(fm, "tb_guige1");
+            Assert.True(tb.Focus());
+            Application.DoEvents();
+            tb.Text = "红色";
+            Assert.Contains(TestEnv.CloseDialogs(() => { TestEnv.Find<Button>(fm, "btn_save").Focus(); Application.DoEvents(); }), t => t.Contains("规格不能重复！"));
+            Assert.True(tb.Focused);
+            tb.Text = "白色";
+            Assert.True(TestEnv.Find<Button>(fm, "btn_save").Focus());
+            Application.DoEvents();
+            // 没有选中规格就删除：提示
+            Assert.Contains(ClickClosing(fm, "button3"), t => t.Contains("请选择要删除的规格二！"));
+            // 删除唯一的尺码：各行保留，尺码为 "--"
+            Type(fm, "tb2_guige0", "S");
+            Click(fm, "button3");
+            SkuGrid(fm, 2);
+            Assert.Contains(ClickClosing(fm, "btn_save"), t => t.Contains("保存成功"));
+            Assert.Equal("", Col(id, "goods_size"));
+            Assert.Equal(new[] { "红色/--/" + red + "/1/5", "白色/--/" + red + "/2/6" }, SavedSkus(id));
+        }
     }
 }
