@@ -274,6 +274,7 @@ namespace LannoVik.Tests
             texts = Chuli(f, "rb_PL_Shanchu", 0);
             Assert.Contains(texts, t => t.Contains("店铺授权已失效"));
             Assert.NotNull(Item(a));
+            Helper.SaveValue("shop_id", Shop);
             f.Dispose();
         }
 
@@ -371,6 +372,7 @@ namespace LannoVik.Tests
             texts = PiLiangSheZhi(f);
             Assert.Contains(texts, t => t.Contains("您尚未选择任何商品"));
             Assert.Equal(new[] { c }, Discount().Items.Select(x => x.ItemId));
+            Helper.SaveValue("xgshuliang", "");
             f.Dispose();
         }
 
