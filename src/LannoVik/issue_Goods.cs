@@ -9,15 +9,15 @@ using System.Text.RegularExpressions;
 using LitJson;
 using WeiDian.Model;
 using System.Web;
-using MoGuJie.Model;
+using LannoVik.Model;
 using System.Linq;
 using System.Text;
-using MoGuJie.Model.Shopee;
-using MoGuJie.Model.Shopee.splogistics;
+using LannoVik.Model.Shopee;
+using LannoVik.Model.Shopee.splogistics;
 using System.Data.SQLite;
 using System.Data;
 using System.Security.Cryptography;
-using MoGuJie.Model.Shopee.attrtbutes;
+using LannoVik.Model.Shopee.attrtbutes;
 using System.Runtime.InteropServices;
 using Newtonsoft.Json;
 
@@ -586,7 +586,7 @@ namespace LannoVik
                 {
                     do
                     {
-                        int j = ran.Next(0, list_keys.Count - 1);
+                        int j = ran.Next(0, list_keys.Count);
                         title = title + list_keys[j];
                         list.Add(list_keys[j]);
                     }
@@ -598,7 +598,7 @@ namespace LannoVik
                     {
                         if (list.Count > 0)
                         {
-                            int j1 = ran1.Next(0, list.Count - 1);
+                            int j1 = ran1.Next(0, list.Count);
                             list.Insert(j1, list_biKey_s[k]);
                         }
                     }
@@ -681,7 +681,7 @@ namespace LannoVik
                               // can replay it.
                               if (paramater != "")
                               {
-                                  GlobalParams.list_Canshu_array.Add(paramater + "|" + db_path);
+                                  lock (GlobalParams.list_Canshu_array) GlobalParams.list_Canshu_array.Add(paramater + "|" + db_path);
                               }
                               // t == 1 marks success, and zhengJiang then holds the new item id.
                               if (t == 1)
@@ -718,7 +718,7 @@ namespace LannoVik
                                   jieguo1 = XiaPiFaBu.xiapi_FaBu(baojia_id, shopid, db_path, ref t, ref zhengJiang, ref paramater, dp_name);
                                   if (paramater != "")
                                   {
-                                      GlobalParams.list_Canshu_array.Add(paramater + "|" + db_path);
+                                      lock (GlobalParams.list_Canshu_array) GlobalParams.list_Canshu_array.Add(paramater + "|" + db_path);
                                   }
                                   if (t == 1)
                                   {
@@ -742,7 +742,7 @@ namespace LannoVik
                               }
                               else
                               {
-                                  lv_fabuGoods.Items[0].SubItems[2].Text = "已发布，不再进行发布！";
+                                  lv_fabuGoods.Items[i].SubItems[2].Text = "已发布，不再进行发布！";
                               }
                           }
 
@@ -820,7 +820,7 @@ namespace LannoVik
                             if (commit_num1 >= 6)
                             {
                                 if (Helper.GetValue("custom") == "0"){
-                                    if (MessageBox.Show("1.您已发布了6款商品，如需继续发布请订购服务，去订购点-是/n2.如已订购，请重新打开软件",
+                                    if (MessageBox.Show("1.您已发布了6款商品，如需继续发布请订购服务，去订购点-是\n2.如已订购，请重新打开软件",
                                "请问是否订购？", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                                     {
 
@@ -879,9 +879,11 @@ namespace LannoVik
 
                                         return;
                                     }
-                                    // This branch does not record paramater, so goods published
-                                    // here are not replayed to the other shops.
                                     jieguo1 = XiaPiFaBu.xiapi_FaBu(baojia_id, shopid, db_path, ref t, ref zhengJiang, ref paramater ,dp_name);
+                                    if (paramater != "")
+                                    {
+                                        GlobalParams.list_Canshu_array.Add(paramater + "|" + db_path);
+                                    }
                                     if (t == 1)
                                     {
                                         lv_fabuGoods.Items[i].SubItems[2].Text = dp_name + ":" + jieguo1;
@@ -905,7 +907,7 @@ namespace LannoVik
                                 }
                                 else
                                 {
-                                    lv_fabuGoods.Items[0].SubItems[2].Text = "已发布，不再进行发布！";
+                                    lv_fabuGoods.Items[i].SubItems[2].Text = "已发布，不再进行发布！";
                                 }
                             }
                             s++;
@@ -961,6 +963,10 @@ namespace LannoVik
                                     return;
                                 }
                                 jieguo1 = XiaPiFaBu.xiapi_FaBu(baojia_id, shopid, db_path, ref t, ref zhengJiang, ref paramater,dp_name);
+                                if (paramater != "")
+                                {
+                                    GlobalParams.list_Canshu_array.Add(paramater + "|" + db_path);
+                                }
                                 if (t == 1)
                                 {
                                     lv_fabuGoods.Items[i].SubItems[2].Text = dp_name + ":" + jieguo1;
@@ -984,7 +990,7 @@ namespace LannoVik
                             }
                             else
                             {
-                                lv_fabuGoods.Items[0].SubItems[2].Text = "已发布，不再进行发布！";
+                                lv_fabuGoods.Items[i].SubItems[2].Text = "已发布，不再进行发布！";
                             }
 
                         }
@@ -1445,7 +1451,7 @@ namespace LannoVik
                 {
                     cb_Shangjia.Checked = false;
                 }
-                if (Helper.GetValue("HaveTishi") == "1")
+                if (Helper.GetValue("cb_HaveTishi") == "1")
                 {
                     cb_HaveTishi.Checked = true;
                 }
@@ -2146,7 +2152,7 @@ namespace LannoVik
         /// </summary>
         /// <param name="list_oldMap"></param>
         /// <returns></returns>
-        private string GetMaxPrice_sku(List<string> list_oldMap)
+        internal static string GetMaxPrice_sku(List<string> list_oldMap)
         {
             // Field 4 may be a single price, a range "low-high" (the high end is used, so "30-45"
             // gives 45), or "--", which falls back to field 3. An empty list throws from Max.
@@ -2181,7 +2187,7 @@ namespace LannoVik
         /// </summary>
         /// <param name="list_oldMap"></param>
         /// <returns></returns>
-        private string GetMinPrice_sku(List<string> list_oldMap)
+        internal static string GetMinPrice_sku(List<string> list_oldMap)
         {
             // Field 5 holds the lower price. An empty list throws from Min.
             string min_price = "";
@@ -2341,7 +2347,7 @@ namespace LannoVik
 
 
         //处理Sku信息
-        private List<string> Handle_sku_MoGuJie(string Yanse_str, string Chima_str, string old_skumap)
+        internal static List<string> Handle_sku_MoGuJie(string Yanse_str, string Chima_str, string old_skumap)
         {
             // Builds the same combinations as Handle_sku, but unknown fields are "--", field 6 is
             // "0" and the last field is "1". The matched list is returned without being joined.
@@ -2430,7 +2436,7 @@ namespace LannoVik
         /// <param name="old_SkuMap"></param>
         /// <param name="new_Skulist"></param>
         /// <returns></returns>
-        private List<string> Get_newSkuMap(string old_SkuMap, List<string> new_Skulist)
+        internal static List<string> Get_newSkuMap(string old_SkuMap, List<string> new_Skulist)
         {
             // When get_list finds no old records, the result is empty whatever new_Skulist holds.
             List<string> result = new List<string>();
@@ -2488,7 +2494,7 @@ namespace LannoVik
             return result;
         }
 
-        private List<string> get_list(string s)
+        internal static List<string> get_list(string s)
         {
             List<string> result = new List<string>();
             string[] a = Helper.splitSpecial(s, "*M*-*FG2*", true);
@@ -2498,7 +2504,7 @@ namespace LannoVik
             }
             return result;
         }
-        private string GetYanseChimaSplitStr(string s)
+        internal static string GetYanseChimaSplitStr(string s)
         {
             // Reduces a record to "colour*M*-*FG3*size", the key used to match records. A record
             // with fewer than 3 fields throws.
@@ -2514,7 +2520,7 @@ namespace LannoVik
         /// <param name="list_oldMap">样例</param>
         /// <param name="s">现在的颜色尺寸</param>
         /// <returns></returns>
-        private string FindFuHe(List<string> list_oldMap, string s, string s2)
+        internal static string FindFuHe(List<string> list_oldMap, string s, string s2)
         {
             // Returns the old record with the same colour and size, compared after
             // Traditional-to-Simplified mapping and with spaces removed, so that record keeps its
@@ -4585,7 +4591,7 @@ namespace LannoVik
 
 
 
-        public string Getattribute(string fenleiid, string shuxing)
+        public static string Getattribute(string fenleiid, string shuxing)
         {
             // Fetches the category's attribute list from the partner API on every call. The goods'
             // "name:value" pairs (split by Helper.split_str1, full-width colon accepted) are
@@ -4717,6 +4723,7 @@ namespace LannoVik
             // target is a buffer of source.Length characters that LCMapString fills with the
             // Simplified form, and the function's return value is not read. A null source throws
             // at source.Length.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return Helper.ToSimplifiedChinese(source);//非Windows系统没有kernel32，查表转换
             string target = new string(' ', source.Length);
             int result = LCMapString(LOCALE_SYSTEM_DEFAULT, LCMAP_SIMPLIFIED_CHINESE, source, source.Length, target, source.Length);
             return target;
@@ -4948,11 +4955,11 @@ namespace LannoVik
                         return;
                     }
                     cb_dpInfo.Items.Add("全部店铺");
-                    if (dt_dpinfo != null && dt_dpinfo.Rows.Count > 0)
+                    if (dt_dpinfo2 != null && dt_dpinfo2.Rows.Count > 0)
                     {
-                        for (int i = 0; i < dt_dpinfo.Rows.Count; i++)
+                        for (int i = 0; i < dt_dpinfo2.Rows.Count; i++)
                         {
-                            cb_dpInfo.Items.Add(dt_dpinfo.Rows[i]["Dp_no"].ToString());
+                            cb_dpInfo.Items.Add(dt_dpinfo2.Rows[i]["Dp_no"].ToString());
                         }
                     }
                     cb_dpInfo.SelectedIndex = 0;
