@@ -65,32 +65,31 @@ namespace LannoVik.Tests
             lock (sync)
             {
                 if (images != null) return;
+                ThreadPool.SetMinThreads(32, 32);   // fast mode keeps pool threads busy in HTTP calls
                 ImgBase = "http://127.0.0.1:" + (TestEnv.PortBase + 10) + "/img/";
                 images = new HttpListener();
                 images.Prefixes.Add("http://127.0.0.1:" + (TestEnv.PortBase + 10) + "/");
                 images.Start();
+                // answered on the listener's own thread: MoGuJieHelper asks for the size with a 200 ms timeout
                 new Thread(() =>
                 {
                     while (true)
                     {
                         HttpListenerContext ctx;
                         try { ctx = images.GetContext(); } catch (Exception) { return; }
-                        ThreadPool.QueueUserWorkItem(_ =>
+                        string name = Path.GetFileNameWithoutExtension(ctx.Request.Url.AbsolutePath);
+                        byte[] data;
+                        using (var bmp = new Bitmap(64, 64))
+                        using (var ms = new MemoryStream())
                         {
-                            string name = Path.GetFileNameWithoutExtension(ctx.Request.Url.AbsolutePath);
-                            byte[] data;
-                            using (var bmp = new Bitmap(64, 64))
-                            using (var ms = new MemoryStream())
-                            {
-                                using (var g = Graphics.FromImage(bmp)) g.Clear(Color.FromArgb(name.GetHashCode() | unchecked((int)0xFF000000)));
-                                bmp.Save(ms, ImageFormat.Jpeg);
-                                data = ms.ToArray();
-                            }
-                            ctx.Response.ContentType = "image/jpeg";
-                            ctx.Response.ContentLength64 = data.Length;
-                            ctx.Response.OutputStream.Write(data, 0, data.Length);
-                            ctx.Response.Close();
-                        });
+                            using (var g = Graphics.FromImage(bmp)) g.Clear(Color.FromArgb(name.GetHashCode() | unchecked((int)0xFF000000)));
+                            bmp.Save(ms, ImageFormat.Jpeg);
+                            data = ms.ToArray();
+                        }
+                        ctx.Response.ContentType = "image/jpeg";
+                        ctx.Response.ContentLength64 = data.Length;
+                        ctx.Response.OutputStream.Write(data, 0, data.Length);
+                        ctx.Response.Close();
                     }
                 }) { IsBackground = true }.Start();
             }
