@@ -27,11 +27,24 @@ namespace LannoVik
             this.col_state = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_result = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_url = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.panel_top = new System.Windows.Forms.Panel();
+            this.flp_buttons = new System.Windows.Forms.FlowLayoutPanel();
+            this.txt_url = new System.Windows.Forms.TextBox();
+            this.btn_caiji = new System.Windows.Forms.Button();
+            this.txt_caiji_info = new System.Windows.Forms.TextBox();
+            this.btn_UrlCaiji = new System.Windows.Forms.Button();
+            this.btn_ZdCaiji = new System.Windows.Forms.Button();
+            this.btn_DianPu = new System.Windows.Forms.Button();
+            this.btn_Jiebang = new System.Windows.Forms.Button();
+            this.btn_Sms = new System.Windows.Forms.Button();
             this.panel_bottom = new System.Windows.Forms.Panel();
+            this.lbl_dianpu = new System.Windows.Forms.Label();
             this.lbl_zhanghao = new System.Windows.Forms.Label();
             this.lbl_youxiaoqi = new System.Windows.Forms.Label();
             this.lbl_count = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.dgv_goods)).BeginInit();
+            this.panel_top.SuspendLayout();
+            this.flp_buttons.SuspendLayout();
             this.panel_bottom.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -118,8 +131,108 @@ namespace LannoVik
             this.col_url.ReadOnly = true;
             this.col_url.Width = 220;
             // 
+            // panel_top
+            // 
+            this.panel_top.Controls.Add(this.flp_buttons);
+            this.panel_top.Controls.Add(this.txt_caiji_info);
+            this.panel_top.Controls.Add(this.btn_caiji);
+            this.panel_top.Controls.Add(this.txt_url);
+            this.panel_top.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel_top.Location = new System.Drawing.Point(0, 0);
+            this.panel_top.Name = "panel_top";
+            this.panel_top.Size = new System.Drawing.Size(984, 150);
+            this.panel_top.TabIndex = 2;
+            // 
+            // flp_buttons
+            // 
+            this.flp_buttons.Controls.Add(this.btn_UrlCaiji);
+            this.flp_buttons.Controls.Add(this.btn_ZdCaiji);
+            this.flp_buttons.Controls.Add(this.btn_DianPu);
+            this.flp_buttons.Controls.Add(this.btn_Jiebang);
+            this.flp_buttons.Controls.Add(this.btn_Sms);
+            this.flp_buttons.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.flp_buttons.Location = new System.Drawing.Point(0, 80);
+            this.flp_buttons.Name = "flp_buttons";
+            this.flp_buttons.Size = new System.Drawing.Size(984, 70);
+            this.flp_buttons.TabIndex = 0;
+            // 
+            // txt_url
+            // 
+            this.txt_url.Location = new System.Drawing.Point(8, 6);
+            this.txt_url.Multiline = true;
+            this.txt_url.Name = "txt_url";
+            this.txt_url.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txt_url.Size = new System.Drawing.Size(520, 68);
+            this.txt_url.TabIndex = 0;
+            // 
+            // btn_caiji
+            // 
+            this.btn_caiji.Location = new System.Drawing.Point(536, 6);
+            this.btn_caiji.Name = "btn_caiji";
+            this.btn_caiji.Size = new System.Drawing.Size(75, 68);
+            this.btn_caiji.TabIndex = 1;
+            this.btn_caiji.Text = "采集";
+            this.btn_caiji.UseVisualStyleBackColor = true;
+            this.btn_caiji.Click += new System.EventHandler(this.btn_caiji_Click);
+            // 
+            // txt_caiji_info
+            // 
+            this.txt_caiji_info.Location = new System.Drawing.Point(619, 6);
+            this.txt_caiji_info.Multiline = true;
+            this.txt_caiji_info.Name = "txt_caiji_info";
+            this.txt_caiji_info.ReadOnly = true;
+            this.txt_caiji_info.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txt_caiji_info.Size = new System.Drawing.Size(357, 68);
+            this.txt_caiji_info.TabIndex = 2;
+            // 
+            // btn_UrlCaiji
+            // 
+            this.btn_UrlCaiji.Name = "btn_UrlCaiji";
+            this.btn_UrlCaiji.Size = new System.Drawing.Size(85, 28);
+            this.btn_UrlCaiji.TabIndex = 1;
+            this.btn_UrlCaiji.Text = "整页采集";
+            this.btn_UrlCaiji.UseVisualStyleBackColor = true;
+            this.btn_UrlCaiji.Click += new System.EventHandler(this.btn_UrlCaiji_Click);
+            // 
+            // btn_ZdCaiji
+            // 
+            this.btn_ZdCaiji.Name = "btn_ZdCaiji";
+            this.btn_ZdCaiji.Size = new System.Drawing.Size(85, 28);
+            this.btn_ZdCaiji.TabIndex = 2;
+            this.btn_ZdCaiji.Text = "整店采集";
+            this.btn_ZdCaiji.UseVisualStyleBackColor = true;
+            this.btn_ZdCaiji.Click += new System.EventHandler(this.btn_ZdCaiji_Click);
+            // 
+            // btn_DianPu
+            // 
+            this.btn_DianPu.Name = "btn_DianPu";
+            this.btn_DianPu.Size = new System.Drawing.Size(85, 28);
+            this.btn_DianPu.TabIndex = 0;
+            this.btn_DianPu.Text = "店铺管理";
+            this.btn_DianPu.UseVisualStyleBackColor = true;
+            this.btn_DianPu.Click += new System.EventHandler(this.btn_DianPu_Click);
+            // 
+            // btn_Jiebang
+            // 
+            this.btn_Jiebang.Name = "btn_Jiebang";
+            this.btn_Jiebang.Size = new System.Drawing.Size(85, 28);
+            this.btn_Jiebang.TabIndex = 20;
+            this.btn_Jiebang.Text = "解绑记录";
+            this.btn_Jiebang.UseVisualStyleBackColor = true;
+            this.btn_Jiebang.Click += new System.EventHandler(this.btn_Jiebang_Click);
+            // 
+            // btn_Sms
+            // 
+            this.btn_Sms.Name = "btn_Sms";
+            this.btn_Sms.Size = new System.Drawing.Size(85, 28);
+            this.btn_Sms.TabIndex = 21;
+            this.btn_Sms.Text = "手机验证";
+            this.btn_Sms.UseVisualStyleBackColor = true;
+            this.btn_Sms.Click += new System.EventHandler(this.btn_Sms_Click);
+            // 
             // panel_bottom
             // 
+            this.panel_bottom.Controls.Add(this.lbl_dianpu);
             this.panel_bottom.Controls.Add(this.lbl_count);
             this.panel_bottom.Controls.Add(this.lbl_youxiaoqi);
             this.panel_bottom.Controls.Add(this.lbl_zhanghao);
@@ -156,12 +269,22 @@ namespace LannoVik
             this.lbl_count.TabIndex = 2;
             this.lbl_count.Text = "商品数：";
             // 
+            // lbl_dianpu
+            // 
+            this.lbl_dianpu.AutoSize = true;
+            this.lbl_dianpu.Location = new System.Drawing.Point(640, 9);
+            this.lbl_dianpu.Name = "lbl_dianpu";
+            this.lbl_dianpu.Size = new System.Drawing.Size(65, 12);
+            this.lbl_dianpu.TabIndex = 3;
+            this.lbl_dianpu.Text = "当前店铺：";
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(984, 561);
             this.Controls.Add(this.dgv_goods);
+            this.Controls.Add(this.panel_top);
             this.Controls.Add(this.panel_bottom);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Form1";
@@ -170,6 +293,8 @@ namespace LannoVik
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.Load += new System.EventHandler(this.Form1_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgv_goods)).EndInit();
+            this.flp_buttons.ResumeLayout(false);
+            this.panel_top.ResumeLayout(false);
             this.panel_bottom.ResumeLayout(false);
             this.panel_bottom.PerformLayout();
             this.ResumeLayout(false);
@@ -187,7 +312,18 @@ namespace LannoVik
         private System.Windows.Forms.DataGridViewTextBoxColumn col_state;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_result;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_url;
+        private System.Windows.Forms.Panel panel_top;
+        public System.Windows.Forms.TextBox txt_url;
+        public System.Windows.Forms.Button btn_caiji;
+        public System.Windows.Forms.TextBox txt_caiji_info;
+        public System.Windows.Forms.Button btn_UrlCaiji;
+        public System.Windows.Forms.Button btn_ZdCaiji;
+        private System.Windows.Forms.FlowLayoutPanel flp_buttons;
+        public System.Windows.Forms.Button btn_DianPu;
+        public System.Windows.Forms.Button btn_Jiebang;
+        public System.Windows.Forms.Button btn_Sms;
         private System.Windows.Forms.Panel panel_bottom;
+        public System.Windows.Forms.Label lbl_dianpu;
         private System.Windows.Forms.Label lbl_zhanghao;
         private System.Windows.Forms.Label lbl_youxiaoqi;
         private System.Windows.Forms.Label lbl_count;

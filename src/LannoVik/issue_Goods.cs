@@ -4723,7 +4723,7 @@ namespace LannoVik
             // target is a buffer of source.Length characters that LCMapString fills with the
             // Simplified form, and the function's return value is not read. A null source throws
             // at source.Length.
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return Helper.ToSimplifiedChinese(source);//非Windows系统没有kernel32，查表转换
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return Helper.FanToJian(source);//非Windows系统没有kernel32，查表转换
             string target = new string(' ', source.Length);
             int result = LCMapString(LOCALE_SYSTEM_DEFAULT, LCMAP_SIMPLIFIED_CHINESE, source, source.Length, target, source.Length);
             return target;

@@ -17,24 +17,59 @@ using Xunit;
 
 namespace LannoVik.Tests
 {
+    /// <summary>A small JPEG served on 127.0.0.1 as /img/&lt;name&gt;.jpg while PublishTests run.</summary>
+    public class PublishImageServer : IDisposable
+    {
+        public readonly string Base = "http://127.0.0.1:" + (TestEnv.PortBase + 19) + "/img/";
+        readonly HttpListener listener = new HttpListener();
+
+        public PublishImageServer()
+        {
+            ThreadPool.SetMinThreads(32, 32);   // fast mode keeps pool threads busy in HTTP calls
+            byte[] data;   // made here, not on the listener's thread: libgdiplus is not safe to use from two threads at once
+            using (var bmp = new Bitmap(64, 64))
+            using (var ms = new MemoryStream())
+            {
+                using (var g = Graphics.FromImage(bmp)) g.Clear(Color.SteelBlue);
+                bmp.Save(ms, ImageFormat.Jpeg);
+                data = ms.ToArray();
+            }
+            listener.Prefixes.Add("http://127.0.0.1:" + (TestEnv.PortBase + 19) + "/");
+            listener.Start();
+            // answered on the listener's own thread: MoGuJieHelper asks for the size with a 200 ms timeout
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = listener.GetContext(); } catch (Exception) { return; }
+                    ctx.Response.ContentType = "image/jpeg";
+                    ctx.Response.ContentLength64 = data.Length;
+                    ctx.Response.OutputStream.Write(data, 0, data.Length);
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose() { listener.Close(); }
+    }
+
     /// <summary>
     /// Publishing collected goods (issue_Goods + XiaPiFaBu) to the Shopee stand-in, driven as Form1 drives the form.
     /// </summary>
-    public class PublishTests : IDisposable
+    public class PublishTests : IDisposable, IClassFixture<PublishImageServer>
     {
         const string FG2 = "*M*-*FG2*", FG3 = "*M*-*FG3*";
-        static readonly object sync = new object();
-        static HttpListener images;
         static string ImgBase;
         /// <summary>UpdateState calls: id, state, database, list position, new item id.</summary>
         readonly List<string[]> states = new List<string[]>();
         /// <summary>Lets a test hold the worker inside UpdateState.</summary>
         Action onState;
 
-        public PublishTests()
+        public PublishTests(PublishImageServer images)
         {
             TestEnv.Init();
-            StartImages();
+            ImgBase = images.Base;
             foreach (var shop in new[] { new[] { "220001", "演示店铺A" }, new[] { "220002", "演示店铺B" } })
                 if (SQLiteHelper.QueryData("select id from Dp_Info where Dp_id=@id", Helper.GetValue("Dp_DbName"), new SQLiteParameter("@id", shop[0])).Rows.Count == 0)
                     Helper.Ins_Dp(new Dp_Model { Dp_id = shop[0], Dp_no = shop[1], ShouQuan_state = "1", save_time = DateTime.Now.ToString() });
@@ -58,42 +93,6 @@ namespace LannoVik.Tests
         public void Dispose() { TestEnv.CloseAll(); }
 
         // ---- helpers ----
-
-        /// <summary>Small JPEGs served on 127.0.0.1: /img/&lt;name&gt;.jpg, coloured by name.</summary>
-        static void StartImages()
-        {
-            lock (sync)
-            {
-                if (images != null) return;
-                ThreadPool.SetMinThreads(32, 32);   // fast mode keeps pool threads busy in HTTP calls
-                ImgBase = "http://127.0.0.1:" + (TestEnv.PortBase + 10) + "/img/";
-                images = new HttpListener();
-                images.Prefixes.Add("http://127.0.0.1:" + (TestEnv.PortBase + 10) + "/");
-                images.Start();
-                // answered on the listener's own thread: MoGuJieHelper asks for the size with a 200 ms timeout
-                new Thread(() =>
-                {
-                    while (true)
-                    {
-                        HttpListenerContext ctx;
-                        try { ctx = images.GetContext(); } catch (Exception) { return; }
-                        string name = Path.GetFileNameWithoutExtension(ctx.Request.Url.AbsolutePath);
-                        byte[] data;
-                        using (var bmp = new Bitmap(64, 64))
-                        using (var ms = new MemoryStream())
-                        {
-                            using (var g = Graphics.FromImage(bmp)) g.Clear(Color.FromArgb(name.GetHashCode() | unchecked((int)0xFF000000)));
-                            bmp.Save(ms, ImageFormat.Jpeg);
-                            data = ms.ToArray();
-                        }
-                        ctx.Response.ContentType = "image/jpeg";
-                        ctx.Response.ContentLength64 = data.Length;
-                        ctx.Response.OutputStream.Write(data, 0, data.Length);
-                        ctx.Response.Close();
-                    }
-                }) { IsBackground = true }.Start();
-            }
-        }
 
         static string Db => Helper.GetValue("dataBaseName");
 

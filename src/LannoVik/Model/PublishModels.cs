@@ -1,16 +1,3 @@
-namespace WeiDian.Model
-{
-    /// <summary>
-    /// 服务器发布数量接口返回（gengxin2.php / gengxin2utf8.php）
-    /// </summary>
-    public class Post_numModel
-    {
-        public int state { get; set; }
-        public string msg { get; set; }
-        public int goodsNum { get; set; }
-    }
-}
-
 namespace LannoVik.Model.Shopee.shopeefabugoodsinfo
 {
     /// <summary>

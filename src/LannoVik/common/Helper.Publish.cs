@@ -55,36 +55,22 @@ namespace LannoVik.common
         }
 
         private static Dictionary<char, char> dic_JianFan;
-        private static Dictionary<char, char> dic_FanJian;
-
-        private static string ZhuanHuan(string source, ref Dictionary<char, char> dic, string from, string to)
-        {
-            if (string.IsNullOrEmpty(source)) return source;
-            if (dic == null)
-            {
-                Dictionary<char, char> d = new Dictionary<char, char>();
-                for (int i = 0; i < from.Length; i++) d[from[i]] = to[i];
-                dic = d;
-            }
-            StringBuilder sb = new StringBuilder(source.Length);
-            foreach (char c in source) sb.Append(dic.TryGetValue(c, out char r) ? r : c);
-            return sb.ToString();
-        }
 
         /// <summary>
         /// 简体转繁体（逐字查表）
         /// </summary>
         public static string ToTraditionalChinese(string source)
         {
-            return ZhuanHuan(source, ref dic_JianFan, JianFanTable.Jian_S, JianFanTable.Fan_S);
-        }
-
-        /// <summary>
-        /// 繁体转简体（逐字查表）
-        /// </summary>
-        public static string ToSimplifiedChinese(string source)
-        {
-            return ZhuanHuan(source, ref dic_FanJian, JianFanTable.Fan_T, JianFanTable.Jian_T);
+            if (string.IsNullOrEmpty(source)) return source;
+            if (dic_JianFan == null)
+            {
+                Dictionary<char, char> d = new Dictionary<char, char>();
+                for (int i = 0; i < JianFanTable.Jian_S.Length; i++) d[JianFanTable.Jian_S[i]] = JianFanTable.Fan_S[i];
+                dic_JianFan = d;
+            }
+            StringBuilder sb = new StringBuilder(source.Length);
+            foreach (char c in source) sb.Append(dic_JianFan.TryGetValue(c, out char r) ? r : c);
+            return sb.ToString();
         }
 
         /// <summary>
