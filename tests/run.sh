@@ -7,4 +7,4 @@ runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.
 cd tests/LannoVik.Tests/bin/Debug/net48
 export MONO_IOMAP=all
 if [ -n "$DISPLAY" ]; then x=(); else x=(xvfb-run -a -n $((100 + RANDOM % 5000)) -s "-screen 0 1280x800x24"); fi
-"${x[@]}" mono "$runner" LannoVik.Tests.dll -noshadow -parallel none "$@"
+"${x[@]}" mono "$runner" LannoVik.Tests.dll -noshadow -parallel none -appdomains denied "$@"

@@ -1,10 +1,12 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using LannoVik.common;
+using LannoVik.method;
 using PTTools;
 
 namespace LannoVik
@@ -257,6 +259,20 @@ namespace LannoVik
             fm.Show();
         }
 
+        private void btn_Guanli_Click(object sender, EventArgs e)
+        {
+            Guanli_Goods fm = new Guanli_Goods();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.Show();
+        }
+
+        private void btn_Zhekou_Click(object sender, EventArgs e)
+        {
+            XianShiZheKou fm = new XianShiZheKou();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.Show();
+        }
+
         private void btn_Jiebang_Click(object sender, EventArgs e)
         {
             Mogujie.Fm_Jiebang fm = new Mogujie.Fm_Jiebang();
@@ -270,6 +286,300 @@ namespace LannoVik
             fm.StartPosition = FormStartPosition.CenterScreen;
             fm.Show();
         }
+
+        #region 编辑商品
+
+        /// <summary>
+        /// 勾选的商品行：（行号，数据行）
+        /// </summary>
+        public List<KeyValuePair<int, DataRowView>> Checked_Rows()
+        {
+            dgv_goods.EndEdit();
+            List<KeyValuePair<int, DataRowView>> rows = new List<KeyValuePair<int, DataRowView>>();
+            foreach (DataGridViewRow r in dgv_goods.Rows)
+            {
+                if (Convert.ToBoolean(r.Cells[0].Value) && r.DataBoundItem is DataRowView drv)
+                    rows.Add(new KeyValuePair<int, DataRowView>(r.Index, drv));
+            }
+            if (rows.Count == 0)
+                MessageBox.Show("请先勾选商品");
+            return rows;
+        }
+
+        /// <summary>
+        /// 勾选行填入选择列表："行号|值|库路径—id"（value_col 为空时 "行号|库路径—id"）
+        /// </summary>
+        private bool Fill_SelList(List<string> list, string value_col)
+        {
+            List<KeyValuePair<int, DataRowView>> rows = Checked_Rows();
+            list.Clear();
+            foreach (KeyValuePair<int, DataRowView> r in rows)
+                list.Add(r.Key + "|" + (value_col == null ? "" : r.Value[value_col] + "|") + Helper.GetValue("dataBaseName") + "—" + r.Value["id"]);
+            return list.Count > 0;
+        }
+
+        /// <summary>
+        /// 编辑窗口回调：把新值写入表格
+        /// </summary>
+        public void Change_Cell(string str, int index, int suoyin)
+        {
+            dgv_goods.Rows[suoyin].Cells[index].Value = str;
+        }
+
+        /// <summary>
+        /// 价格、库存窗口回调：把新值写入表格
+        /// </summary>
+        public void Change_Cell(string str, int index_lie, int index_hang, double Change_str, int Suan_type, int type, int DaoJiaoDaoyuan)
+        {
+            Change_Cell(str, index_lie, index_hang);
+        }
+
+        /// <summary>
+        /// 显示主界面
+        /// </summary>
+        public void Show_Main()
+        {
+            this.Show();
+            this.Activate();
+        }
+
+        private void btn_biaoti_Click(object sender, EventArgs e)
+        {
+            if (!Fill_SelList(sel_list_biaoti, "goods_titile"))
+                return;
+            WeiDian.Edit_biaoti fm = new WeiDian.Edit_biaoti();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.showmian = new WeiDian.Edit_biaoti.ShowMain(Show_Main);
+            fm.changelv = new WeiDian.Edit_biaoti.ChangeLv((str, index, suoyin) =>
+            {
+                Change_Cell(str, index, suoyin);
+                // 标题列表同步为新标题，同一窗口内可以继续编辑
+                for (int i = 0; i < sel_list_biaoti.Count; i++)
+                {
+                    string[] a = sel_list_biaoti[i].Split('|');
+                    if (a[0] == suoyin.ToString())
+                        sel_list_biaoti[i] = a[0] + "|" + str + "|" + a[a.Length - 1];
+                }
+            });
+            fm.Show();
+        }
+
+        private void btn_jiage_Click(object sender, EventArgs e)
+        {
+            if (!Fill_SelList(sel_list_price, "goods_price"))
+                return;
+            WeiDian.Edit_jiage fm = new WeiDian.Edit_jiage();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.showmian = new WeiDian.Edit_jiage.ShowMain(Show_Main);
+            fm.changelv = new WeiDian.Edit_jiage.ChangeLv(Change_Cell);
+            fm.Show();
+        }
+
+        private void btn_kucun_Click(object sender, EventArgs e)
+        {
+            if (!Fill_SelList(sel_list_kucun, "total_kucun"))
+                return;
+            WeiDian.Edit_Kuncun fm = new WeiDian.Edit_Kuncun();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.showmian = new WeiDian.Edit_Kuncun.ShowMain(Show_Main);
+            fm.changelv = new WeiDian.Edit_Kuncun.ChangeLv(Change_Cell);
+            fm.Show();
+        }
+
+        private void btn_other_Click(object sender, EventArgs e)
+        {
+            if (!Fill_SelList(sel_list_other, null))
+                return;
+            WeiDian.Edit_Other fm = new WeiDian.Edit_Other();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.showmian = new WeiDian.Edit_Other.ShowMain(Show_Main);
+            fm.changelv = new WeiDian.Edit_Other.ChangeLv(Change_Cell);
+            fm.Show();
+        }
+
+        /// <summary>
+        /// 从当前店铺加载商品类目、运费模板（物流渠道）和店铺分类
+        /// </summary>
+        private void btn_load_other_Click(object sender, EventArgs e)
+        {
+            LoadAbout.list_All_fenlei.Clear();
+            LoadAbout.Get_XiaPi_AllFenLei();
+            cb_fenlei.Items.Clear();
+            cb_fenlei.Items.AddRange(LoadAbout.list_All_fenlei.ToArray());
+            cb_yunfei.Items.Clear();
+            LannoVik.Model.Shopee.splogistics.Rootobject lg = Newtonsoft.Json.JsonConvert.DeserializeObject<LannoVik.Model.Shopee.splogistics.Rootobject>(issue_Goods.getlogistics(Helper.GetValue("shop_id")));
+            if (lg != null && lg.logistics != null)
+                cb_yunfei.Items.AddRange(lg.logistics.Where(l => l.enabled).Select(l => l.logistic_name + "|" + l.logistic_id).ToArray());
+            clb_dpfenlei.Items.Clear();
+            clb_dpfenlei.Items.AddRange(LoadAbout.Load_Goods_Dp_fenlei().ToArray());
+        }
+
+        /// <summary>
+        /// 选择商品类目：加载该类目的属性
+        /// </summary>
+        private void cb_fenlei_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            sel_goodsFenlei = cb_fenlei.Text;
+            string[] a = sel_goodsFenlei.Split('|');
+            WeiDian.Edit_Other.cbgoodsType_Text = a.Length > 2 ? a[a.Length - 3] : "";
+            dgv_shuxing.Rows.Clear();
+            strproperty = "";
+            if (a.Length < 2)
+                return;
+            LannoVik.Model.Shopee.GetAttrModel attr = LoadAbout.LoadGoods_shuxing(a[a.Length - 2]);
+            if (attr != null && attr.attributes != null)
+            {
+                foreach (LannoVik.Model.Shopee.GetAttrModel.Attribute at in attr.attributes)
+                    dgv_shuxing.Rows.Add(at.attribute_name, "");
+            }
+        }
+
+        /// <summary>
+        /// 属性值："属性名:值" 以分隔符连接
+        /// </summary>
+        private void dgv_shuxing_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            strproperty = string.Join(Helper.split_str1, dgv_shuxing.Rows.Cast<DataGridViewRow>()
+                .Where(r => !string.IsNullOrEmpty(Convert.ToString(r.Cells[1].Value)))
+                .Select(r => r.Cells[0].Value + ":" + r.Cells[1].Value));
+        }
+
+        private void cb_yunfei_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Yunfei_text = cb_yunfei.Text;
+            Helper.SaveValue("yunFeiList", cb_yunfei.Text);
+        }
+
+        private void clb_dpfenlei_ItemCheck(object sender, ItemCheckEventArgs e)
+        {
+            List<string> sel = clb_dpfenlei.CheckedItems.Cast<string>().ToList();
+            string item = clb_dpfenlei.Items[e.Index].ToString();
+            if (e.NewValue == CheckState.Checked) sel.Add(item); else sel.Remove(item);
+            dpfenleiid = string.Join(",", sel);
+        }
+
+        private void btn_sku_Click(object sender, EventArgs e)
+        {
+            List<KeyValuePair<int, DataRowView>> rows = Checked_Rows();
+            if (rows.Count == 0)
+                return;
+            string db = Helper.GetValue("dataBaseName");
+            Tag_dr_cugoods = SQLiteHelper.QueryData("select * from goods where id=@id", db, new SQLiteParameter("@id", rows[0].Value["id"])).Rows[0];
+            custom_goods fm = new custom_goods(db + "—" + rows[0].Value["id"]);
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.bind = new custom_goods.Bind(Bind_Goods);
+            fm.Show();
+        }
+
+        private void btn_tupian_Click(object sender, EventArgs e)
+        {
+            List<KeyValuePair<int, DataRowView>> rows = Checked_Rows();
+            if (rows.Count == 0)
+                return;
+            // 勾选商品的图片作为备选图片
+            list_ZhuTu_kelong.Clear();
+            list_SKUTu_kelong.Clear();
+            list_XiangQingTu_kelong.Clear();
+            list_xiJieTu_kelong.Clear();
+            list_ChuanzhuoxiaoguoTu_kelong.Clear();
+            list_ZhengtikuanshiTu_kelong.Clear();
+            foreach (KeyValuePair<int, DataRowView> r in rows)
+            {
+                list_ZhuTu_kelong.AddRange(Helper.splitSpecial(r.Value["goods_master_map"].ToString(), Helper.split_str1, true));
+                list_SKUTu_kelong.AddRange(Helper.splitSpecial(r.Value["goods_sku_map"].ToString(), Helper.split_str1, true));
+                list_XiangQingTu_kelong.AddRange(Helper.splitSpecial(r.Value["goods_detailed_map"].ToString(), Helper.split_str1, true));
+                list_xiJieTu_kelong.AddRange(Helper.splitSpecial(r.Value["goods_xijie_map"].ToString(), Helper.split_str1, true));
+                list_ChuanzhuoxiaoguoTu_kelong.AddRange(Helper.splitSpecial(r.Value["goods_dress_map"].ToString(), Helper.split_str1, true));
+                list_ZhengtikuanshiTu_kelong.AddRange(Helper.splitSpecial(r.Value["goods_total_map"].ToString(), Helper.split_str1, true));
+            }
+            EditImg fm = new EditImg();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.lv_img_count = lv_img.Items.Count;
+            fm.addRows = new EditImg.AddRow((type, url) => lv_img.Items.Add(new ListViewItem(new[] { type, url })));
+            fm.clearImg_list = new EditImg.ClearImgList(Clear_ImgList);
+            fm.clearAllImg_list = new EditImg.ClearAllImgList(() =>
+            {
+                foreach (List<string> l in new[] { list_ZhuTu, list_SKUTu, list_XiangQingTu, list_zhengTiTu, list_xiJieTu, list_gongNengTu, list_ChuanzhuoxiaoguoTu, list_ZhengtikuanshiTu })
+                    l.Clear();
+                lv_img.Items.Clear();
+            });
+            fm.Show();
+        }
+
+        /// <summary>
+        /// 清空一个图片分组
+        /// </summary>
+        private void Clear_ImgList(string type)
+        {
+            Dictionary<string, List<string>> groups = new Dictionary<string, List<string>>
+            {
+                { "主图", list_ZhuTu }, { "SKU图", list_SKUTu }, { "穿着效果图", list_ChuanzhuoxiaoguoTu },
+                { "整体款式图", list_ZhengtikuanshiTu }, { "细节做工图", list_xiJieTu }, { "产品介绍图", list_XiangQingTu },
+            };
+            if (groups.ContainsKey(type))
+                groups[type].Clear();
+            foreach (ListViewItem item in lv_img.Items.Cast<ListViewItem>().Where(i => i.Text == type).ToList())
+                lv_img.Items.Remove(item);
+        }
+
+        private void btn_xiutu_Click(object sender, EventArgs e)
+        {
+            Fm_xiutu fm = new Fm_xiutu();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.Show();
+        }
+
+        #endregion
+
+        #region 发布商品
+
+        private void btn_fabu_Click(object sender, EventArgs e)
+        {
+            List<KeyValuePair<int, DataRowView>> rows = Checked_Rows();
+            if (rows.Count == 0)
+                return;
+            string db = Helper.GetValue("dataBaseName");
+            issue_Goods fm = new issue_Goods();
+            fm.StartPosition = FormStartPosition.CenterScreen;
+            fm.id = string.Join(",", rows.Select(r => r.Value["id"].ToString()));
+            fm.dataBaseName = string.Join(",", rows.Select(r => db + "—" + System.IO.Path.GetFileNameWithoutExtension(db)));
+            foreach (KeyValuePair<int, DataRowView> r in rows)
+                fm.ht[r.Value["id"].ToString()] = r.Key;
+            fm.UpdateState = new issue_Goods.UpdateFabuState(Update_FabuState);
+            fm.UpdateState2 = new issue_Goods.UpdateFabuState2((id, state, dataName, weizhi, goods_id, pinpai_id) => Update_FabuState(id, state, dataName, weizhi, goods_id));
+            fm.Show();
+        }
+
+        /// <summary>
+        /// 发布结果写入商品库和表格：成功时结果为新商品ID，失败时为失败原因（发布线程调用）
+        /// </summary>
+        public void Update_FabuState(string id, string state, string dataName, int weizhi, string goods_id)
+        {
+            try
+            {
+                bool ok = state == "1" || state == "2";
+                string zhuangtai = ok ? state : "0";
+                string jieguo = ok ? goods_id : state;
+                List<SQLiteParameter> paras = new List<SQLiteParameter>
+                {
+                    new SQLiteParameter("@s", zhuangtai), new SQLiteParameter("@r", jieguo), new SQLiteParameter("@id", id),
+                };
+                SQLiteHelper.ExecuteSql("update goods set issue_state=@s,issue_result=@r where id=@id", paras, dataName);
+                BeginInvoke(new Action(() =>
+                {
+                    if (weizhi >= 0 && weizhi < dgv_goods.Rows.Count && dgv_goods.Rows[weizhi].Cells[1].Value.ToString() == id)
+                    {
+                        dgv_goods.Rows[weizhi].Cells[6].Value = zhuangtai;
+                        dgv_goods.Rows[weizhi].Cells[7].Value = jieguo;
+                    }
+                }));
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        #endregion
 
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {

@@ -116,28 +116,31 @@ namespace LannoVik.Tests
 
         static DataRow Row(string id) => SQLiteHelper.QueryData("select * from goods where id=@id", Db, new SQLiteParameter("@id", id)).Rows[0];
 
-        /// <summary>Opens issue_Goods as Form1 does: the checked ids, one "path—label" per id, ht id → grid row, and the two callbacks.</summary>
+        Form1 main;
+
+        /// <summary>Opens issue_Goods from Form1 with these goods checked; its callbacks are recorded and then handed to Form1's.</summary>
         issue_Goods Open(params string[] ids)
         {
-            var fm = new issue_Goods();
-            fm.id = string.Join(",", ids);
-            fm.dataBaseName = string.Join(",", ids.Select(i => Db + "—" + DateTime.Now.ToString("yyyy-MM-dd") + "_商品数据"));
-            fm.ht = new Hashtable();
-            for (int i = 0; i < ids.Length; i++) fm.ht[ids[i]] = i;
+            main = new Form1();
+            main.Show();
+            foreach (DataGridViewRow r in main.dgv_goods.Rows)
+                r.Cells[0].Value = ids.Contains(r.Cells[1].Value.ToString());
+            main.btn_fabu.PerformClick();
+            var fm = Application.OpenForms.OfType<issue_Goods>().Last();
+            Assert.Equal(string.Join(",", ids), fm.id);
+            var form1Update = fm.UpdateState;
             fm.UpdateState = (id, state, dataName, weizhi, goodsId) =>
             {
                 lock (states) states.Add(new[] { id, state, dataName, weizhi.ToString(), goodsId });
-                // what Form1 writes into the goods row
-                bool ok = state == "1" || state == "2";
-                SQLiteHelper.ExecuteSql("update goods set issue_state=@s,issue_result=@r where id=@id", new List<SQLiteParameter>
-                    { new SQLiteParameter("@s", ok ? state : "0"), new SQLiteParameter("@r", ok ? goodsId : state), new SQLiteParameter("@id", id) }, dataName);
+                form1Update(id, state, dataName, weizhi, goodsId);
                 onState?.Invoke();
             };
-            fm.UpdateState2 = (id, state, dataName, weizhi, goodsId, pinpai) => fm.UpdateState(id, state, dataName, weizhi, goodsId);
-            fm.Show();
             Application.DoEvents();
             return fm;
         }
+
+        /// <summary>The goods' row in Form1's grid.</summary>
+        DataGridViewRow GridRow(string id) => main.dgv_goods.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.ToString() == id);
 
         /// <summary>Chooses the shop, clicks 开始发布 and waits for the run to end; returns the texts of the message boxes.</summary>
         static List<string> Publish(issue_Goods fm, string shop)
@@ -194,7 +197,9 @@ namespace LannoVik.Tests
             // the list, the callbacks (Form1's grid) and the goods rows
             Assert.Equal("演示店铺A:发布成功，商品已下架，商品ID:" + a.ItemId, Status(fm, 0));
             Assert.Equal("演示店铺A:发布成功，商品已下架，商品ID:" + b.ItemId, Status(fm, 1));
-            Assert.Equal(new[] { shirt + "|1|" + Db + "|0|" + a.ItemId, box + "|1|" + Db + "|1|" + b.ItemId }, states.Select(s => string.Join("|", s)));
+            Assert.Equal(new[] { shirt + "|1|" + Db + "|" + GridRow(shirt).Index + "|" + a.ItemId, box + "|1|" + Db + "|" + GridRow(box).Index + "|" + b.ItemId }, states.Select(s => string.Join("|", s)));
+            Assert.True(TestEnv.Pump(() => GridRow(box).Cells[7].Value.ToString() == b.ItemId.ToString()));
+            Assert.Equal("1", GridRow(shirt).Cells[6].Value);
             Assert.Equal("1", Row(shirt)["issue_state"]);
             Assert.Equal(a.ItemId.ToString(), Row(shirt)["issue_result"]);
             Assert.Equal(b.ItemId.ToString(), Row(box)["issue_result"]);

@@ -129,12 +129,14 @@ namespace LannoVik.Tests
         }
 
         // ---- 批量管理商品 ----
+        /// <summary>Opens the form from Form1, as the user does.</summary>
         static Guanli_Goods OpenGuanli()
         {
-            var f = new Guanli_Goods();
-            f.Show();
+            var main = new Form1();
+            main.Show();
+            main.btn_Guanli.PerformClick();
             Application.DoEvents();
-            return f;
+            return Application.OpenForms.OfType<Guanli_Goods>().Last();
         }
 
         /// <summary>加载商品 with the given view, pages and filters; waits until the load button is enabled again.</summary>
@@ -301,10 +303,11 @@ namespace LannoVik.Tests
         // ---- 限时折扣 ----
         static XianShiZheKou OpenZheKou()
         {
-            var f = new XianShiZheKou();
-            f.Show();
+            var main = new Form1();
+            main.Show();
+            main.btn_Zhekou.PerformClick();
             Application.DoEvents();
-            return f;
+            return Application.OpenForms.OfType<XianShiZheKou>().Last();
         }
 
         /// <summary>

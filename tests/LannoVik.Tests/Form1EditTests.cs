@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Linq;
+using System.Windows.Forms;
+using LannoVik;
+using LannoVik.common;
+using Xunit;
+
+namespace LannoVik.Tests
+{
+    /// <summary>
+    /// The edit forms as Form1 opens them: the checked grid rows fill the lists each form reads, and the forms'
+    /// callbacks write back into the grid.
+    /// </summary>
+    public class Form1EditTests : IDisposable
+    {
+        static string Db => Helper.GetValue("dataBaseName");
+
+        public Form1EditTests() { TestEnv.Init(); Helper.SaveValue("shop_id", "220001"); }
+
+        public void Dispose() { TestEnv.CloseAll(); }
+
+        static int AddGoods(string title, string price, string stock)
+        {
+            var paras = new List<SQLiteParameter> { new SQLiteParameter("@t", title), new SQLiteParameter("@p", price), new SQLiteParameter("@k", stock) };
+            return SQLiteHelper.ExecuteSql("insert into goods(goods_titile,goods_price,total_kucun,goods_master_map) values(@t,@p,@k,'http://127.0.0.1/none.jpg');select last_insert_rowid();", paras, Db);
+        }
+
+        static string Col(int id, string col) => SQLiteHelper.QueryData("select " + col + " from goods where id=@id", Db, new SQLiteParameter("@id", id)).Rows[0][0].ToString();
+
+        static DataGridViewRow GridRow(Form1 fm, int id) => fm.dgv_goods.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.ToString() == id.ToString());
+
+        static Form1 MainWithChecked(params int[] ids)
+        {
+            var fm = new Form1();
+            fm.Show();
+            foreach (int id in ids) GridRow(fm, id).Cells[0].Value = true;
+            return fm;
+        }
+
+        static void Check(Control f, string name) => TestEnv.Find<Control>(f, name).GetType().GetProperty("Checked").SetValue(TestEnv.Find<Control>(f, name), true);
+
+        [Fact]
+        public void EditButtons_WithNothingChecked_ShowTheMessageAndOpenNothing()
+        {
+            var fm = new Form1();
+            fm.Show();
+            int forms = Application.OpenForms.Count;
+            foreach (Button b in new[] { fm.btn_biaoti, fm.btn_jiage, fm.btn_kucun, fm.btn_other, fm.btn_sku, fm.btn_tupian })
+            {
+                Assert.Contains(TestEnv.CloseDialogs(() => b.PerformClick()), t => t.Contains("请先勾选商品"));
+                Assert.Equal(forms, Application.OpenForms.Count);
+            }
+        }
+
+        [Fact]
+        public void TitlesPricesStock_GetTheCheckedRows_AndTheGridFollowsTheirEdits()
+        {
+            int a = AddGoods("夏季T恤", "10", "100"), b = AddGoods("连衣裙", "20-30", "50"), c = AddGoods("不勾选", "5", "5");
+            Form1 main = MainWithChecked(a, b);
+            int ra = GridRow(main, a).Index, rb = GridRow(main, b).Index;
+
+            main.btn_biaoti.PerformClick();
+            var title = Application.OpenForms.OfType<WeiDian.Edit_biaoti>().Single();
+            Assert.Equal(new[] { ra + "|夏季T恤|" + Db + "—" + a, rb + "|连衣裙|" + Db + "—" + b }, Form1.sel_list_biaoti);
+            Check(title, "rb_add"); Check(title, "cb_qianzhui");
+            TestEnv.Find<TextBox>(title, "txt_qianzhui").Text = "新款";
+            TestEnv.Find<Button>(title, "btn_piliangBIanji").PerformClick();
+            // a second edit in the same window starts from the new titles
+            TestEnv.Find<Button>(title, "btn_piliangBIanji").PerformClick();
+            Assert.Equal("新款新款夏季T恤", Col(a, "goods_titile"));
+            Assert.Equal("新款新款夏季T恤", GridRow(main, a).Cells[2].Value);
+            Assert.Equal("新款新款连衣裙", GridRow(main, b).Cells[2].Value);
+            Assert.Equal("不勾选", Col(c, "goods_titile"));
+            title.Dispose();
+
+            main.btn_jiage.PerformClick();
+            var price = Application.OpenForms.OfType<WeiDian.Edit_jiage>().Single();
+            Assert.Equal(new[] { ra + "|10|" + Db + "—" + a, rb + "|20-30|" + Db + "—" + b }, Form1.sel_list_price);
+            Check(price, "rb_newGongShi");
+            TestEnv.Find<ComboBox>(price, "cb_Gongshi").SelectedIndex = 2;
+            TestEnv.Find<TextBox>(price, "txt_Gongshi").Text = "2";
+            TestEnv.Find<Button>(price, "btn_Edit").PerformClick();
+            Assert.Equal("20", GridRow(main, a).Cells[4].Value);
+            Assert.Equal("40-60", GridRow(main, b).Cells[4].Value);
+            Assert.Equal("40-60", Col(b, "goods_price"));
+            price.Dispose();
+
+            main.btn_kucun.PerformClick();
+            var stock = Application.OpenForms.OfType<WeiDian.Edit_Kuncun>().Single();
+            Assert.Equal(new[] { ra + "|100|" + Db + "—" + a, rb + "|50|" + Db + "—" + b }, Form1.sel_list_kucun);
+            Check(stock, "rb_newKucun");
+            TestEnv.Find<TextBox>(stock, "txt_kucun").Text = "300";
+            TestEnv.Find<Button>(stock, "btn_Edit").PerformClick();
+            Assert.Equal("300", GridRow(main, b).Cells[5].Value);
+            Assert.Equal("300", Col(b, "total_kucun"));
+            Assert.Equal("5", Col(c, "total_kucun"));
+        }
+
+        [Fact]
+        public void Other_TakesCategoryAttributesFreightAndShopCategoriesChosenOnForm1FromTheShop()
+        {
+            int a = AddGoods("上衣一", "10", "1"), b = AddGoods("上衣二", "10", "1");
+            Form1 main = MainWithChecked(a, b);
+            main.btn_load_other.PerformClick();
+            main.cb_fenlei.SelectedItem = main.cb_fenlei.Items.Cast<string>().Single(s => s.StartsWith("女装|上衣|1001|"));
+            Assert.Contains(main.dgv_shuxing.Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value.ToString() == "品牌");
+            var brand = main.dgv_shuxing.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "品牌");
+            brand.Cells[1].Value = "无品牌";
+            main.GetType().GetMethod("dgv_shuxing_CellEndEdit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(main, new object[] { main.dgv_shuxing, new DataGridViewCellEventArgs(1, brand.Index) });
+            main.cb_yunfei.SelectedItem = "黑猫宅急便|30001";
+            Assert.DoesNotContain("全家便利商店|30007", main.cb_yunfei.Items.Cast<string>());
+            main.clb_dpfenlei.SetItemChecked(main.clb_dpfenlei.Items.IndexOf("热销推荐|7002"), true);
+
+            main.btn_other.PerformClick();
+            var other = Application.OpenForms.OfType<WeiDian.Edit_Other>().Single();
+            Check(other, "cb_goodsFenlei"); Check(other, "cb_yunfeimoban"); Check(other, "cb_shuxing"); Check(other, "cb_DianPuFenlei");
+            TestEnv.CloseDialogs(() => TestEnv.Find<Button>(other, "btn_Bianji").PerformClick());
+            foreach (int id in new[] { a, b })
+            {
+                Assert.Equal("1001", Col(id, "goods_fenlei_id"));
+                Assert.Equal("黑猫宅急便|30001", Col(id, "yunfei_moban_id"));
+                Assert.Equal("品牌:无品牌", Col(id, "goods_property"));
+                Assert.Equal("7002", Col(id, "dianpu_fenlei_id"));
+            }
+            DataGridViewRow row = GridRow(main, a);
+            Assert.StartsWith("女装|上衣|1001|", row.Cells[9].Value.ToString());
+            Assert.Equal("黑猫宅急便|30001", row.Cells[10].Value);
+            Assert.Equal("品牌:无品牌", row.Cells[14].Value);
+        }
+
+        [Fact]
+        public void SkuPicturesAndResize_OpenWithTheCheckedGoods()
+        {
+            int a = AddGoods("带图商品", "10", "1");
+            SQLiteHelper.ExecuteSql("update goods set goods_master_map=@m, goods_sku_map=@s where id=@id", new List<SQLiteParameter> {
+                new SQLiteParameter("@m", "http://127.0.0.1/m1.jpg*M*-*FG2*http://127.0.0.1/m2.jpg"), new SQLiteParameter("@s", "http://127.0.0.1/s1.jpg"), new SQLiteParameter("@id", a) }, Db);
+            Form1 main = MainWithChecked(a);
+
+            main.btn_sku.PerformClick();
+            Assert.Single(Application.OpenForms.OfType<custom_goods>());
+            Assert.Equal(a.ToString(), Form1.Tag_dr_cugoods.ItemArray[0].ToString());
+
+            main.btn_tupian.PerformClick();
+            var img = Application.OpenForms.OfType<EditImg>().Single();
+            Assert.Equal(new[] { "http://127.0.0.1/m1.jpg", "http://127.0.0.1/m2.jpg" }, Form1.list_ZhuTu_kelong);
+            Assert.Equal(new[] { "http://127.0.0.1/s1.jpg" }, Form1.list_SKUTu_kelong);
+            img.addRows("主图", "/tmp/a.jpg");
+            img.addRows("SKU图", "/tmp/b.jpg");
+            Form1.list_ZhuTu.Add("/tmp/a.jpg");
+            img.clearImg_list("主图");
+            Assert.Equal(new[] { "SKU图" }, main.lv_img.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Empty(Form1.list_ZhuTu);
+            img.clearAllImg_list();
+            Assert.Empty(main.lv_img.Items);
+
+            main.btn_xiutu.PerformClick();
+            Assert.Single(Application.OpenForms.OfType<Fm_xiutu>());
+        }
+    }
+}
