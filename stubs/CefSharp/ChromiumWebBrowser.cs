@@ -6,8 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -25,8 +23,6 @@ namespace CefSharp.WinForms
         public ChromiumWebBrowser(string address) { Address = address; }
 
         public string Address { get; private set; }
-        /// <summary>The text of the last page fetched (not part of CefSharp; handy for tests).</summary>
-        public string PageSource { get; private set; }
         public BrowserSettings BrowserSettings { get; set; } = new BrowserSettings();
         public ILifeSpanHandler LifeSpanHandler { get; set; }
 
@@ -72,8 +68,8 @@ namespace CefSharp.WinForms
             int gen = Interlocked.Increment(ref generation);
             var worker = new Thread(() =>
             {
-                Fetch(url, out string final, out int status, out string text);
-                Post(() => Finish(gen, fromHistory, final, status, text));
+                Fetch(url, out string final, out int status);
+                Post(() => Finish(gen, fromHistory, final, status));
             }) { IsBackground = true, Name = "ChromiumWebBrowser stand-in" };
             worker.Start();
         }
@@ -89,7 +85,7 @@ namespace CefSharp.WinForms
             action();
         }
 
-        private void Finish(int gen, bool fromHistory, string final, int status, string text)
+        private void Finish(int gen, bool fromHistory, string final, int status)
         {
             if (IsDisposed || gen != Volatile.Read(ref generation)) return;  // a newer navigation replaced this one
             lock (sync)
@@ -102,15 +98,14 @@ namespace CefSharp.WinForms
                     position = history.Count - 1;
                 }
                 Address = final;
-                PageSource = text;
             }
             AddressChanged?.Invoke(this, new AddressChangedEventArgs(final));
             FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs(final, status));
         }
 
-        private static void Fetch(string url, out string final, out int status, out string text)
+        private static void Fetch(string url, out string final, out int status)
         {
-            final = url; status = 0; text = "";
+            final = url; status = 0;
             try
             {
                 if (url.IndexOf(':') < 0) url = "http://" + url;  // "www.example.com" typed into an address box
@@ -143,27 +138,12 @@ namespace CefSharp.WinForms
                             continue;
                         }
                         final = response.ResponseUri.AbsoluteUri;
-                        text = Decode(response);
                         return;
                     }
                 }
             }
             catch (Exception ex) when (ex is WebException || ex is UriFormatException || ex is NotSupportedException
                                        || ex is IOException || ex is UnauthorizedAccessException) { }
-        }
-
-        /// <summary>Decodes by the Content-Type charset, else a charset named in the page's head, else UTF-8.</summary>
-        private static string Decode(WebResponse response)
-        {
-            var body = new MemoryStream();
-            using (var stream = response.GetResponseStream()) stream.CopyTo(body);
-            byte[] bytes = body.ToArray();
-            var pattern = new Regex(@"charset\s*=\s*[""']?([\w.:-]+)", RegexOptions.IgnoreCase);
-            var m = pattern.Match(response.ContentType ?? "");
-            if (!m.Success) m = pattern.Match(Encoding.ASCII.GetString(bytes, 0, Math.Min(bytes.Length, 2048)));
-            Encoding encoding = Encoding.UTF8;
-            if (m.Success) try { encoding = Encoding.GetEncoding(m.Groups[1].Value); } catch (ArgumentException) { }
-            return encoding.GetString(bytes);
         }
     }
 }
