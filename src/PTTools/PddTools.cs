@@ -328,10 +328,10 @@ namespace PTTools
                             }
                             else
                             {
-                                temp_url = temp_url + "," + key1;
+                                temp_url = temp_url + splitxhx + key1;
                             }
                         }
-                        // 尺码 is comma-joined. It is left out when the only size is the "--"
+                        // 尺码 is joined by splitxhx. It is left out when the only size is the "--"
                         // placeholder.
                         if (temp_url != "--" && !string.IsNullOrEmpty(temp_url)) {
                             goods.Add("尺码", temp_url);

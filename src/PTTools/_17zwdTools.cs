@@ -394,7 +394,7 @@ namespace PTTools
                 List<string> _Sku_prices = BaseTools.str_FindStr(_itemTitle[i], _startStr, _endStr, 0, false, false, false, "", "", "", "");
                 // "price" is read without a Count check, so every SKU object must carry it.
                 // "price2" and "num" fall back to "--" and "200" when missing.
-                _Sku_price = _Sku_prices[0] + _Sku_split2;
+                _Sku_price = _Sku_prices[0].Replace("\"", "") + _Sku_split2;
                 _startStr = "\"price2\":";
                 _endStr = ",";
                 List<string> _Sku_priceetails = BaseTools.str_FindStr(_itemTitle[i], _startStr, _endStr, 0, false, false, false, "", "", "", "");

@@ -316,14 +316,14 @@ namespace PTTools
                         _startStr = "skusMeta";
                         _endStr = "</script>";
                         // The skusMeta block is searched again on every pass because _itemTitle is
-                        // overwritten by each lookup. The colour name is the j-th "],"text":"
+                        // overwritten by each lookup. The colour name is the j-th "],"text":"..."
                         // match and the picture is the j-th imgSrc match, so both lists must line
                         // up with _itemSkus.
                         _itemTitle = BaseTools.str_FindStr(GoodPageStr, _startStr, _endStr, 1, false, false, false, "", "", "", "");
                         if (_itemTitle.Count > 0)
                         {
-                            _startStr = "],\"text\":";
-                            _endStr = "}";
+                            _startStr = "],\"text\":\"";
+                            _endStr = "\"";
                             _itemTitle = BaseTools.str_FindStr(_itemTitle[0], _startStr, _endStr, 0, false, false, false, "", "", "", "");
                             _Colors_SKU = _itemTitle[j].Replace("\"", "") + _Sku_split2;
                         }
@@ -425,8 +425,8 @@ namespace PTTools
                 }
                 if (_reg.Count > 0)
                 {
-                    _startStr = "],\"text\":";
-                    _endStr = ",";
+                    _startStr = "],\"text\":\"";
+                    _endStr = "\"";
                     _colorSKU = BaseTools.str_FindStr(_reg[0], _startStr, _endStr, 0, false, false, false, "", "", "", "");
                 }
                 // Pictures pair with colours by index only when both counts match. Otherwise every
@@ -461,9 +461,7 @@ namespace PTTools
                         }
                     }
                 }
-                // Leftover "imgSrc" text and commas are removed, because the colour match ends at
-                // the next comma and can include the following key.
-                _ItemInfo.Add("商品颜色", _colorsStr.Replace("imgSrc","").Replace(",",""));
+                _ItemInfo.Add("商品颜色", _colorsStr);
             }
 
             #endregion

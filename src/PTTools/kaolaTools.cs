@@ -88,6 +88,7 @@ namespace PTTools
                     goods_code = strTempList[0];   //款式编码
                 }
             }
+            ItemInfoDic.Add("商品货号", goods_code);
             
 
             #endregion

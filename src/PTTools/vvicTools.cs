@@ -293,16 +293,14 @@ namespace PTTools
             if (GoodPageList.Count > 0)
             {
 
-                BeginStr = @"_SIZE =";
+                BeginStr = @"_SIZE = ";
                 EndStr = @";";
                 if (GoodPageList.Count > 0)
                 {
                     SizeList = BaseTools.str_FindStr(GoodPageList[0], BeginStr, EndStr, 1);//将要查找的字符串中间的值拼成list
                 }
-                // The compared value has a leading space because the _SIZE marker has no trailing
-                // space, while the _SIZEID, _COLOR and _COLORID markers do. A list with no entries
-                // is left empty.
-                if (SizeList[0] != " ''")
+                // A list with no entries is left empty.
+                if (SizeList[0] != "''")
                 {
                     SizeTemp = SizeList[0].Split(',').ToList<string>();
                 }

@@ -95,6 +95,7 @@ namespace LannoVik.Tests
             Assert.Equal("vvic测试衬衫", b["goods_titile"]);
             Assert.Equal("35.00", b["goods_price"]);
             Assert.Equal("V8866", b["goods_h_no"]);
+            Assert.Equal("M" + FG2 + "L", b["goods_size"]);
             Assert.Contains("白色", b["goods_colour"].ToString());
             Assert.Contains("http://img1.vvic.com/d1.jpg", b["goods_detailed_map"].ToString());
             Assert.Contains("黑色", b["goods_sku"].ToString());
@@ -116,6 +117,7 @@ namespace LannoVik.Tests
             Assert.Equal("拼多多测试T恤", row["goods_titile"]);
             Assert.Equal("19.90", row["goods_price"]);
             Assert.Equal("39.90", row["goods_shichang_price"]);
+            Assert.Equal("M" + FG2 + "L", row["goods_size"]);
             Assert.Contains("红色", row["goods_sku"].ToString());
             fm.Dispose();
         }

@@ -58,7 +58,7 @@ namespace LannoVik.Tests
                 + Row("12", "红色", "L", red, "20.90", "26.90", "5", "1001", "1") + "\r\n"
                 + Row("13", "蓝色", "M", "--", "19.90", "25.90", "0", "1001", "1") + "\r\n", d["商品SKU图构造"]);
             Assert.Equal(List("红色" + FG3 + red, "蓝色" + FG3 + "--"), d["颜色"]);
-            Assert.Equal("M,L", d["尺码"]);
+            Assert.Equal(List("M", "L"), d["尺码"]);
         }
 
         [Fact]
@@ -230,6 +230,7 @@ namespace LannoVik.Tests
             Assert.Equal("1", d["商品存在"]);
             Assert.Equal("考拉测试外套", d["商品标题"]);
             Assert.Equal(d["商品标题"], d["商品描述"]);
+            Assert.Equal("KL-001", d["商品货号"]);
             Assert.Equal(List("https://haitao.nosdn.com/m1.jpg", "https://haitao.nosdn.com/m2.jpg", "https://haitao.nosdn.com/m3.jpg"), d["商品主图"]);
             Assert.Equal(List("http://haitao.nosdn.com/d1.jpg", "http://haitao.nosdn.com/d2.jpg"), d["商品详情图"]);
             Assert.Equal("199.00", d["商品原价"]);
@@ -287,12 +288,11 @@ namespace LannoVik.Tests
             Assert.Equal(List("http://img1.vvic.com/a1.jpg", "http://img1.vvic.com/a2.jpg"), d["商品主图"]);
             Assert.Equal(List("http://img1.vvic.com/d1.jpg", "http://img1.vvic.com/d2.jpg"), d["商品详情图"]);
             Assert.Equal(List("面料: 棉", "风格: 通勤"), d["商品属性"]);
-            // "_SIZE =" 后的空格留在第一个尺码前
-            Assert.Equal(List(" M", "L"), d["尺码"]);
+            Assert.Equal(List("M", "L"), d["尺码"]);
             string white = "//img1.vvic.com/white.jpg", black = "//img1.vvic.com/black.jpg";
             Assert.Equal(List("白色" + FG3 + white, "黑色" + FG3 + black), d["颜色"]);
             // 第三个规格的尺码ID不在尺码表里：尺码为 "--"，不沿用上一行的
-            Assert.Equal(Row("--", "白色", " M", white, "35.00", "40.00", "200", "--", "1")
+            Assert.Equal(Row("--", "白色", "M", white, "35.00", "40.00", "200", "--", "1")
                 + Row("--", "黑色", "L", black, "37.00", "42.00", "200", "--", "1")
                 + Row("--", "黑色", "--", black, "37.00", "42.00", "200", "--", "1"), d["商品SKU图构造"]);
         }

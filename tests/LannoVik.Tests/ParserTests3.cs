@@ -288,6 +288,26 @@ namespace LannoVik.Tests
             Assert.Equal("", Helper.GetValue("csfs_token"));
         }
 
+        [Fact]
+        public void Zhe800_CopyServiceReplyGivesNineFieldSkuRows()
+        {
+            WithSettings(() =>
+            {
+                Helper.SaveValue("csfs_token", "t");
+                Helper.SaveValue("cookie_ms", "c");
+                Dictionary<string, string> d;
+                using (new LocalProxy((target, body) => target.Contains("fetch_detail_url_info") ? Data("zhe800.json") : null))
+                    d = new zhe800Tools().Get_ItemInfo("https://item.jd.com/100086.html", 1, 1, 1);
+                string black = "https://img.jd.test/black.jpg";
+                Assert.Equal("折800测试皮鞋", d["商品标题"]);
+                Assert.Equal("黑色" + FG3 + black, d["颜色"]);
+                Assert.Equal(L("39", "40"), d["尺码"]);
+                // 与其他解析类一样 9 列：编码列 "--"，最后是 "1"
+                Assert.Equal(Row("--", "黑色", "39", black, "79.00", "99.00", "10", "--", "1") + "\r\n"
+                    + Row("--", "黑色", "40", black, "79.00", "99.00", "5", "--", "1") + "\r\n", d["商品SKU图构造"]);
+            }, "csfs_token", "cookie_ms");
+        }
+
         /// <summary>
         /// 本机代理：测试期间外部主机的请求都发到这里，不出本机。answer 为空或 https（CONNECT）时答 502。
         /// </summary>

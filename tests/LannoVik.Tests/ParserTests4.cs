@@ -117,7 +117,7 @@ namespace LannoVik.Tests
             Assert.Equal("男士皮鞋 ", d["商品标题"]);
             Assert.Equal("SX-105", d["商品货号"]);
             Assert.Equal("88.00", d["商品价格"]);
-            Assert.Equal("http://img.sooxie.test/z1.jpg", d["商品主图"]);
+            Assert.Equal("http://img.sooxie.test/z1.jpg" + FG2 + "http://img.sooxie.test/z2.jpg", d["商品主图"]);
             Assert.Equal("http://img.sooxie.test/d1.jpg" + FG2 + "http://img.sooxie.test/d2.jpg", d["商品详情图"]);
             Assert.Equal("39" + FG2 + "40", d["商品尺码"]);
             Assert.Equal("黑色" + FG2 + "棕色", d["商品颜色"]);

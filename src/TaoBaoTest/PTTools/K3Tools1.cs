@@ -562,7 +562,7 @@ namespace TaoBaoTest.PTTools
             startStr = "jqimg='";
             strEnd = "'";
             // Main images are read from the single-quoted jqimg attributes anywhere on the page.
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "https:", "http:");
+            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "https:", "http:");
             // 商品主图 is added only when at least one jqimg is found. Unlike every other field, it
             // can therefore be absent, so readers of the map must use a check rather than the
             // indexer.

@@ -338,7 +338,7 @@ namespace TaoBaoTest.PTTools
                             for (int k = 0; k < title.Count; k++)
                             {
                                 // Each SKU row holds, separated by bb: "--", colour, size, colour
-                                // image, price, original price, stock, "1". The row ends with cc
+                                // image, price, original price, stock, "--", "1". The row ends with cc
                                 // and CRLF. Empty colour becomes "图片色" and empty size becomes
                                 // "--".
                                 SkuStr = "--" + bb;
@@ -426,7 +426,7 @@ namespace TaoBaoTest.PTTools
                                 {
                                     SkuStr = SkuStr + skustock[0] + bb;
                                 }
-                                SkuStr += "1";
+                                SkuStr += "--" + bb + "1";
                                 SkuStr = SkuStr + cc + "\r\n";
                                 AllSKuStr += SkuStr;
                             }
