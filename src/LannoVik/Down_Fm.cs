@@ -39,7 +39,7 @@ namespace LannoVik
                 WebClient client = new WebClient();
                 client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(client_DownloadProgressChanged);
                 client.DownloadFileCompleted += new AsyncCompletedEventHandler(client_DownloadFileCompleted);
-                client.DownloadFileAsync(new System.Uri(Url), SavePath + @"\" + FileName);
+                client.DownloadFileAsync(new System.Uri(HttpHelper.SiteUrl(Url)), SavePath + @"\" + FileName);
             }
             catch (Exception) { }
             

@@ -159,7 +159,7 @@ namespace LannoVik
                     if (list_Img[i].Contains("http://") || list_Img[i].Contains("https://"))
                     {
                         
-                            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(list_Img[i]);
+                            HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(common.HttpHelper.SiteUrl(list_Img[i]));
                             request.Method = "GET";
                             HttpWebResponse response = null;
                             response = (HttpWebResponse)request.GetResponse();

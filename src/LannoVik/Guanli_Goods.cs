@@ -213,7 +213,7 @@ namespace LannoVik
                                 {
                                     uc.Text = "(" + (i + 1).ToString() + ")" + list_items2[i].title;
 
-                                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(list_items2[i].image);
+                                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(HttpHelper.SiteUrl(list_items2[i].image));
                                     request.Method = "GET";
                                     HttpWebResponse response = null;
                                     response = (HttpWebResponse)request.GetResponse();

@@ -187,7 +187,7 @@ namespace LannoVik
                         {
                             uc2.Text = "(" + (j + 1).ToString() + ")" + list_items2[j].title;
 
-                            WebRequest wr = WebRequest.Create(list_items2[j].image);
+                            WebRequest wr = WebRequest.Create(HttpHelper.SiteUrl(list_items2[j].image));
                             wr.Method = "GET";
                             HttpWebResponse myhwr = null;
                             myhwr = (HttpWebResponse)wr.GetResponse();

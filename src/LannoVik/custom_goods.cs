@@ -166,7 +166,7 @@ namespace LannoVik
             {
                 // Every load happens inside one try. A failed download or unreadable file anywhere
                 // returns false, which can leave the grid and option boxes only partly filled.
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(zhupic);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(HttpHelper.SiteUrl(zhupic));
                 request.Method = "GET";
                 HttpWebResponse response = null;
                 response = (HttpWebResponse)request.GetResponse();
@@ -201,7 +201,7 @@ namespace LannoVik
                     {
                         if (!skustrsss.pic.Contains("http"))
                             skustrsss.pic = "http:" + skustrsss.pic;
-                        request = (HttpWebRequest)WebRequest.Create(skustrsss.pic);
+                        request = (HttpWebRequest)WebRequest.Create(HttpHelper.SiteUrl(skustrsss.pic));
                         request.Method = "GET";
                         response = null;
                         response = (HttpWebResponse)request.GetResponse();
@@ -302,7 +302,7 @@ namespace LannoVik
             {
                 if ((pic.Contains("http://") || pic.Contains("https://")))
                 {
-                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(pic);
+                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(HttpHelper.SiteUrl(pic));
                     request.Method = "GET";
                     HttpWebResponse response = null;
                     response = (HttpWebResponse)request.GetResponse();

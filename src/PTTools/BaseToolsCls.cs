@@ -33,7 +33,7 @@ namespace PTTools
             HttpWebResponse response = null;
             try
             {
-                request = (HttpWebRequest)WebRequest.Create(PicPath);
+                request = (HttpWebRequest)WebRequest.Create(LannoVik.common.HttpHelper.SiteUrl(PicPath));
                 request.Method = "Get";
                 request.ContentType = "image/jpeg";
                 response = (HttpWebResponse)request.GetResponse();
@@ -87,7 +87,7 @@ namespace PTTools
             HttpWebResponse response = null;
             try
             {
-                request = (HttpWebRequest)HttpWebRequest.Create(url);
+                request = (HttpWebRequest)HttpWebRequest.Create(LannoVik.common.HttpHelper.SiteUrl(url));
                 request.Method = Method;
 
                 // Headers that HttpWebRequest exposes as properties must be set through them;

@@ -58,7 +58,7 @@ namespace LannoVik.common
                 using (WebClient client = new WebClient())
                 {
                     client.Headers[HttpRequestHeader.UserAgent] = UserAgent;
-                    return Encoding.GetEncoding(encoding).GetString(client.DownloadData(url));
+                    return Encoding.GetEncoding(encoding).GetString(client.DownloadData(SiteUrl(url)));
                 }
             }
             catch (Exception) { return ""; }
@@ -74,6 +74,19 @@ namespace LannoVik.common
             if (!string.IsNullOrEmpty(host) && url.StartsWith(shopee_host))
                 return host.TrimEnd('/') + url.Substring(shopee_host.Length);
             return url;
+        }
+
+        /// <summary>
+        /// 外站地址：设置 SitesHost 不为空时，主机不是本机的请求发往该地址，原主机、路径和查询放在新路径里
+        /// （如 https://item.taobao.com/item.htm?id=1 发往 http://127.0.0.1:18082/item.taobao.com/item.htm?id=1）
+        /// </summary>
+        public static string SiteUrl(string url)
+        {
+            string sites = Helper.GetValue("SitesHost");
+            Uri u;
+            if (string.IsNullOrEmpty(sites) || !Uri.TryCreate(url, UriKind.Absolute, out u) || !u.Scheme.StartsWith("http") || u.IsLoopback)
+                return url;
+            return sites.TrimEnd('/') + "/" + u.Host + u.PathAndQuery;
         }
 
         /// <summary>
@@ -95,13 +108,15 @@ namespace LannoVik.common
 
         private static string Request(string url, string method, string body, string encoding, string contentType, string cookie, string referer, string host, Dictionary<string, string> headers)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            string to = SiteUrl(url);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(to);
             request.Method = method;
             request.UserAgent = UserAgent;
             request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
             if (!string.IsNullOrEmpty(cookie)) request.Headers["Cookie"] = cookie;
             if (!string.IsNullOrEmpty(referer)) request.Referer = referer;
-            if (!string.IsNullOrEmpty(host)) request.Host = host;
+            // 发往外站替身时原主机已在路径里，不再改 Host 头
+            if (!string.IsNullOrEmpty(host) && to == url) request.Host = host;
             if (headers != null)
                 foreach (KeyValuePair<string, string> h in headers) request.Headers[h.Key] = h.Value;
             Encoding enc = string.IsNullOrEmpty(encoding) ? null : Encoding.GetEncoding(encoding);

@@ -268,7 +268,7 @@ namespace LannoVik.common
                 imgUrl = imgUrl.Replace("webp", "jpg");
                 if (imgUrl.Contains("http:") || imgUrl.Contains("https:"))
                 {
-                    System.Net.HttpWebRequest webRequest = (HttpWebRequest)System.Net.WebRequest.Create(imgUrl);
+                    System.Net.HttpWebRequest webRequest = (HttpWebRequest)System.Net.WebRequest.Create(HttpHelper.SiteUrl(imgUrl));
                     System.Net.WebResponse webResponse = webRequest.GetResponse();
                     System.IO.Stream responseStream = webResponse.GetResponseStream();
                     resizedImage = System.Drawing.Image.FromStream(responseStream);
@@ -462,7 +462,7 @@ namespace LannoVik.common
             try
             {
 
-                Uri uri = new Uri(aPhotoUrl);
+                Uri uri = new Uri(HttpHelper.SiteUrl(aPhotoUrl));
                 HttpWebRequest webrequest = (HttpWebRequest)HttpWebRequest.Create(uri);
                 webrequest.Method = "GET";
                 webrequest.Timeout = 200;
