@@ -5,7 +5,6 @@ using System.Net;
 using System.Text;
 using System.Threading;
 using LannoVik.common;
-using Pdd.AnalysisTools.PTTools;
 using PTTools;
 using WeiDian.AnalysisTools.PTTools;
 using Xunit;
@@ -13,23 +12,21 @@ using Xunit;
 namespace LannoVik.Tests
 {
     /// <summary>
-    /// Parsers A1688Tools, A1688Toolsgbk, A1688Toolsgbknew, JDTools, K3CommonTools, MoGuJieTools, TaoBaoTools11 and
-    /// TaobaoToolsnew1, each on input made for it (data/parsers). Detail pages that the 1688 parsers fetch by the
-    /// page's own detailUrl are served on 127.0.0.1. Requests to fixed outside hosts go to a proxy address where
-    /// nothing listens, so they fail here whatever the network.
+    /// Parsers A1688Tools, A1688Toolsgbk, JDTools, K3CommonTools, MoGuJieTools and TaobaoToolsnew1, each on input made
+    /// for it (data/parsers). Detail pages that the 1688 parsers fetch by the page's own detailUrl are served on
+    /// 127.0.0.1. Requests to fixed outside hosts go to the sites stand-in, which answers 404 unless a test made a reply.
+    /// (A1688Toolsgbknew and TaoBaoTools11 are collected through Form1 in CollectTests.)
     /// </summary>
-    public class ParserTests1 : IDisposable
+    public class ParserTests1
     {
         const string FG2 = "*M*-*FG2*";
         const string FG3 = "*M*-*FG3*";
         static HttpListener server;
         static string baseUrl;
-        readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
 
         public ParserTests1()
         {
             TestEnv.Init();
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + (TestEnv.PortBase + 11), true, new[] { @"127\.0\.0\.1" });
             if (server == null)
             {
                 baseUrl = "http://127.0.0.1:" + (TestEnv.PortBase + 10) + "/";
@@ -56,8 +53,6 @@ namespace LannoVik.Tests
                 }) { IsBackground = true }.Start();
             }
         }
-
-        public void Dispose() { WebRequest.DefaultWebProxy = proxy; }
 
         static string DataDir => Path.Combine(Path.GetDirectoryName(typeof(TestEnv).Assembly.Location), "data", "parsers");
 
@@ -213,30 +208,17 @@ namespace LannoVik.Tests
             Assert.Equal("", d["尺码"]);
         }
 
-        // ---------------------------------------------------------------- A1688Toolsgbknew, TaoBaoTools11 (URL -> copy service)
-
-        [Fact]
-        public void A1688Toolsgbknew_WithoutCopyService_GivesEmptyResult()
-        {
-            // the whole work is a request to the fixed copy service, which cannot be reached here
-            var d = new A1688Toolsgbknew().Get_ItemInfo("https://detail.1688.com/offer/600001.html", 1, 1, 1);
-            Assert.NotNull(d);
-            Assert.Empty(d);
-        }
-
-        [Fact]
-        public void TaoBaoTools11_WithoutCopyService_GivesEmptyResult()
-        {
-            var d = new TaoBaoTools11().Get_ItemInfo("https://item.taobao.com/item.htm?id=6001", 1, 1, 1);
-            Assert.NotNull(d);
-            Assert.Empty(d);
-        }
-
         // ---------------------------------------------------------------- JDTools (item.jd.com page)
 
         [Fact]
         public void JDTools_ParsesItemPage()
         {
+            // prices from the price service, the red S price from the copy service's SKU map, pictures from the description
+            TestEnv.Site("https://p.3.cn/prices/mgets", "[{\"id\":\"J_100012345\",\"m\":\"129.00\",\"op\":\"99.00\",\"p\":\"59.00\"}]", "J_100012345");
+            TestEnv.Site("http://plds.szchengji-inc.com/move/batch/fetch_detail_url_info",
+                "{\"result\":\"success\",\"data\":{\"skuMap\":{\";红色;S;\":{\"price\":\"55.00\",\"stock\":3}},\"fetchBankDetailId\":1}}", "100012345", "gbk");
+            TestEnv.Site("https://cd.jd.com/description/channel", "showdesc({\"content\":\"<img data-lazyload=\\\"//img30.360buyimg.com/sku/jd1.jpg\\\">" +
+                "<img data-lazyload=\\\"//img30.360buyimg.com/sku/jd2.jpg\\\">\"})", "skuId=100012345");
             var d = Internal("PTTools.JDTools").Get_ItemInfo(Page("jd.html"), 1, 1, 1);
 
             Assert.Equal("1", d["商品存在"]);
@@ -247,18 +229,16 @@ namespace LannoVik.Tests
             Assert.Equal("红色" + FG3 + "http://img10.360buyimg.com/n9/red.jpg" + FG2 + "黑色" + FG3 + "http://img10.360buyimg.com/n9/black.jpg", d["颜色"]);
             Assert.Equal("S" + FG2 + "M", d["尺码"]);
             Assert.Equal("货号:A88" + FG2 + "面料:棉", d["商品属性"]);
-            // the description service is out of reach: the page's own background picture is used
-            Assert.Equal("http://img30.360buyimg.com/sku/d1.jpg", d["商品详情图"]);
-            // the price services are out of reach: no price
-            Assert.Equal("--", d["商品价格"]);
-            Assert.Equal("--", d["原价"]);
+            Assert.Equal("http://img30.360buyimg.com/sku/jd1.jpg" + FG2 + "http://img30.360buyimg.com/sku/jd2.jpg", d["商品详情图"]);
+            Assert.Equal("59.00", d["商品价格"]);
+            Assert.Equal("99.00", d["原价"]);
             Assert.False(d.ContainsKey("京东IP被封"));
             string red = "http://img10.360buyimg.com/n9/red.jpg", black = "http://img10.360buyimg.com/n9/black.jpg";
             Assert.Equal(string.Join(FG2,
-                Row("--", "红色", "S", red, "--", "--", "200", "100012345", "1"),
-                Row("--", "红色", "M", red, "--", "--", "200", "100012345", "1"),
-                Row("--", "黑色", "S", black, "--", "--", "200", "100012345", "1"),
-                Row("--", "黑色", "M", black, "--", "--", "200", "100012345", "1")),
+                Row("--", "红色", "S", red, "55.00", "99.00", "200", "100012345", "1"),
+                Row("--", "红色", "M", red, "59.00", "99.00", "200", "100012345", "1"),
+                Row("--", "黑色", "S", black, "59.00", "99.00", "200", "100012345", "1"),
+                Row("--", "黑色", "M", black, "59.00", "99.00", "200", "100012345", "1")),
                 d["商品SKU图构造"]);
         }
 
@@ -278,6 +258,8 @@ namespace LannoVik.Tests
             string page = Page("jd.html").Replace(",\"尺码\":\"S\"", "").Replace(",\"尺码\":\"M\"", "");
             var d = Internal("PTTools.JDTools").Get_ItemInfo(page, 1, 1, 1);
             Assert.False(d.ContainsKey("尺码"));
+            // no replies for the services: the page's own background picture stands for the detail, prices are "--"
+            Assert.Equal("http://img30.360buyimg.com/sku/d1.jpg", d["商品详情图"]);
             Assert.Equal(string.Join(FG2,
                 Row("--", "红色", "--", "http://img10.360buyimg.com/n9/red.jpg", "--", "--", "200", "100012345", "1"),
                 Row("--", "黑色", "--", "http://img10.360buyimg.com/n9/black.jpg", "--", "--", "200", "100012345", "1")),

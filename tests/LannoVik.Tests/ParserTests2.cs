@@ -120,6 +120,13 @@ namespace LannoVik.Tests
             using (var server = new PageServer(TestEnv.PortBase + 12))
             {
                 string page = Data("tmall.html").Replace("{PORT}", (TestEnv.PortBase + 12).ToString());
+                // 价格、库存与规格行来自 detailskip.taobao.com 的回复（原价、库存、促销价）
+                string red = ";1627207:28341;20509:28315;", redL = ";1627207:28341;20509:28316;", blue = ";1627207:28338;20509:28315;";
+                TestEnv.Site("https://detailskip.taobao.com/service/getData/1/p2/item/detail/sib.htm",
+                    "{\"code\":{\"code\":0,\"message\":\"SUCCESS\"},\"data\":{\"originalPrice\":{\"def\":{\"price\":\"129.00\"},\"" + red + "\":{\"price\":\"129.00\"},\"" + redL +
+                    "\":{\"price\":\"129.00\"},\"" + blue + "\":{\"price\":\"139.00\"}},\"dynStock\":{\"sku\":{\"" + red + "\":{\"stock\":10},\"" + redL + "\":{\"stock\":8},\"" + blue +
+                    "\":{\"stock\":0}},\"stock\":18},\"promotion\":{\"promoData\":{\"def\":[{\"price\":\"99.00\",\"type\":\"x\"}],\"" + red + "\":[{\"price\":\"89.00\",\"type\":\"x\"}],\"" +
+                    redL + "\":[{\"price\":\"99.00\",\"type\":\"x\"}],\"" + blue + "\":[{\"price\":\"109.00\",\"type\":\"x\"}]},\"saleDetailMap\":{}}}}", "itemId=600000000001");
                 var d = new TianMaoTools().Get_ItemInfo(page, 1, 1, 1);
 
                 Assert.Equal("1", d["商品存在"]);
@@ -133,9 +140,11 @@ namespace LannoVik.Tests
                 Assert.Equal("600000000001", d["商品ID"]);
                 // 描述页取自页面的 descUrl（本机），占位 gif 去掉，http 换成 https
                 Assert.Equal(List("https://img.alicdn.com/imgextra/d1.jpg", "https://img.alicdn.com/imgextra/d2.jpg"), d["商品详情图"]);
-                // 价格与规格行来自 detailskip.taobao.com，这里连不上：没有这几项
-                Assert.False(d.ContainsKey("商品价格"));
-                Assert.False(d.ContainsKey("商品SKU图构造"));
+                Assert.Equal("99.00", d["商品价格"]);
+                Assert.Equal("129.00", d["原价"]);
+                Assert.Equal(Row("1627207:28341;20509:28315", "红色", "M", "https://img.alicdn.com/bao/red.jpg", "89.00", "129.00", "10", "600000000001", "1") + "\r\n"
+                    + Row("1627207:28341;20509:28316", "红色", "L", "https://img.alicdn.com/bao/red.jpg", "99.00", "129.00", "8", "600000000001", "1") + "\r\n"
+                    + Row("1627207:28338;20509:28315", "蓝色", "M", "https://img.alicdn.com/bao/blue.jpg", "109.00", "139.00", "0", "600000000001", "1") + "\r\n", d["商品SKU图构造"]);
             }
         }
 

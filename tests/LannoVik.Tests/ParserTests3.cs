@@ -1,20 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using LannoVik.AnalysisTools.PTTools;
 using LannoVik.common;
 using PTTools;
-using TaoBaoTest.PTTools;
 using Xunit;
 
 namespace LannoVik.Tests
 {
     /// <summary>
-    /// 微店、shopee_my、水衣批发、虾皮、找家纺、zhe800 的解析，输入是为各自代码做的小页面/JSON（data/parsers3）。
+    /// 微店、shopee_my、水衣批发、虾皮、找家纺的解析，输入是为各自代码做的小页面/JSON（data/parsers3）。
+    /// （zhe800 经 Form1 的采集在 CollectTests。）
     /// </summary>
     public class ParserTests3
     {
@@ -51,13 +47,10 @@ namespace LannoVik.Tests
         [Fact]
         public void WeiDian_BuildsRowsFromTheSkuTextAndColoursFromAttrList()
         {
-            Dictionary<string, string> d;
-            using (var proxy = new LocalProxy(null))
-            {
-                d = WeiDian().Get_ItemInfo(Data("weidian.json"), 1, 1, 1);
-                // the description is asked of the fixed outside host; here it fails and that part stays empty
-                Assert.Contains(proxy.Requests, r => r.StartsWith("CONNECT thor.weidian.com:443"));
-            }
+            // the description and detail pictures come from the fixed outside host, asked by the item id
+            TestEnv.Site("https://thor.weidian.com/detail/getDetailDesc/1.0", "{\"result\":{\"item_detail\":{\"desc_content\":[{\"text\":\"纯棉面料\"}," +
+                "{\"url\":\"https://si.geilicdn.com/d1.jpg\"},{\"url\":\"https://si.geilicdn.com/d2.jpg\"}]}}}", "2233445566");
+            var d = WeiDian().Get_ItemInfo(Data("weidian.json"), 1, 1, 1);
             string m1 = "https://si.geilicdn.com/main1.jpg", red = "https://si.geilicdn.com/red.jpg";
             Assert.Equal("纯棉短袖T恤", d["商品标题"]);
             Assert.Equal("30.00~35.00", d["原价"]);
@@ -74,16 +67,14 @@ namespace LannoVik.Tests
                 Row("--", "红色", "M", red, "25.00", "35.00", "5", "--", "1") +
                 Row("--", "红色", "L", red, "26.00", "35.00", "6", "--", "1") +
                 Row("--", "黑色", "M", m1, "27.00", "30.00", "0", "--", "1"), d["商品SKU图构造"]);
-            Assert.False(d.ContainsKey("商品描述"));
-            Assert.False(d.ContainsKey("商品详情图"));
+            Assert.Equal("纯棉面料", d["商品描述"]);
+            Assert.Equal(L("https://si.geilicdn.com/d1.jpg", "https://si.geilicdn.com/d2.jpg"), d["商品详情图"]);
         }
 
         [Fact]
         public void WeiDian_SingleSpecItemGetsOnePictureColourRowAndTheOriginPrice()
         {
-            Dictionary<string, string> d;
-            using (new LocalProxy(null))
-                d = WeiDian().Get_ItemInfo(Data("weidian_single.json"), 1, 1, 1);
+            var d = WeiDian().Get_ItemInfo(Data("weidian_single.json"), 1, 1, 1);
             string img = "https://si.geilicdn.com/bag1.jpg";
             Assert.Equal("帆布包", d["商品标题"]);
             Assert.Equal("45.00", d["原价"]);
@@ -262,98 +253,6 @@ namespace LannoVik.Tests
             var d = new zhaojiafangTools().Get_ItemInfo(Data("zhaojiafang_gone.html"), 1, 1, 1);
             Assert.Equal("0", d["商品存在"]);
             Assert.Equal(2, d.Count);
-        }
-
-        // ---------------- zhe800（京东复制服务） ----------------
-
-        [Fact]
-        public void Zhe800_WithoutAVendorTokenNothingIsRead()
-        {
-            WithSettings(Zhe800_LogIn, "csfs_token", "cookie_ms");
-        }
-
-        void Zhe800_LogIn()
-        {
-            Helper.SaveValue("csfs_token", "");
-            Helper.SaveValue("cookie_ms", "");
-            int vendorBefore = TestEnv.Vendor.Requests.Count;
-            Dictionary<string, string> d;
-            LocalProxy proxy;
-            using (proxy = new LocalProxy((target, body) => null))
-                d = new zhe800Tools().Get_ItemInfo("https://item.jd.com/100086.html", 1, 1, 1);
-            Assert.Empty(d);
-            // the token is asked of the vendor (refused); the copy service, a fixed outside host, fails here
-            Assert.Contains("gxtype=5", TestEnv.Vendor.Requests[vendorBefore]);
-            Assert.NotEmpty(proxy.Requests);
-            Assert.Equal("", Helper.GetValue("csfs_token"));
-        }
-
-        /// <summary>
-        /// 本机代理：测试期间外部主机的请求都发到这里，不出本机。answer 为空或 https（CONNECT）时答 502。
-        /// </summary>
-        sealed class LocalProxy : IDisposable
-        {
-            readonly TcpListener listener;
-            readonly Func<string, string, string> answer;
-            readonly IWebProxy saved = WebRequest.DefaultWebProxy;
-            /// <summary>每个请求：请求行、请求头、空行、正文</summary>
-            public readonly List<string> Requests = new List<string>();
-
-            public LocalProxy(Func<string, string, string> answer)
-            {
-                this.answer = answer;
-                listener = new TcpListener(IPAddress.Loopback, TestEnv.PortBase + 13);
-                listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-                listener.Start();
-                new Thread(Loop) { IsBackground = true }.Start();
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + (TestEnv.PortBase + 13) + "/", true);
-            }
-
-            void Loop()
-            {
-                while (true)
-                {
-                    TcpClient c;
-                    try { c = listener.AcceptTcpClient(); } catch (Exception) { return; }
-                    try { Serve(c.GetStream()); } catch (Exception) { } finally { c.Close(); }
-                }
-            }
-
-            void Serve(NetworkStream s)
-            {
-                var head = new StringBuilder();
-                while (!head.ToString().EndsWith("\r\n\r\n"))
-                {
-                    int b = s.ReadByte();
-                    if (b < 0) return;
-                    head.Append((char)b);
-                }
-                string h = head.ToString();
-                int len = 0;
-                foreach (string line in h.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
-                {
-                    if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase)) len = int.Parse(line.Substring(15).Trim());
-                    if (line.StartsWith("Expect: 100-continue", StringComparison.OrdinalIgnoreCase)) Write(s, "HTTP/1.1 100 Continue\r\n\r\n");
-                }
-                byte[] body = new byte[len];
-                for (int n = 0; n < len;) { int r = s.Read(body, n, len - n); if (r <= 0) break; n += r; }
-                string text = Encoding.UTF8.GetString(body);
-                lock (Requests) Requests.Add(h + text);
-                string target = h.Split(' ')[1];
-                string reply = h.StartsWith("CONNECT") || answer == null ? null : answer(target, text);
-                if (reply == null) { Write(s, "HTTP/1.1 502 Bad Gateway\r\nContent-Length: 0\r\nConnection: close\r\n\r\n"); return; }
-                byte[] data = Encoding.UTF8.GetBytes(reply);
-                Write(s, "HTTP/1.1 200 OK\r\nContent-Type: text/html; charset=utf-8\r\nContent-Length: " + data.Length + "\r\nConnection: close\r\n\r\n");
-                s.Write(data, 0, data.Length);
-            }
-
-            static void Write(Stream s, string t) { byte[] b = Encoding.ASCII.GetBytes(t); s.Write(b, 0, b.Length); }
-
-            public void Dispose()
-            {
-                WebRequest.DefaultWebProxy = saved;
-                listener.Stop();
-            }
         }
     }
 }

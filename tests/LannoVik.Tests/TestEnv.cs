@@ -14,21 +14,25 @@ using Xunit;
 namespace LannoVik.Tests
 {
     /// <summary>
-    /// One working folder, the vendor stand-in and the Shopee stand-in for the whole run, set up as Program.Main does.
+    /// One working folder, the vendor stand-in, the Shopee stand-in and the sites stand-in for the whole run, set up as
+    /// Program.Main does. Each test starts with the sites stand-in's folder empty (every outside request answers 404).
     /// </summary>
     public static class TestEnv
     {
-        /// <summary>Ports from LANNOVIK_TEST_PORT_BASE (default 18180): vendor +0, Shopee +1, pages made for the tests +2 and up.</summary>
+        /// <summary>Ports from LANNOVIK_TEST_PORT_BASE (default 18180): vendor +0, Shopee +1, sites +3, pages made for the tests +2 and up.</summary>
         public static readonly int PortBase = int.TryParse(Environment.GetEnvironmentVariable("LANNOVIK_TEST_PORT_BASE"), out int b) ? b : 18180;
         public static readonly string VendorPrefix = "http://127.0.0.1:" + PortBase + "/";
         public static readonly string ShopeePrefix = "http://127.0.0.1:" + (PortBase + 1) + "/";
+        public static readonly string SitesPrefix = "http://127.0.0.1:" + (PortBase + 3) + "/";
         public static VendorServer.RefusingServer Vendor;
         public static ShopeeApi.ShopeeServer Shopee;
         public static string Dir;
+        public static string SitesDir;
         private static bool ready;
 
         public static void Init()
         {
+            if (SitesDir != null && Directory.Exists(SitesDir)) Directory.Delete(SitesDir, true);
             if (ready) return;
             ready = true;
             Dir = Path.Combine(Path.GetTempPath(), "lannovik-tests-" + Guid.NewGuid().ToString("N"));
@@ -39,13 +43,25 @@ namespace LannoVik.Tests
             string bin = Path.GetDirectoryName(typeof(TestEnv).Assembly.Location);
             Shopee = new ShopeeApi.ShopeeServer(Path.Combine(bin, "shopee_data.json"));
             Shopee.Start(ShopeePrefix);
+            SitesDir = Path.Combine(Dir, "sites");
+            new Sites.SitesServer(SitesDir).Start(SitesPrefix);
             string[] banben = Helper.GetValue("banben").Split('|');
             banben[2] = VendorPrefix;
             Helper.SaveValue("banben", string.Join("|", banben));
             Helper.SaveValue("ShopeeApiHost", ShopeePrefix);
+            Helper.SaveValue("SitesHost", SitesPrefix);
             Program.LoadParams();
             Directory.CreateDirectory(Directory.GetCurrentDirectory() + "\\goods");
             SQLiteHelper.CreateDataBase();
+        }
+
+        /// <summary>The sites stand-in answers a request for the URL's host and path, whose query or body holds text, with reply.</summary>
+        public static void Site(string url, string reply, string text = "_", string encoding = "utf-8")
+        {
+            Uri u = new Uri(url);
+            string dir = Path.Combine(SitesDir, u.Host + Uri.UnescapeDataString(u.AbsolutePath));
+            Directory.CreateDirectory(dir);
+            File.WriteAllBytes(Path.Combine(dir, text), System.Text.Encoding.GetEncoding(encoding).GetBytes(reply));
         }
 
         /// <summary>
