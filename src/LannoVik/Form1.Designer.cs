@@ -187,7 +187,7 @@ namespace LannoVik
             // 
             // col_yunfei
             // 
-            this.col_yunfei.DataPropertyName = "yunfei_moban_id";
+            this.col_yunfei.DataPropertyName = "yunfei_moban_name";
             this.col_yunfei.HeaderText = "运费模板";
             this.col_yunfei.Name = "col_yunfei";
             this.col_yunfei.ReadOnly = true;

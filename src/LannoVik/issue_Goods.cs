@@ -284,7 +284,9 @@ namespace LannoVik
         private void TheadIssue(string dpname,string dp_zu)
         {
             // Runs on the background thread started by DoThread. It collects the ids to publish,
-            // then publishes them to one shop or, for "全部店铺", to every shop in dt_dpinfo.
+            // then publishes them to one shop or, for "全部店铺", to every shop of the chosen group
+            // (dt_dpinfo2; with "全部分组", every shop in dt_dpinfo).
+            DataTable dt_dpinfo = dp_zu == "全部分组" ? this.dt_dpinfo : dt_dpinfo2;
             List<string> list_banjia_id = new List<string>();
             List<string> list_dbname = new List<string>();
             update_Ct act = Update_ChuangTi_name;
@@ -664,6 +666,7 @@ namespace LannoVik
 
 
                           string baojia_id = listid[i];
+                          int row = GetIndex_lv(baojia_id);
                           // ht maps the goods id to its position in the caller's list, which is
                           // passed on to UpdateState. An id missing from ht gives 0.
                           int liebiao_weizhi = Convert.ToInt32(ht[baojia_id]);
@@ -686,14 +689,14 @@ namespace LannoVik
                               // t == 1 marks success, and zhengJiang then holds the new item id.
                               if (t == 1)
                               {
-                                  lv_fabuGoods.Items[i].SubItems[2].Text = dp_name + ":" + jieguo1;
+                                  lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
                                   if (cb_Shangjia.Checked)
                                   {
-                                      txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
+                                      txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
                                   }
                                   else
                                   {
-                                      txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
+                                      txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
                                   }
 
                                   UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
@@ -701,8 +704,8 @@ namespace LannoVik
                               else
                               {
                                   UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
-                                  lv_fabuGoods.Items[i].SubItems[2].Text = "发布失败，原因：" + jieguo1;
-                                  txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1 + "\r\n");
+                                  lv_fabuGoods.Items[row].SubItems[2].Text = "发布失败，原因：" + jieguo1;
+                                  txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1 + "\r\n");
                               }
                           }
                           else
@@ -722,14 +725,14 @@ namespace LannoVik
                                   }
                                   if (t == 1)
                                   {
-                                      lv_fabuGoods.Items[i].SubItems[2].Text = dp_name + ":" + jieguo1;
+                                      lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
                                       if (cb_Shangjia.Checked)
                                       {
-                                          txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
+                                          txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
                                       }
                                       else
                                       {
-                                          txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
+                                          txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
                                       }
 
                                       UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
@@ -737,12 +740,12 @@ namespace LannoVik
                                   else
                                   {
                                       UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
-                                      lv_fabuGoods.Items[i].SubItems[2].Text = "第" + (i + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1;
+                                      lv_fabuGoods.Items[row].SubItems[2].Text = "第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1;
                                   }
                               }
                               else
                               {
-                                  lv_fabuGoods.Items[i].SubItems[2].Text = "已发布，不再进行发布！";
+                                  lv_fabuGoods.Items[row].SubItems[2].Text = "已发布，不再进行发布！";
                               }
                           }
 
@@ -815,7 +818,7 @@ namespace LannoVik
                             string xx = HttpHelper.HttpPost(geng_url, para, "utf-8");
                             Post_numModel dd = JsonMapper.ToObject<Post_numModel>(xx);
                             // The goodsNum in the reply is used as the server-side count of
-                            // published goods.
+                            // published goods; at the limit the item is skipped as above.
                             int commit_num1 = dd.goodsNum;
                             if (commit_num1 >= 6)
                             {
@@ -834,8 +837,10 @@ namespace LannoVik
                                         return;
                                     }
                                 }
+                                continue;
                             }
                             string baojia_id = listid[i];
+                            int row = GetIndex_lv(baojia_id);
                             int liebiao_weizhi = Convert.ToInt32(ht[baojia_id]);
                             int t = 0;
                             string zhengJiang = "";
@@ -851,14 +856,14 @@ namespace LannoVik
                                 }
                                 if (t == 1)
                                 {
-                                    lv_fabuGoods.Items[i].SubItems[2].Text = dp_name + ":" + jieguo1;
+                                    lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
                                     if (cb_Shangjia.Checked)
                                     {
-                                        txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
+                                        txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
                                     }
                                     else
                                     {
-                                        txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品下上架，商品ID: " + zhengJiang + "\r\n");
+                                        txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品下上架，商品ID: " + zhengJiang + "\r\n");
                                     }
 
                                     UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
@@ -866,8 +871,8 @@ namespace LannoVik
                                 else
                                 {
                                     UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
-                                    lv_fabuGoods.Items[i].SubItems[2].Text = "店铺：" + dp_name + "发布失败，原因：" + jieguo1;
-                                    txt_ShowInfo.AppendText("第" + (i + 1) + "行  店铺：" + dp_name + "  发布失败，原因：" + jieguo1 + "\r\n");
+                                    lv_fabuGoods.Items[row].SubItems[2].Text = "店铺：" + dp_name + "发布失败，原因：" + jieguo1;
+                                    txt_ShowInfo.AppendText("第" + (row + 1) + "行  店铺：" + dp_name + "  发布失败，原因：" + jieguo1 + "\r\n");
                                 }
                             }
                             else
@@ -886,14 +891,14 @@ namespace LannoVik
                                     }
                                     if (t == 1)
                                     {
-                                        lv_fabuGoods.Items[i].SubItems[2].Text = dp_name + ":" + jieguo1;
+                                        lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
                                         if (cb_Shangjia.Checked)
                                         {
-                                            txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
+                                            txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
                                         }
                                         else
                                         {
-                                            txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
+                                            txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
                                         }
                                         UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
                                     }
@@ -901,13 +906,13 @@ namespace LannoVik
                                     {
 
                                         UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
-                                        lv_fabuGoods.Items[i].SubItems[2].Text = "第" + (i + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1;
+                                        lv_fabuGoods.Items[row].SubItems[2].Text = "第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1;
                                     }
 
                                 }
                                 else
                                 {
-                                    lv_fabuGoods.Items[i].SubItems[2].Text = "已发布，不再进行发布！";
+                                    lv_fabuGoods.Items[row].SubItems[2].Text = "已发布，不再进行发布！";
                                 }
                             }
                             s++;
@@ -919,6 +924,7 @@ namespace LannoVik
                     else
                     {
                         string baojia_id = listid[i];
+                        int row = GetIndex_lv(baojia_id);
                         int liebiao_weizhi = Convert.ToInt32(ht[baojia_id]);
 
                         int t = 0;
@@ -934,14 +940,14 @@ namespace LannoVik
                             }
                             if (t == 1)
                             {
-                                lv_fabuGoods.Items[i].SubItems[2].Text = dp_name + ":" + jieguo1;
+                                lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
                                 if (cb_Shangjia.Checked)
                                 {
-                                    txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
+                                    txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
                                 }
                                 else
                                 {
-                                    txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品下上架，商品ID: " + zhengJiang + "\r\n");
+                                    txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品下上架，商品ID: " + zhengJiang + "\r\n");
                                 }
 
                                 UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
@@ -949,8 +955,8 @@ namespace LannoVik
                             else
                             {
                                 UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
-                                lv_fabuGoods.Items[i].SubItems[2].Text = "店铺：" + dp_name + "发布失败，原因：" + jieguo1;
-                                txt_ShowInfo.AppendText("第" + (i + 1) + "行  店铺：" + dp_name + "  发布失败，原因：" + jieguo1 + "\r\n");
+                                lv_fabuGoods.Items[row].SubItems[2].Text = "店铺：" + dp_name + "发布失败，原因：" + jieguo1;
+                                txt_ShowInfo.AppendText("第" + (row + 1) + "行  店铺：" + dp_name + "  发布失败，原因：" + jieguo1 + "\r\n");
                             }
                         }
                         else
@@ -969,14 +975,14 @@ namespace LannoVik
                                 }
                                 if (t == 1)
                                 {
-                                    lv_fabuGoods.Items[i].SubItems[2].Text = dp_name + ":" + jieguo1;
+                                    lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
                                     if (cb_Shangjia.Checked)
                                     {
-                                        txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
+                                        txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
                                     }
                                     else
                                     {
-                                        txt_ShowInfo.AppendText("第" + (i + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
+                                        txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
                                     }
                                     UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
                                 }
@@ -984,13 +990,13 @@ namespace LannoVik
                                 {
 
                                     UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
-                                    lv_fabuGoods.Items[i].SubItems[2].Text = "第" + (i + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1;
+                                    lv_fabuGoods.Items[row].SubItems[2].Text = "第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1;
                                 }
 
                             }
                             else
                             {
-                                lv_fabuGoods.Items[i].SubItems[2].Text = "已发布，不再进行发布！";
+                                lv_fabuGoods.Items[row].SubItems[2].Text = "已发布，不再进行发布！";
                             }
 
                         }
@@ -1014,8 +1020,8 @@ namespace LannoVik
         /// </summary>
         private void Guangsu_Fabu1(string Canshu, int shopid, int shijianchuo,int yunfeiid,int rows,string dp_name)
         {
-            // Replays one recorded add-item body to another shop and reports the result on list
-            // row rows.
+            // Replays one recorded add-item body to another shop and reports the result on the
+            // list row of its goods.
             try
             {
                 string baojia_id = "";
@@ -1023,14 +1029,16 @@ namespace LannoVik
                 string dbpath = "";
                 // Canshu holds three '|' separated fields: request JSON, goods id, database path.
                 // The first two come from the paramater that XiaPiFaBu returned, and the third was
-                // appended when the body was recorded. A '|' inside the JSON would shift the
-                // fields. Without any '|', all three stay empty.
+                // appended when the body was recorded. The JSON may hold '|' itself, so the last
+                // two fields are taken from the end. Without any '|', all three stay empty.
                 if (Canshu.Contains("|"))
                 {
-                    paramater = Canshu.Split('|')[0];
-                    baojia_id = Canshu.Split('|')[1];
-                    dbpath = Canshu.Split('|')[2];
+                    string[] a = Canshu.Split('|');
+                    paramater = string.Join("|", a, 0, a.Length - 2);
+                    baojia_id = a[a.Length - 2];
+                    dbpath = a[a.Length - 1];
                 }
+                rows = GetIndex_lv(baojia_id);
 
                 int liebiao_weizhi = Convert.ToInt32(ht[baojia_id]);
                 XiaPiFaBu.FaBuModel o = JsonConvert.DeserializeObject<XiaPiFaBu.FaBuModel>(paramater);
@@ -1156,10 +1164,12 @@ namespace LannoVik
                 string dbpath = "";
                 if (Canshu.Contains("|"))
                 {
-                    paramater = Canshu.Split('|')[0];
-                    baojia_id = Canshu.Split('|')[1];
-                    dbpath = Canshu.Split('|')[2];
+                    string[] a = Canshu.Split('|');
+                    paramater = string.Join("|", a, 0, a.Length - 2);
+                    baojia_id = a[a.Length - 2];
+                    dbpath = a[a.Length - 1];
                 }
+                rows = GetIndex_lv(baojia_id);
                 int liebiao_weizhi = Convert.ToInt32(ht[baojia_id]);
                 XiaPiFaBu.FaBuModel o = JsonConvert.DeserializeObject<XiaPiFaBu.FaBuModel>(paramater);
                 if (o != null)
@@ -1487,7 +1497,7 @@ namespace LannoVik
                     }
                 }
                 // Setting the index raises cb_dpinfozu_SelectedIndexChanged, which fills cb_dpInfo
-                // and loads dt_dpinfo. Publishing reads shops only from dt_dpinfo, so this line
+                // and loads dt_dpinfo, the shops publishing reads under "全部分组", so this line
                 // must run before any publish.
                 cb_dpinfozu.SelectedIndex = 0;
 
@@ -4971,8 +4981,8 @@ namespace LannoVik
                     cb_dpInfo.Items.Add("全部店铺");
 
                     string sql = "select * from Dp_Info";
-                    // "全部分组" reloads dt_dpinfo with every shop, and that is the table publishing
-                    // reads.
+                    // "全部分组" reloads dt_dpinfo with every shop, the table publishing reads under
+                    // this group choice.
                     dt_dpinfo = SQLiteHelper.QueryData(sql, Helper.GetValue("Dp_DbName"));
                     if (dt_dpinfo != null && dt_dpinfo.Rows.Count > 0)
                     {

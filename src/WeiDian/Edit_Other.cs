@@ -97,10 +97,10 @@ namespace WeiDian
                     if (cb_yunfeimoban.Checked)
                     {
                         string yunfei=Form1.Yunfei_text;
-                        // All selected rows get the same template id. The grid shows
-                        // Form1.Yunfei_text instead.
+                        // All selected rows get the same template "name|id", under the name the
+                        // publish paths read. The grid shows Form1.Yunfei_text.
                         string yunfeiid=Helper.GetValue("yunFeiList");
-                        UpdateOther("yunfei_moban_id", yunfeiid,id, DatabasePath);
+                        UpdateOther("yunfei_moban_name", yunfeiid,id, DatabasePath);
                         changelv(yunfei,10, index);
                     }
                     if (cb_shuxing.Checked)

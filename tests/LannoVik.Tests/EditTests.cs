@@ -469,7 +469,7 @@ namespace LannoVik.Tests
                 DataRow r = Row(id);
                 Assert.Equal("1001", r["goods_fenlei_id"].ToString());
                 Assert.Equal(fenlei, r["goods_fenlei_name"].ToString());
-                Assert.Equal("黑猫宅急便|30001", r["yunfei_moban_id"].ToString());
+                Assert.Equal("黑猫宅急便|30001", r["yunfei_moban_name"].ToString());
                 Assert.Equal("品牌:无品牌" + Helper.split_str1 + "材质:棉", r["goods_property"].ToString());
                 Assert.Equal("7001,7002", r["dianpu_fenlei_id"].ToString());
             }

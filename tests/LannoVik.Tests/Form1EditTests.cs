@@ -122,7 +122,7 @@ namespace LannoVik.Tests
             foreach (int id in new[] { a, b })
             {
                 Assert.Equal("1001", Col(id, "goods_fenlei_id"));
-                Assert.Equal("黑猫宅急便|30001", Col(id, "yunfei_moban_id"));
+                Assert.Equal("黑猫宅急便|30001", Col(id, "yunfei_moban_name"));
                 Assert.Equal("品牌:无品牌", Col(id, "goods_property"));
                 Assert.Equal("7002", Col(id, "dianpu_fenlei_id"));
             }

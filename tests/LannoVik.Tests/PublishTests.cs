@@ -8,6 +8,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using LannoVik;
@@ -17,10 +18,11 @@ using Xunit;
 
 namespace LannoVik.Tests
 {
-    /// <summary>A small JPEG served on 127.0.0.1 as /img/&lt;name&gt;.jpg while PublishTests run.</summary>
+    /// <summary>A small JPEG served on 127.0.0.1 as /img/&lt;name&gt;.jpg while PublishTests run, and the pages put in Pages.</summary>
     public class PublishImageServer : IDisposable
     {
         public readonly string Base = "http://127.0.0.1:" + (TestEnv.PortBase + 19) + "/img/";
+        public static readonly Dictionary<string, string> Pages = new Dictionary<string, string>();
         readonly HttpListener listener = new HttpListener();
 
         public PublishImageServer()
@@ -43,9 +45,12 @@ namespace LannoVik.Tests
                 {
                     HttpListenerContext ctx;
                     try { ctx = listener.GetContext(); } catch (Exception) { return; }
-                    ctx.Response.ContentType = "image/jpeg";
-                    ctx.Response.ContentLength64 = data.Length;
-                    ctx.Response.OutputStream.Write(data, 0, data.Length);
+                    string page;
+                    lock (Pages) Pages.TryGetValue(ctx.Request.Url.AbsolutePath, out page);
+                    byte[] body = page == null ? data : Encoding.UTF8.GetBytes(page);
+                    ctx.Response.ContentType = page == null ? "image/jpeg" : "text/html; charset=utf-8";
+                    ctx.Response.ContentLength64 = body.Length;
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();
                 }
             }) { IsBackground = true }.Start();
@@ -123,6 +128,12 @@ namespace LannoVik.Tests
         {
             main = new Form1();
             main.Show();
+            return Fabu(ids);
+        }
+
+        /// <summary>Checks these goods in Form1's grid and clicks 发布商品.</summary>
+        issue_Goods Fabu(params string[] ids)
+        {
             foreach (DataGridViewRow r in main.dgv_goods.Rows)
                 r.Cells[0].Value = ids.Contains(r.Cells[1].Value.ToString());
             main.btn_fabu.PerformClick();
@@ -207,6 +218,43 @@ namespace LannoVik.Tests
         }
 
         [Fact]
+        public void Collected1688Goods_WithCategoryAndFreightFromEditOther_GoOutWithTheirVariations()
+        {
+            // a 1688 offer page: its SKU rows end with a separator and a line break
+            string url = ImgBase.Replace("img/", "detail.1688.com/offer/600002.html");
+            lock (PublishImageServer.Pages)
+                PublishImageServer.Pages[new Uri(url).AbsolutePath] = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(TestEnv).Assembly.Location), "data", "publish_1688.html")).Replace("{IMG}", ImgBase);
+            main = new Form1();
+            main.Show();
+            main.txt_url.Text = url;
+            Assert.Empty(TestEnv.CloseDialogs(() => main.btn_caiji.PerformClick()));
+            string id = ((DataTable)main.dgv_goods.DataSource).Rows.Cast<DataRow>().Single(r => r["old_goods_url"].ToString() == url)["id"].ToString();
+            GridRow(id).Cells[0].Value = true;
+            main.btn_load_other.PerformClick();
+            main.cb_fenlei.SelectedItem = main.cb_fenlei.Items.Cast<string>().Single(s => s.StartsWith("居家生活|收纳整理|2002|"));
+            main.cb_yunfei.SelectedItem = "7-11 超商取货|30005";   // not the shop's first channel
+            main.btn_other.PerformClick();
+            var other = Application.OpenForms.OfType<WeiDian.Edit_Other>().Single();
+            TestEnv.Find<CheckBox>(other, "cb_goodsFenlei").Checked = true;
+            TestEnv.Find<CheckBox>(other, "cb_yunfeimoban").Checked = true;
+            TestEnv.CloseDialogs(() => TestEnv.Find<Button>(other, "btn_Bianji").PerformClick());
+            other.Dispose();
+
+            var fm = Fabu(id);
+            TestEnv.Find<CheckBox>(fm, "cb_HHMiaoShu").Checked = true;   // the page has no description: 货号加描述后面
+            Assert.Empty(Publish(fm, "演示店铺A"));
+
+            var it = Items(220001, "加絨衛衣").Single();
+            Assert.Equal("W66", it.Description);
+            Assert.Equal(2002, it.CategoryId);
+            Assert.Equal(new[] { "灰色_L:35:20", "灰色_XL:36:15", "白色_L:33:10", "白色_XL:34:5" }, it.Variations.Select(v => v.Name + ":" + v.Price + ":" + v.Stock));
+            Assert.Equal(30005, it.Logistics.Single(l => l.Enabled).LogisticId);
+            Assert.Equal(new[] { "w1", "w2" }.Select(n => ImgBase + n + ".jpg"), it.Images.Select(u => TestEnv.Shopee.Images.Single(i => i.ShopeeUrl == u).SourceUrl));
+            Assert.Equal(it.ItemId.ToString(), Row(id)["issue_result"]);
+            Assert.True(TestEnv.Pump(() => GridRow(id).Cells[7].Value.ToString() == it.ItemId.ToString()));
+        }
+
+        [Fact]
         public void AllShops_SecondShopGetsTheReplayedItems_Listed()
         {
             string g1 = Goods("全店铺测试短裙一号", "88", "2001", "品牌:无印良品");
@@ -264,6 +312,13 @@ namespace LannoVik.Tests
             Assert.Contains(texts, t => t.Contains("请问是否订购？") && t.Contains("1.您已发布了6款商品，如需继续发布请订购服务，去订购点-是\n2.如已订购，请重新打开软件"));
             Assert.Contains(TestEnv.Vendor.Requests.Skip(before), r => r.Contains("gengxin2utf8.php") && r.Contains("gxtype=1&") && r.Contains("goodsNum=0"));
             Assert.Equal("1", fm.Th_state);
+            Assert.Empty(Items(220001, "試用賬號測試商品"));
+            Assert.Empty(states);
+
+            // a custom edition gets no message, and the item is still held back
+            Helper.SaveValue("custom", "1");
+            try { Assert.Empty(Publish(fm, "演示店铺A")); }
+            finally { Helper.SaveValue("custom", "0"); }   // other windows read it too
             Assert.Empty(Items(220001, "試用賬號測試商品"));
             Assert.Empty(states);
         }
@@ -384,7 +439,7 @@ namespace LannoVik.Tests
         }
 
         [Fact]
-        public void ShopGroup_ListsOnlyTheShopsOfTheGroup()
+        public void ShopGroup_ListsAndPublishesToOnlyTheShopsOfTheGroup()
         {
             string gid = SQLiteHelper.ExecuteSql("insert into Dp_Group(FenZu_Name,save_time) values('发布测试组',@t);select last_insert_rowid();",
                 new List<SQLiteParameter> { new SQLiteParameter("@t", DateTime.Now.ToString()) }, Helper.GetValue("FenZuDb")).ToString();
@@ -395,12 +450,49 @@ namespace LannoVik.Tests
                 var fm = Open(Goods("分组测试商品", "30", "2002", ""));
                 TestEnv.Find<ComboBox>(fm, "cb_dpinfozu").SelectedItem = "发布测试组";
                 Assert.Equal(new[] { "全部店铺", "演示店铺B" }, TestEnv.Find<ComboBox>(fm, "cb_dpInfo").Items.Cast<string>());
+                Publish(fm, "全部店铺");
+                Assert.Single(Items(220002, "分組測試商品"));
+                Assert.Empty(Items(220001, "分組測試商品"));
             }
             finally
             {
                 SQLiteHelper.ExecuteSql("update Dp_Info set GroupId='' where GroupId=@g", dp, Helper.GetValue("Dp_DbName"));
                 SQLiteHelper.ExecuteSql("delete from Dp_Group where id=@g", dp, Helper.GetValue("FenZuDb"));
             }
+        }
+    
+
+        [Fact]
+        public void RandomOrder_WritesEachResultOnItsOwnGoodsRow()
+        {
+            string[] ids = Enumerable.Range(1, 5).Select(n => Goods("随机顺序测试商品" + n, "30", "2002", "")).ToArray();
+            var fm = Open(ids);
+            TestEnv.Find<CheckBox>(fm, "cb_Suiji").Checked = true;   // 发布顺序随机模式
+            Publish(fm, "全部店铺");
+            string info = TestEnv.Find<TextBox>(fm, "txt_ShowInfo").Text;
+            for (int r = 0; r < ids.Length; r++)
+            {
+                string name = "隨機順序測試商品" + (r + 1);
+                Assert.Contains("第" + (r + 1) + "行 店铺：演示店铺A 发布成功，商品已下架，商品ID: " + Items(220001, name).Single().ItemId + "\r\n", info);
+                Assert.Equal("演示店铺B:发布成功，商品已下架，商品ID:" + Items(220002, name).Single().ItemId, Status(fm, r));   // the replay
+            }
+
+            Helper.SaveValue("cb_KuaiSuUp", "1");   // fast mode
+            ids = Enumerable.Range(1, 5).Select(n => Goods("随机光速测试商品" + n, "30", "2002", "")).ToArray();
+            fm = Open(ids);
+            TestEnv.Find<CheckBox>(fm, "cb_Suiji").Checked = true;
+            Publish(fm, "演示店铺A");
+            for (int r = 0; r < ids.Length; r++)
+                Assert.Equal("演示店铺A:发布成功，商品已下架，商品ID:" + Items(220001, "隨機光速測試商品" + (r + 1)).Single().ItemId, Status(fm, r));
+        }
+
+        [Fact]
+        public void BarInTheDescription_StillReachesTheSecondShop()
+        {
+            var fm = Open(Goods("竖线测试短裙|半身裙", "45", "2002", ""));
+            Publish(fm, "全部店铺");
+            var b = TestEnv.Shopee.Items.Single(i => i.Shopid == 220002 && i.Description.EndsWith("|半身裙，商品描述"));
+            Assert.Equal("演示店铺B:发布成功，商品已下架，商品ID:" + b.ItemId, Status(fm, 0));
         }
     }
 }

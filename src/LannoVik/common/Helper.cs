@@ -273,12 +273,13 @@ namespace LannoVik.common
         }
 
         /// <summary>
-        /// 按字符串分隔
+        /// 按字符串分隔；removeEndEmptyEntries 为 true 时去掉空白项（如采集的 SKU 行末的换行）
         /// </summary>
         public static string[] splitSpecial(string str, string splitStr, bool removeEndEmptyEntries = false)
         {
             if (str == null) return new string[0];
-            return str.Split(new[] { splitStr }, removeEndEmptyEntries ? StringSplitOptions.RemoveEmptyEntries : StringSplitOptions.None);
+            string[] a = str.Split(new[] { splitStr }, StringSplitOptions.None);
+            return removeEndEmptyEntries ? a.Where(x => x.Trim() != "").ToArray() : a;
         }
 
         /// <summary>
