@@ -327,11 +327,34 @@ namespace LannoVik
         }
 
         /// <summary>
-        /// 价格、库存窗口回调：把新值写入表格
+        /// 价格、库存窗口回调：把新值写入表格，同一操作用到该商品的SKU行（type 1 价格改字段4、5，2 库存改字段6；
+        /// Suan_type 1-4 加减乘除，5 新值；DaoJiaoDaoyuan 1 到角，2 到元；不是数字的字段不变）
         /// </summary>
         public void Change_Cell(string str, int index_lie, int index_hang, double Change_str, int Suan_type, int type, int DaoJiaoDaoyuan)
         {
             Change_Cell(str, index_lie, index_hang);
+            string db = Helper.GetValue("dataBaseName");
+            object id = dgv_goods.Rows[index_hang].Cells[1].Value;
+            List<string> skus = SQLiteHelper.QueryData("select goods_sku from goods where id=@id", db, new SQLiteParameter("@id", id)).Rows[0][0].ToString().Split(new[] { Helper.split_str1 }, StringSplitOptions.None).ToList();
+            for (int i = 0; i < skus.Count; i++)
+            {
+                string[] a = skus[i].Split(new[] { Helper.split_str2 }, StringSplitOptions.None);
+                foreach (int f in type == 1 ? new[] { 4, 5 } : new[] { 6 })
+                {
+                    if (f >= a.Length || !double.TryParse(a[f], out double v))
+                        continue;
+                    v = Suan_type == 1 ? v + Change_str : Suan_type == 2 ? v - Change_str : Suan_type == 3 ? v * Change_str : Suan_type == 4 ? v / Change_str : Change_str;
+                    if (type == 2)
+                        v = Math.Round(v, MidpointRounding.AwayFromZero);
+                    else if (Suan_type == 4)
+                        v = Convert.ToDouble(string.Format("{0:F}", v));
+                    if (type == 1 && Suan_type != 5 && DaoJiaoDaoyuan > 0)
+                        v = Math.Round(v, DaoJiaoDaoyuan == 1 ? 1 : 0, MidpointRounding.AwayFromZero);
+                    a[f] = v.ToString();
+                }
+                skus[i] = string.Join(Helper.split_str2, a);
+            }
+            SQLiteHelper.ExecuteSql("update goods set goods_sku=@s where id=@id", new List<SQLiteParameter> { new SQLiteParameter("@s", string.Join(Helper.split_str1, skus)), new SQLiteParameter("@id", id) }, db);
         }
 
         /// <summary>

@@ -290,7 +290,7 @@ namespace WeiDian
                     }
                     if (this.rb_newJiage.Checked)
                     {
-                        this.changelv(str, 4, type, Convert.ToDouble(this.txt_newJiage.Text.Trim(new char[] { ' ' })), this.cb_Gongshi.SelectedIndex, 1, daoJiaoDaoyuan);
+                        this.changelv(str, 4, type, Convert.ToDouble(this.txt_newJiage.Text.Trim(new char[] { ' ' })), 5, 1, daoJiaoDaoyuan);
                     }
                     else if (this.rb_newGongShi.Checked)
                     {
@@ -560,8 +560,9 @@ namespace WeiDian
         }
 
         /// <summary>
-        /// Suan_type and DaoJiaoDaoyuan carry the operator index and rounding code set in
-        /// btn_Edit_Click, and index_hang receives the entry's type field.
+        /// Suan_type carries the operation (1 to 4 for the formula, 5 for a new price) and
+        /// DaoJiaoDaoyuan the rounding code set in btn_Edit_Click, and index_hang receives the
+        /// entry's type field.
         /// </summary>
         public delegate void ChangeLv(string str, int index_lie, int index_hang, double Change_str, int Suan_type, int type, int DaoJiaoDaoyuan);
 

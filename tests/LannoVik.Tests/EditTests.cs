@@ -285,7 +285,7 @@ namespace LannoVik.Tests
             Click(fm, "btn_Edit");
             Assert.Equal("30", Col(a, "goods_price"));
             Assert.Equal("30", Col(b, "goods_price"));
-            Assert.Equal(new[] { "30|4|0|30|0|1|0", "30|4|1|30|0|1|0" }, calls);
+            Assert.Equal(new[] { "30|4|0|30|5|1|0", "30|4|1|30|5|1|0" }, calls);
             Assert.Equal(Entry(1, "30", b), Form1.sel_list_price[1]);
 
             Formula(fm, 2, "1.5");

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using LannoVik;
 using LannoVik.common;
@@ -14,11 +15,12 @@ namespace LannoVik.Tests
     /// The edit forms as Form1 opens them: the checked grid rows fill the lists each form reads, and the forms'
     /// callbacks write back into the grid.
     /// </summary>
-    public class Form1EditTests : IDisposable
+    public class Form1EditTests : IDisposable, IClassFixture<PublishImageServer>
     {
         static string Db => Helper.GetValue("dataBaseName");
+        readonly PublishImageServer images;
 
-        public Form1EditTests() { TestEnv.Init(); Helper.SaveValue("shop_id", "220001"); }
+        public Form1EditTests(PublishImageServer images) { TestEnv.Init(); Helper.SaveValue("shop_id", "220001"); this.images = images; }
 
         public void Dispose() { TestEnv.CloseAll(); }
 
@@ -97,6 +99,56 @@ namespace LannoVik.Tests
             Assert.Equal("300", GridRow(main, b).Cells[5].Value);
             Assert.Equal("300", Col(b, "total_kucun"));
             Assert.Equal("5", Col(c, "total_kucun"));
+        }
+
+        [Fact]
+        public void PriceAndStockEdits_ReachTheSkuRows_AndThePublishedVariations()
+        {
+            new PublishTests(images);   // the paid account, the shops and the publishing settings
+            const string FG2 = "*M*-*FG2*", FG3 = "*M*-*FG3*";
+            Func<string, string, string, string, string> sku = (colour, p4, p5, stock) => string.Join(FG3, "--", colour, "M", "--", p4, p5, stock, "--", "1");
+            int a = AddGoods("改价规格测试上衣", "41.3", "10"), b = AddGoods("改价无价规格", "5", "1");
+            SQLiteHelper.ExecuteSql("update goods set goods_tellof=goods_titile, goods_colour=@c, goods_size='M', goods_sku=@s, goods_fenlei_id='2002', goods_master_map=@m where id=@id", new List<SQLiteParameter> {
+                new SQLiteParameter("@c", "红色" + FG2 + "蓝色"), new SQLiteParameter("@s", sku("红色", "20.5", "20.5", "4") + FG2 + sku("蓝色", "41.3", "41.3", "6")),
+                new SQLiteParameter("@m", images.Base + "p1.jpg"), new SQLiteParameter("@id", a) }, Db);
+            // fields that are not numbers stay
+            SQLiteHelper.ExecuteSql("update goods set goods_sku=@s where id=@id", new List<SQLiteParameter> { new SQLiteParameter("@s", sku("白色", "--", "--", "--")), new SQLiteParameter("@id", b) }, Db);
+            Form1 main = MainWithChecked(a, b);
+
+            main.btn_jiage.PerformClick();
+            var price = Application.OpenForms.OfType<WeiDian.Edit_jiage>().Single();
+            Check(price, "rb_newGongShi"); Check(price, "cb_DaoJIao");
+            TestEnv.Find<ComboBox>(price, "cb_Gongshi").SelectedIndex = 2;
+            TestEnv.Find<TextBox>(price, "txt_Gongshi").Text = "1.15";
+            TestEnv.Find<Button>(price, "btn_Edit").PerformClick();
+            Assert.Equal("47.5", Col(a, "goods_price"));
+            Assert.Equal("47.5", GridRow(main, a).Cells[4].Value);
+            Assert.Equal(sku("红色", "23.6", "23.6", "4") + FG2 + sku("蓝色", "47.5", "47.5", "6"), Col(a, "goods_sku"));
+            // a new price in the same window (the formula box still on 乘)
+            Check(price, "rb_newJiage");
+            TestEnv.Find<TextBox>(price, "txt_newJiage").Text = "36.8";
+            TestEnv.Find<Button>(price, "btn_Edit").PerformClick();
+            Assert.Equal("36.8", Col(a, "goods_price"));
+            Assert.Equal("36.8", GridRow(main, a).Cells[4].Value);
+
+            main.btn_kucun.PerformClick();
+            var stock = Application.OpenForms.OfType<WeiDian.Edit_Kuncun>().Single();
+            Check(stock, "rb_newGongshi");
+            TestEnv.Find<TextBox>(stock, "txt_Gongshi").Text = "30";
+            TestEnv.Find<Button>(stock, "btn_Edit").PerformClick();
+            Assert.Equal("40", Col(a, "total_kucun"));
+            Assert.Equal("40", GridRow(main, a).Cells[5].Value);
+            Assert.Equal(sku("红色", "36.8", "36.8", "34") + FG2 + sku("蓝色", "36.8", "36.8", "36"), Col(a, "goods_sku"));
+            Assert.Equal(sku("白色", "--", "--", "--"), Col(b, "goods_sku"));
+            GridRow(main, b).Cells[0].Value = false;
+
+            main.btn_fabu.PerformClick();
+            var fabu = Application.OpenForms.OfType<issue_Goods>().Single();
+            TestEnv.Find<ComboBox>(fabu, "cb_dpInfo").SelectedItem = "演示店铺A";
+            var go = TestEnv.Find<Button>(fabu, "btn_fabu");
+            TestEnv.CloseDialogs(() => { go.PerformClick(); Assert.True(TestEnv.Pump(() => !TestEnv.Field<Thread>(fabu, "trd").IsAlive && go.Enabled, 30000)); });
+            var item = TestEnv.Shopee.Items.Single(i => i.ItemId.ToString() == Col(a, "issue_result"));
+            Assert.Equal(new[] { "红色_M:36.8:34", "蓝色_M:36.8:36" }, item.Variations.Select(v => v.Name + ":" + v.Price + ":" + v.Stock));
         }
 
         [Fact]
