@@ -76,6 +76,8 @@ namespace LannoVik
 
 		public void BindPage()
 		{
+			// 主窗口显示设置中的当前店铺（移除店铺清空后为空）
+			this.ch_lbl?.Invoke(Helper.GetValue("Dp_id") == "" ? "" : Helper.GetValue("Dp_Name"));
 			try
 			{
 				int num = -1;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Web;
-using Microsoft.Win32;
 
 using LannoVik.common;
 
@@ -67,9 +66,6 @@ namespace LannoVik
                 {
                     if (GlobalParams.zizhu_kaitong == "1")
                     {
-                        RegistryKey key;
-                        key = Registry.ClassesRoot.OpenSubKey(@"http\shell\open\command\");
-                        string qubisoft = key.GetValue("").ToString();
                         Helper.Open_Moren_url("http://www.shop-helper.example/show.html?itemid=" + GlobalParams.banben_Array[1]);
                     }
                     else

@@ -1,4 +1,3 @@
-using Microsoft.Win32;
 using LannoVik.common;
 using System;
 using System.ComponentModel;
@@ -53,19 +52,18 @@ namespace LannoVik
             {
                 if(GlobalParams.zizhu_kaitong=="1")
                 {
-                    RegistryKey registryKey = Registry.ClassesRoot.OpenSubKey("http\\shell\\open\\command\\");
-                    string applicationPath = registryKey.GetValue("").ToString();
                     // banben_Array needs at least two entries; the item id comes from index 1.
                     Helper.Open_Moren_url("http://shop.example/show.html?itemid=" + GlobalParams.banben_Array[1]);
                 }
                 else
                 {
-                    // Hidden, not closed, so this form stays alive behind the hint window.
+                    // Hidden behind the modal hint window, then closed, which ends the program.
                     this.Hide();
                     Fm_TiShi fm_TiShi = new Fm_TiShi();
                     fm_TiShi.state = "0";
                     fm_TiShi.StartPosition = FormStartPosition.CenterScreen;
-                    fm_TiShi.Show();
+                    fm_TiShi.ShowDialog();
+                    this.Close();
                 }
             }
             catch (Exception)

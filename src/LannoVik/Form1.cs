@@ -70,15 +70,19 @@ namespace LannoVik
                 this.Icon = Properties.Resources.bitbug_favicon_tjb;
             lbl_zhanghao.Text = "账号：" + zhanghao;
             lbl_youxiaoqi.Text = "有效期：" + youxiaoqi;
-            Change_Dp(Helper.GetValue("Dp_Name"));
+            Change_Dp(Helper.GetValue("Dp_id") == "" ? "" : Helper.GetValue("Dp_Name"));
             Bind_Goods();
-            // 服务已过期：打开续费窗口
+            // 服务已过期：主窗口显示后续费窗口模态显示在它之上，关闭续费窗口即结束程序
             if (Servertime > Expiration)
             {
                 Fm_XuFei fm = new Fm_XuFei();
                 fm.daoqi_str = Expiration.ToString();
                 fm.StartPosition = FormStartPosition.CenterScreen;
-                fm.Show();
+                Shown += (s, a) =>
+                {
+                    fm.ShowDialog(this);
+                    Close();
+                };
             }
         }
 

@@ -111,6 +111,21 @@ namespace LannoVik.Tests
         }
 
         [Fact]
+        public void MainWindowLabel_ShowsTheActiveShop_AfterAddingAndRemovingAShop()
+        {
+            SQLiteHelper.CUDData("delete from Dp_Info", Helper.GetValue("Dp_DbName"));
+            Helper.SaveValue("Dp_id", "999999"); Helper.SaveValue("Dp_Name", "旧店铺");
+            var (main, dp) = OpenManager();
+            Assert.Equal("当前店铺：旧店铺", main.lbl_dianpu.Text);
+            Authorise(() => TestEnv.Find<Button>(dp, "btn_addDp").PerformClick());
+            Assert.Equal("当前店铺：演示店铺A", main.lbl_dianpu.Text);
+            Row(TestEnv.Find<ListView>(dp, "dgv_DianPu"), "220001").Selected = true;
+            TestEnv.CloseDialogs(() => TestEnv.Find<Button>(dp, "btn_yichu").PerformClick());
+            Assert.Equal("当前店铺：", main.lbl_dianpu.Text);
+            dp.Dispose(); main.Dispose();
+        }
+
+        [Fact]
         public void Groups_ForAYearlyUser_AndTheMembersOnlyMessageOtherwise()
         {
             AddShop();

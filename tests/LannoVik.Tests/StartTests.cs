@@ -70,27 +70,82 @@ namespace LannoVik.Tests
         }
 
         [Fact]
-        public void Form1_ListsTodaysGoods_AndRenewalShowsWhenExpired()
+        public void Form1_ListsTodaysGoods()
         {
             var paras = new List<SQLiteParameter> { new SQLiteParameter("@t", "测试商品标题"), new SQLiteParameter("@p", "12.5") };
             SQLiteHelper.ExecuteSql("insert into goods(goods_titile,goods_price) values(@t,@p);select last_insert_rowid();", paras, Helper.GetValue("dataBaseName"));
-            Form1.Expiration = 1000;
-            Form1.Servertime = 2000;
             var fm = new Form1();
             fm.Show();
             Application.DoEvents();
             DataTable dt = (DataTable)fm.dgv_goods.DataSource;
             Assert.Contains(dt.Rows.Cast<DataRow>(), r => r["goods_titile"].ToString() == "测试商品标题");
-            Fm_XuFei xf = Application.OpenForms.OfType<Fm_XuFei>().Single();
-            Assert.Contains("过期", TestEnv.DialogText(xf));
-            xf.Dispose();
-            fm.Dispose();
-            Form1.Expiration = Form1.Servertime = 0;
-            fm = new Form1();
-            fm.Show();
-            Application.DoEvents();
             Assert.Empty(Application.OpenForms.OfType<Fm_XuFei>());
             fm.Dispose();
+        }
+
+        [Fact]
+        public void Form1_Expired_RenewalIsModalOverIt_AndClosingItEndsTheProgram()
+        {
+            // closing the main window ends the program (Application.Exit), so it runs in a process of its own,
+            // started as BingFm starts it: the main window shown, the message loop running without a main form
+            string work = Path.Combine(TestEnv.Dir, "expired");
+            Directory.CreateDirectory(work);
+            string bin = Path.GetDirectoryName(typeof(Form1).Assembly.Location);
+            File.WriteAllText(Path.Combine(work, "run.cs"),
+                "using System; using System.Linq; using System.Windows.Forms;\n" +
+                "class P { static void Main() {\n" +
+                "  LannoVik.Program.LoadParams();\n" +
+                "  LannoVik.Form1.Expiration = 1000; LannoVik.Form1.Servertime = 2000;\n" +
+                "  var main = new LannoVik.Form1();\n" +
+                "  var t = new Timer { Interval = 200 };\n" +
+                "  t.Tick += (s, e) => {\n" +
+                "    var xf = Application.OpenForms.OfType<LannoVik.Fm_XuFei>().FirstOrDefault(f => f.Visible);\n" +
+                "    if (xf == null) return;\n" +
+                "    t.Stop();\n" +
+                "    Console.WriteLine(\"modal=\" + xf.Modal + \" main=\" + main.Visible + \" expiry=\" + xf.daoqi_str);\n" +
+                "    xf.Close();\n" +
+                "  };\n" +
+                "  t.Start();\n" +
+                "  main.Show();\n" +
+                "  Application.Run();\n" +
+                "  Console.WriteLine(\"ended=\" + main.IsDisposed);\n" +
+                "} }\n");
+            string exe = Path.Combine(work, "run.exe");
+            Process.Start("mcs", "-out:" + exe + " -r:" + Path.Combine(bin, "LannoVik.exe") + " -r:System.Windows.Forms " + Path.Combine(work, "run.cs")).WaitForExit();
+            var psi = new ProcessStartInfo("mono", exe) { UseShellExecute = false, WorkingDirectory = Directory.GetCurrentDirectory(), RedirectStandardOutput = true };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["MONO_PATH"] = bin;
+            using (Process p = Process.Start(psi))
+            {
+                var output = p.StandardOutput.ReadToEndAsync();
+                bool exited = p.WaitForExit(60000);
+                if (!exited) p.Kill();
+                Assert.True(exited);
+                Assert.Contains("modal=True main=True expiry=1000", output.Result);
+                Assert.Contains("ended=True", output.Result);
+            }
+        }
+
+        [Fact]
+        public void XuFei_Renew_OpensTheVendorsPage()
+        {
+            // a stand-in xdg-open first on PATH records the address it is asked to open
+            string bin = Path.Combine(TestEnv.Dir, "fakebin-start"), log = Path.Combine(TestEnv.Dir, "xdg-open-start.log");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + log + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                var fm = new Fm_XuFei { daoqi_str = "1000" };
+                fm.Show();
+                TestEnv.Find<Button>(fm, "btn_XuFei").PerformClick();
+                Assert.True(TestEnv.Pump(() => File.Exists(log) && File.ReadAllText(log).Trim() != ""));
+                Assert.Equal("http://shop.example/show.html?itemid=10001", File.ReadAllText(log).Trim());
+                fm.Dispose();
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
         }
 
         [Fact]
@@ -115,7 +170,9 @@ namespace LannoVik.Tests
             int before = TestEnv.Vendor.Requests.Count;
             var texts = TestEnv.CloseDialogs(() => TestEnv.Find<Button>(fm, "btn_SY").PerformClick());
             Assert.Contains(texts, t => t.Contains("授权服务器拒绝"));
-            Assert.Contains("gengxin2utf8.php", TestEnv.Vendor.Requests.Skip(before).Single());
+            string req = TestEnv.Vendor.Requests.Skip(before).Single();
+            Assert.Contains("gengxin2utf8.php", req);
+            Assert.Contains("gxtype=4&shichang=3&", req);
             fm.Dispose();
         }
 
