@@ -863,7 +863,7 @@ namespace LannoVik
                                     }
                                     else
                                     {
-                                        txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品下上架，商品ID: " + zhengJiang + "\r\n");
+                                        txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
                                     }
 
                                     UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
@@ -947,7 +947,7 @@ namespace LannoVik
                                 }
                                 else
                                 {
-                                    txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品下上架，商品ID: " + zhengJiang + "\r\n");
+                                    txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
                                 }
 
                                 UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);

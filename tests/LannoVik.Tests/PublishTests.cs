@@ -297,8 +297,9 @@ namespace LannoVik.Tests
 
             Helper.SaveValue("cbZaiciFaBu", "1");   // 再次发布
             Publish(fm, "演示店铺B");
-            Assert.Single(Items(220002, "跳過測試舊商品"));
+            var again = Items(220002, "跳過測試舊商品").Single();
             Assert.StartsWith("演示店铺B:发布成功", Status(fm, 1));
+            Assert.Contains("第2行 店铺：演示店铺B 发布成功，商品已下架，商品ID: " + again.ItemId + "\r\n", TestEnv.Find<TextBox>(fm, "txt_ShowInfo").Text);
         }
 
         [Fact]
