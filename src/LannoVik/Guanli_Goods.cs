@@ -113,7 +113,7 @@ namespace LannoVik
 
         private void TheadLoadGoods()
         {
-            list_items2.Clear();
+            List<GoodsDataItem> list_items2 = new List<GoodsDataItem>();//每次加载用自己的列表
             string shangjia_state = "";
             SetButton ac = new SetButton(setbutton);
             if (rb_Chushou.Checked == true)
@@ -146,9 +146,10 @@ namespace LannoVik
                         for (int i = 0; i < list_yema.Count; i++)
                         {
                             // stop_state is checked before each page request and before each
-                            // product control. A stop therefore takes effect only between
-                            // requests, and products already added stay on screen.
-                            if (stop_state == 1)
+                            // product control is added. A stop therefore takes effect only between
+                            // requests, and products already added stay on screen. A load that a
+                            // newer load replaced (trd is no longer this thread) ends the same way.
+                            if (stop_state == 1 || trd != Thread.CurrentThread)
                             { return; }
 
                             List<Model.MoGuJie.GoodsDataItem> list_temp = GetItems_model2(shangjia_state, list_yema[i]);
@@ -201,8 +202,6 @@ namespace LannoVik
                         {
                             for (int i = 0; i < list_items2.Count; i++)
                             {
-                                if (stop_state == 1)
-                                { return; }
                                 UserControl2 uc = new UserControl2();
                                 uc.isGouXuan = true;
 
@@ -225,6 +224,8 @@ namespace LannoVik
                                     uc.CheckedChanged += Uc2_CheckedChanged;
                                 }
 
+                                if (stop_state == 1 || trd != Thread.CurrentThread)
+                                { return; }
                                 AddKJDelegate delg = new AddKJDelegate(addControl);
                                 // Invoke waits until the control is on the panel. Only after that
                                 // is progress reported, and Run does not wait for the UI.

@@ -281,7 +281,7 @@ namespace LannoVik.Tests
         }
 
         [Fact]
-        public void Guanli_StopLoading_EndsTheLoadBeforeTheNextTile()
+        public void Guanli_StopLoading_EndsTheLoadBeforeTheNextTile_AndALoadAfterItShowsEachItemOnce()
         {
             for (int i = 1; i <= 6; i++) AddItem("慢图商品" + i, 20 + i, image: PicBase + "slow/" + i + ".png");
             var f = OpenGuanli();
@@ -297,6 +297,16 @@ namespace LannoVik.Tests
             TestEnv.Pump(() => false, 1000);
             Assert.Equal(shown, Tiles(f).Count);
             Assert.True(shown < 6, shown + " tiles");
+
+            // stopped and loaded again at once: the stopped loader adds nothing to the new load
+            load.PerformClick();
+            Assert.True(TestEnv.Pump(() => Tiles(f).Count >= 1));
+            Click(f, "btn_stopJiazai");
+            load.PerformClick();
+            Assert.True(TestEnv.Pump(() => load.Enabled && Tiles(f).Count >= 6, 20000));
+            TestEnv.Pump(() => false, 1000);
+            Assert.Equal(6, Ids(f).Distinct().Count());
+            Assert.Equal(6, Tiles(f).Count);
             f.Dispose();
         }
 
