@@ -76,15 +76,13 @@ namespace LannoVik
                         flowLayoutPanel1.Invoke(add, new object[] { uc });
                         Run(i + 1, img_list.Count);
                     }
-
-                    btn_Daoru.Enabled = true;
-                    btn_chuli.Enabled = true;
-
                 }
             }
             catch (Exception)
             {
             }
+            btn_Daoru.Enabled = true;
+            btn_chuli.Enabled = true;
         }
         private void ThChuli()
         {

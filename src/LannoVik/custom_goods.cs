@@ -403,7 +403,7 @@ namespace LannoVik
             try
             {
 
-                if (guige1.Count > 0)
+                if (guige1.Any(g => g.tb_text != ""))
                 {
                     foreach (guige1_c g1 in guige1)
                     {
@@ -425,7 +425,7 @@ namespace LannoVik
                     str1 = str1.Substring(0, str1.Length - 9);
                     picmap = picmap.Substring(0, picmap.Length - 9);
                 }
-                if (guige2.Count > 0)
+                if (guige2.Any(g => g != ""))
                 {
                     foreach (string str in guige2)
                     {
@@ -1145,6 +1145,7 @@ namespace LannoVik
             this.linkLabel6.TabIndex = 35;
             this.linkLabel6.TabStop = true;
             this.linkLabel6.Text = "->点击查看视频演示";
+            this.linkLabel6.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel6_LinkClicked);
             // 
             // button4
             // 

@@ -109,13 +109,13 @@ namespace WeiDian
                         // Rows[0] throws when no row matches id, which ends the loop through the
                         // outer catch.
                         DataTable anbguu = SQLiteHelper.QueryData("select *  from goods where id='" + id.Replace("'", "''") + "'", DatabasePath);
-                        // The database only changes when the stored category name equals the
-                        // current selection. changelv below runs either way.
+                        // The database and the grid only change when the stored category name
+                        // equals the current selection.
                         if (anbguu.Rows[0]["goods_fenlei_name"].ToString() == Form1.sel_goodsFenlei)
                         {
                             UpdateOther("goods_property", property, id, DatabasePath);
+                            changelv(property, 14, index);
                         }
-                        changelv(property, 14, index);
                     }
                     if (cb_DianPuFenlei.Checked) {
                         string fenleibianji = "";

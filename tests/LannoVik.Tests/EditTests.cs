@@ -491,7 +491,8 @@ namespace LannoVik.Tests
             Assert.Contains("商品属性已修改！", ClickClosing(fm, "btn_Bianji").Single());
             Assert.Equal("旧", Col(a, "goods_property"));
             Assert.Equal("产地:台湾", Col(b, "goods_property"));
-            Assert.Equal(2, calls.Count);
+            // 表格也只改该分类的商品
+            Assert.Equal(new[] { "14|1|产地:台湾" }, calls);
         }
     
 
@@ -612,6 +613,10 @@ namespace LannoVik.Tests
             // 没有保存目录：提示
             SetText(fm, "txt_path", "");
             Assert.Contains(ClickClosing(fm, "btn_chuli"), t => t.Contains("请填写保存图片路径！"));
+            // 过滤杂图滤掉了全部图片：仍可再导入、处理
+            Check(fm, "cb_guolv");
+            TestEnv.CloseDialogs(() => Click(fm, "btn_Daoru"), PickFiles(LocalPic("line.png", 1, 40, Color.Black)));
+            Assert.True(TestEnv.Pump(() => TestEnv.Find<Button>(fm, "btn_Daoru").Enabled && TestEnv.Find<Button>(fm, "btn_chuli").Enabled));
         }
     
 
@@ -732,6 +737,8 @@ namespace LannoVik.Tests
             Type(fm, "tb2_guige0", "S");
             Click(fm, "button3");
             SkuGrid(fm, 2);
+            // 新加的尺码框留空：照样保存
+            Click(fm, "button2");
             Assert.Contains(ClickClosing(fm, "btn_save"), t => t.Contains("保存成功"));
             Assert.Equal("", Col(id, "goods_size"));
             Assert.Equal(new[] { "红色/--/" + red + "/1/5", "白色/--/" + red + "/2/6" }, SavedSkus(id));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -193,8 +194,22 @@ namespace LannoVik.Tests
             Form1 main = MainWithChecked(a);
 
             main.btn_sku.PerformClick();
-            Assert.Single(Application.OpenForms.OfType<custom_goods>());
+            var sku = Application.OpenForms.OfType<custom_goods>().Single();
             Assert.Equal(a.ToString(), Form1.Tag_dr_cugoods.ItemArray[0].ToString());
+            // 视频演示链接：一个记下网址的 xdg-open 替身在 PATH 最前
+            string bin = Path.Combine(TestEnv.Dir, "fakebin-sku"), log = Path.Combine(TestEnv.Dir, "xdg-open-sku.log"), path = Environment.GetEnvironmentVariable("PATH");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + log + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            var link = TestEnv.Find<LinkLabel>(sku, "linkLabel6");
+            try
+            {
+                typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                Assert.True(TestEnv.Pump(() => File.Exists(log) && File.ReadAllText(log).Trim() != ""));
+                Assert.Equal("http://www.video.example/singlePage.html?positionkey=274", File.ReadAllText(log).Trim());
+            }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
 
             main.btn_tupian.PerformClick();
             var img = Application.OpenForms.OfType<EditImg>().Single();
