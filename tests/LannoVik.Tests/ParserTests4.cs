@@ -177,7 +177,7 @@ namespace LannoVik.Tests
             Assert.Equal("http://img.bao66.test/m1.jpg" + FG2 + "http://img.bao66.test/m2.jpg", d["商品详情图"]);
             Assert.Equal("黑色" + FG2 + "酒红色", d["商品颜色"]);
             Assert.False(d.ContainsKey("商品尺码"));
-            Assert.Equal("风格" + FG2 + "材质", d["商品属性"]);
+            Assert.Equal("风格:通勤" + FG2 + "材质:PU", d["商品属性"]);
             Assert.Equal(
                 Row("--", "黑色", "--", b1, "65.00", "65.00", "200", "--", "1") + FG2 +
                 Row("--", "酒红色", "--", b1, "65.00", "65.00", "200", "--", "1") + FG2, d["商品SKU图构造"]);

@@ -158,10 +158,10 @@ namespace TaoBaoTest.PTTools
             //商品属性
             startStr = "id=\"propsul";
             endStr = "</div>";
-            // Attribute names are taken from the "点击搜索：" titles and end at the first ":".
+            // Attributes ("名称:值") are taken from the "点击搜索：" titles.
             listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, endStr, 0, false, false, false, "", "", "", "");
             startStr = "title=\"点击搜索：";
-            endStr = ":";
+            endStr = "\"";
             if (listDatas.Count > 0)
             {
                 listDatas = BaseTools.str_FindStr(listDatas[0], startStr, endStr, 0, false, false, false, "", "", "", "");
