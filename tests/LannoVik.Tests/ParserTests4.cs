@@ -114,7 +114,7 @@ namespace LannoVik.Tests
         public void sooxieTools_ParsesPage()
         {
             var d = new sooxieTools().Get_ItemInfo(Page("sooxie.html"), 1, 1, 1);
-            Assert.Equal("男士皮鞋 ", d["商品标题"]);
+            Assert.Equal("男士皮鞋", d["商品标题"]);
             Assert.Equal("SX-105", d["商品货号"]);
             Assert.Equal("88.00", d["商品价格"]);
             Assert.Equal("http://img.sooxie.test/z1.jpg" + FG2 + "http://img.sooxie.test/z2.jpg", d["商品主图"]);

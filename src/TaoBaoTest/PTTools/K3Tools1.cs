@@ -524,14 +524,13 @@ namespace TaoBaoTest.PTTools
             if (list4.Count > 0)
             {
                 string text = list4[0];
-                // Cuts the title before the item-number label, so "Boot 货号：88" becomes "Boot ".
-                // The trailing space is not trimmed.
+                // Cuts the title before the item-number label, so "Boot 货号：88" becomes "Boot".
                 int num = text.IndexOf("货号：");
                 if (num >= 0)
                 {
                     text = text.Substring(0, num);
                 }
-                dictionary.Add("商品标题", text);
+                dictionary.Add("商品标题", text.Trim());
             }
             else
             {
