@@ -219,6 +219,7 @@ namespace LannoVik.Tests
             Assert.Equal("夏季连衣裙", r0["goods_titile"]);
             Assert.Equal("新款上市", r0["goods_tellof"]);
             Assert.Equal("ze100086", r0["goods_id"]);
+            Assert.Equal("货号:A88", r0["goods_property"]);
             Assert.Equal("59.00", r0["goods_price"]);
             Assert.Equal("99.00", r0["goods_old_price"]);
             Assert.Equal("https://img.zhe800.com/a1.jpg" + FG2 + "https://img.zhe800.com/a2.jpg", r0["goods_master_map"]);

@@ -300,7 +300,7 @@ namespace TaoBaoTest.PTTools
                     title = BaseTools.str_FindStr(TB_Str, startStr, endStr, 1, false, false, false, "", "", "", "");
                     if (title.Count > 0)
                     {
-                        string Shuxing = BaseTools.UnicodeReplace(title[0]).Replace(@"\", "");
+                        string Shuxing = BaseTools.UnicodeReplace(title[0]).Replace(@"\", "").TrimEnd(',', '}');
                         // Attributes are split where a closing quote meets a comma, and the yen
                         // entity, quotes and braces are removed from each piece.
                         var son = Shuxing.Replace("\",", "|").Split('|');
