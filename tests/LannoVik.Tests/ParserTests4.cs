@@ -114,7 +114,7 @@ namespace LannoVik.Tests
         public void sooxieTools_ParsesPage()
         {
             var d = new sooxieTools().Get_ItemInfo(Page("sooxie.html"), 1, 1, 1);
-            Assert.Equal("男士皮鞋 ", d["商品标题"]);
+            Assert.Equal("男士皮鞋", d["商品标题"]);
             Assert.Equal("SX-105", d["商品货号"]);
             Assert.Equal("88.00", d["商品价格"]);
             Assert.Equal("http://img.sooxie.test/z1.jpg" + FG2 + "http://img.sooxie.test/z2.jpg", d["商品主图"]);
@@ -177,7 +177,7 @@ namespace LannoVik.Tests
             Assert.Equal("http://img.bao66.test/m1.jpg" + FG2 + "http://img.bao66.test/m2.jpg", d["商品详情图"]);
             Assert.Equal("黑色" + FG2 + "酒红色", d["商品颜色"]);
             Assert.False(d.ContainsKey("商品尺码"));
-            Assert.Equal("风格" + FG2 + "材质", d["商品属性"]);
+            Assert.Equal("风格:通勤" + FG2 + "材质:PU", d["商品属性"]);
             Assert.Equal(
                 Row("--", "黑色", "--", b1, "65.00", "65.00", "200", "--", "1") + FG2 +
                 Row("--", "酒红色", "--", b1, "65.00", "65.00", "200", "--", "1") + FG2, d["商品SKU图构造"]);
