@@ -23,12 +23,10 @@ namespace LannoVik
         common.AutoSizeFormClass asc = new common.AutoSizeFormClass();
 
         /// <summary>
-        /// list_items holds results of the model-items API and list_items2 holds the products
-        /// currently loaded from the marketplace.
+        /// list_items holds results of the model-items API; each load keeps the products it
+        /// loads from the marketplace in its own list_items2.
         /// </summary>
         List<Model.GoodsGuanLi.Model_items> list_items = new List<Model_items>();
-
-        List<GoodsDataItem> list_items2 = new List<GoodsDataItem>();
 
         List<spgoods> list_items3 = new List<spgoods>();
 
