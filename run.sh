@@ -11,7 +11,8 @@ dotnet build stubs/Sites -c Release -v q -nologo
 dotnet build stubs/ZdCaiji -c Release -v q -nologo
 dotnet build src -c Release -v q -nologo
 mono stubs/VendorServer/bin/Release/net48/VendorServer.exe http://127.0.0.1:18080/ & vendor=$!
-mono stubs/ShopeeApi/bin/Release/net48/ShopeeApi.exe http://127.0.0.1:18081/ & shopee=$!
+mono stubs/ShopeeApi/bin/Release/net48/ShopeeApi.exe http://127.0.0.1:18081/ stubs/ShopeeApi/bin/Release/net48/shopee_data.json \
+  http://127.0.0.1:18082/ & shopee=$!
 mkdir -p data/sites data/TmTbZdcj data/PddZdcj
 mono stubs/Sites/bin/Release/net48/Sites.exe http://127.0.0.1:18082/ "$root/data/sites" & sites=$!
 trap 'kill $vendor $shopee $sites 2>/dev/null' EXIT

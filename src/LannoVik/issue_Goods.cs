@@ -2165,7 +2165,7 @@ namespace LannoVik
         internal static string GetMaxPrice_sku(List<string> list_oldMap)
         {
             // Field 4 may be a single price, a range "low-high" (the high end is used, so "30-45"
-            // gives 45), or "--", which falls back to field 3. An empty list throws from Max.
+            // gives 45), or "--", which falls back to field 5. An empty list throws from Max.
             string max_price = "";
             List<double> list_price = new List<double>();
             for (int i = 0; i < list_oldMap.Count; i++)
@@ -2176,7 +2176,7 @@ namespace LannoVik
                     // "--" also contains '-', so it has to be tested before the range split.
                     if (list_newMap[4].Contains("--"))
                     {
-                        list_price.Add(Convert.ToDouble(list_newMap[3]));
+                        list_price.Add(Convert.ToDouble(list_newMap[5]));
                     }
                     else {
                         string[] price = list_newMap[4].Split('-');
@@ -2207,7 +2207,7 @@ namespace LannoVik
                 string[] list_newMap = Helper.splitSpecial(list_oldMap[i], "*M*-*FG3*", true);
                 if (list_newMap[5].Contains("-"))
                 {
-                    string[] price = list_newMap[4].Split('-');
+                    string[] price = list_newMap[5].Split('-');
                     list_price.Add(Convert.ToDouble(price[1]));
                 }
                 else

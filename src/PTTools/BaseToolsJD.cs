@@ -728,14 +728,18 @@ namespace PTTools
         }
 
         /// <summary>
-        /// Builds the nine-field rows with one shared price. A price range keeps the part after its
-        /// first '-': "10-20" gives "20", and "-5" gives "5". Size-only input produces no rows.
+        /// Builds the nine-field rows with one shared price. A price range in either price argument keeps
+        /// the part after its first '-': "10-20" gives "20", and "-5" gives "5". Size-only input produces no rows.
         /// </summary>
         public List<string> GetSkuMapStr(List<string> listChima, List<string> listYanse, List<string> skuImglist, string tempXj, string jiage)
         {
             if (tempXj.Contains("-"))
             {
                 tempXj = tempXj.Split(new char[] { '-' })[1];
+            }
+            if (jiage != null && jiage.Contains("-"))
+            {
+                jiage = jiage.Split(new char[] { '-' })[1];
             }
 
             List<string> returndata = new List<string>();

@@ -56,6 +56,9 @@ namespace ShopeeApi
         public List<Logistic> Logistics { get { lock (sync) return state.Logistics.ToList(); } }
         /// <summary>Shop ids that shop/auth_partner redirected back with, in order.</summary>
         public List<long> AuthorisedShops { get { lock (sync) return state.AuthorisedShops.ToList(); } }
+        /// <summary>The sites stand-in's address (empty: none). Images on a host other than this machine are fetched as
+        /// &lt;SitesHost&gt;/&lt;host&gt;&lt;path and query&gt;, the way the program's SitesHost setting sends its requests.</summary>
+        public string SitesHost { get; set; }
 
         public void Start(string prefix)
         {
@@ -161,12 +164,13 @@ namespace ShopeeApi
         }
 
         /// <summary>Fetches an image with a GET; null if it cannot be fetched or is not a JPEG/PNG/GIF/WEBP image.</summary>
-        static StoredImage Fetch(string url)
+        StoredImage Fetch(string url)
         {
             byte[] b;
             try
             {
-                var w = (HttpWebRequest)WebRequest.Create(url);
+                var u = new Uri(url);
+                var w = (HttpWebRequest)WebRequest.Create(string.IsNullOrEmpty(SitesHost) || u.IsLoopback ? url : SitesHost.TrimEnd('/') + "/" + u.Host + u.PathAndQuery);
                 w.Timeout = 15000; w.Proxy = null;
                 using (var resp = w.GetResponse()) using (var ms = new MemoryStream()) { resp.GetResponseStream().CopyTo(ms); b = ms.ToArray(); }
             }

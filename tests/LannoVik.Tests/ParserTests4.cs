@@ -68,7 +68,7 @@ namespace LannoVik.Tests
             {
                 string[] f = row.Split(new[] { FG3 }, System.StringSplitOptions.None);
                 Assert.Equal("68.00", f[4]);
-                Assert.Equal("58.00-68.00", f[5]);
+                Assert.Equal("68.00", f[5]);
             }
         }
 

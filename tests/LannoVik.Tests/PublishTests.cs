@@ -255,6 +255,52 @@ namespace LannoVik.Tests
         }
 
         [Fact]
+        public void CollectedK3RangePriceAndWeiDianGoods_GoOutWithTheirVariations_AndThePicturesOfTheSitesHosts()
+        {
+            // a K3 page priced 48.00-58.00 and a WeiDian item priced 25.00~27.00 whose SKUs differ in price; their pictures
+            // are on the sites' own hosts, which the sites stand-in answers for the program and the Shopee stand-in
+            byte[] jpeg = new WebClient().DownloadData(ImgBase + "p.jpg");
+            foreach (string pic in new[] { "img.k3.test/a1.jpg", "img.k3.test/a2.jpg", "si.geilicdn.com/main1.jpg", "si.geilicdn.com/main2.jpg" })
+            {
+                Directory.CreateDirectory(Path.Combine(TestEnv.SitesDir, pic));
+                File.WriteAllBytes(Path.Combine(TestEnv.SitesDir, pic, "_"), jpeg);
+            }
+            TestEnv.Site("https://thor.weidian.com/detail/getDetailDesc/1.0", "{\"result\":{\"item_detail\":{\"desc_content\":[{\"text\":\"纯棉面料\"}]}}}");
+            string data = Path.Combine(Path.GetDirectoryName(typeof(TestEnv).Assembly.Location), "data");
+            string k3 = ImgBase.Replace("img/", "k3/item-1208.html"), wd = ImgBase.Replace("img/", "weidian/item.html");
+            lock (PublishImageServer.Pages)
+            {
+                PublishImageServer.Pages[new Uri(k3).AbsolutePath] = File.ReadAllText(Path.Combine(data, "parsers4", "k3.html")).Replace(">58.00<", ">48.00-58.00<");
+                PublishImageServer.Pages[new Uri(wd).AbsolutePath] = File.ReadAllText(Path.Combine(data, "parsers3", "weidian.json"));
+            }
+            main = new Form1();
+            main.Show();
+            main.txt_url.Text = k3 + "\r\n" + wd;
+            Assert.Empty(TestEnv.CloseDialogs(() => main.btn_caiji.PerformClick()));
+            var ids = new[] { k3, wd }.Select(u => ((DataTable)main.dgv_goods.DataSource).Rows.Cast<DataRow>().Single(r => r["old_goods_url"].ToString() == u)["id"].ToString()).ToArray();
+            foreach (string id in ids) GridRow(id).Cells[0].Value = true;
+            main.btn_load_other.PerformClick();
+            main.cb_fenlei.SelectedItem = main.cb_fenlei.Items.Cast<string>().Single(s => s.StartsWith("居家生活|收纳整理|2002|"));
+            main.btn_other.PerformClick();
+            var other = Application.OpenForms.OfType<WeiDian.Edit_Other>().Single();
+            TestEnv.Find<CheckBox>(other, "cb_goodsFenlei").Checked = true;
+            TestEnv.CloseDialogs(() => TestEnv.Find<Button>(other, "btn_Bianji").PerformClick());
+            other.Dispose();
+
+            var pf = Fabu(ids);
+            TestEnv.Find<CheckBox>(pf, "cb_HHMiaoShu").Checked = true;   // the K3 page has no description: 货号加描述后面
+            Assert.Empty(Publish(pf, "演示店铺A"));
+
+            var items = ids.Select(id => TestEnv.Shopee.Items.Single(i => i.ItemId.ToString() == Row(id)["issue_result"].ToString())).ToList();
+            Assert.Equal(58, items[0].Price);
+            Assert.Equal(new[] { "红色_110:58", "红色_120:58", "蓝色_110:58", "蓝色_120:58" }, items[0].Variations.Select(v => v.Name + ":" + v.Price));
+            Assert.Equal(27, items[1].Price);
+            Assert.Equal(new[] { "红色_M:35", "红色_L:35", "黑色_M:30", "黑色_L:30" }, items[1].Variations.Select(v => v.Name + ":" + v.Price));
+            Assert.Equal(new[] { "http://img.k3.test/a1.jpg", "http://img.k3.test/a2.jpg" }, items[0].Images.Select(u => TestEnv.Shopee.Images.Single(i => i.ShopeeUrl == u).SourceUrl));
+            Assert.Equal(2, items[1].Images.Count);
+        }
+
+        [Fact]
         public void AllShops_SecondShopGetsTheReplayedItems_Listed()
         {
             string g1 = Goods("全店铺测试短裙一号", "88", "2001", "品牌:无印良品");
@@ -371,9 +417,10 @@ namespace LannoVik.Tests
         public void Variations_ComeFromTheSkuRows_MatchedByColourAndSize()
         {
             // colours as collected (one in Traditional characters, one with its picture), sizes, and SKU rows for three of
-            // the four combinations: the fourth takes the lowest price of the rows and stock 0; skunumber caps the count
+            // the four combinations: the fourth takes the lowest price of the rows and stock 0; skunumber caps the count.
+            // A row without its field-4 price ("--") takes field 5.
             string id = Goods("规格测试连衣裙", "50-80", "2001", "品牌:测试", "紅色" + FG3 + ImgBase + "r.jpg" + FG2 + "白色", "S" + FG2 + "M",
-                string.Join(FG2, Sku("红色", "S", "50", "4"), Sku("红色", "M", "60", "5"), Sku("白色", "S", "80", "6")));
+                string.Join(FG2, Sku("红色", "S", "50", "4"), Sku("红色", "M", "60", "5"), string.Join(FG3, "0", "白色", "S", "--", "--", "80", "6", "--", "1")));
             int t = 0;
             string itemId = "", param = "";
             string msg = XiaPiFaBu.xiapi_FaBu(id, "220002", Db + "—今天", ref t, ref itemId, ref param, "演示店铺B");

@@ -41,7 +41,7 @@ namespace LannoVik.Tests
             Vendor = new VendorServer.RefusingServer();
             Vendor.Start(VendorPrefix);
             string bin = Path.GetDirectoryName(typeof(TestEnv).Assembly.Location);
-            Shopee = new ShopeeApi.ShopeeServer(Path.Combine(bin, "shopee_data.json"));
+            Shopee = new ShopeeApi.ShopeeServer(Path.Combine(bin, "shopee_data.json")) { SitesHost = SitesPrefix };
             Shopee.Start(ShopeePrefix);
             SitesDir = Path.Combine(Dir, "sites");
             new Sites.SitesServer(SitesDir).Start(SitesPrefix);

@@ -144,8 +144,8 @@ namespace LannoVik.common
                     title = title.Substring(0, 120);
 
                 string price = dr["goods_price"].ToString();
-                if (price.Contains('-'))
-                    price = price.Split('-')[1];
+                if (price.Contains('-') || price.Contains('~'))
+                    price = price.Split('-', '~')[1];
                 int stock;
                 if (!int.TryParse(dr["total_kucun"].ToString(), out stock) || stock == 0)
                     stock = 200;
