@@ -164,7 +164,10 @@ namespace LannoVik
                             HttpWebResponse response = null;
                             response = (HttpWebResponse)request.GetResponse();
                             StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-                            Stream stream = response.GetResponseStream();
+                            Stream stream = new MemoryStream();
+                            response.GetResponseStream().CopyTo(stream);
+                            response.Close();
+                            stream.Position = 0;
                             uc21.Image = Image.FromStream(stream);
                             // The "(n)" prefix is parsed back by Uc2_CheckedChanged. n is the
                             // 1-based position in the load list, for example "(3)" for the third

@@ -332,7 +332,7 @@ namespace LannoVik
 
         /// <summary>
         /// 价格、库存窗口回调：把新值写入表格，同一操作用到该商品的SKU行（type 1 价格改字段4、5，2 库存改字段6；
-        /// Suan_type 1-4 加减乘除，5 新值；DaoJiaoDaoyuan 1 到角，2 到元；不是数字的字段不变）
+        /// Suan_type 1-4 加减乘除，5 新值；DaoJiaoDaoyuan 1 到角，2 到元，同编辑价格按显示的值取整；不是数字的字段不变）
         /// </summary>
         public void Change_Cell(string str, int index_lie, int index_hang, double Change_str, int Suan_type, int type, int DaoJiaoDaoyuan)
         {
@@ -353,7 +353,7 @@ namespace LannoVik
                     else if (Suan_type == 4)
                         v = Convert.ToDouble(string.Format("{0:F}", v));
                     if (type == 1 && Suan_type != 5 && DaoJiaoDaoyuan > 0)
-                        v = Math.Round(v, DaoJiaoDaoyuan == 1 ? 1 : 0, MidpointRounding.AwayFromZero);
+                        v = Math.Round(Convert.ToDouble(v.ToString()), DaoJiaoDaoyuan == 1 ? 1 : 0, MidpointRounding.AwayFromZero);
                     a[f] = v.ToString();
                 }
                 skus[i] = string.Join(Helper.split_str2, a);

@@ -215,7 +215,10 @@ namespace LannoVik
                                     HttpWebResponse response = null;
                                     response = (HttpWebResponse)request.GetResponse();
                                     StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-                                    Stream responseStream = response.GetResponseStream();
+                                    Stream responseStream = new MemoryStream();
+                                    response.GetResponseStream().CopyTo(responseStream);
+                                    response.Close();
+                                    responseStream.Position = 0;
 
                                     uc.Image = Image.FromStream(responseStream);
                                     uc.Tag = list_items2[i];

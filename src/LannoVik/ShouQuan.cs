@@ -55,6 +55,7 @@ namespace LannoVik
             DataTable dt = SQLiteHelper.QueryData("select * from Dp_Info where Dp_id=@Dp_id and ShouQuan_state='1'", Helper.GetValue("Dp_DbName"), new System.Data.SQLite.SQLiteParameter("@Dp_id", shop_id));
             if (result != "success" || dt.Rows.Count == 0)
             {
+                Helper.SaveValue("shop_id", Helper.GetValue("Dp_id"));
                 MessageBox.Show("店铺授权失败：" + result);
                 shouquan_end = false;
                 return;

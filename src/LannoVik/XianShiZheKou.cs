@@ -192,7 +192,10 @@ namespace LannoVik
                             HttpWebResponse myhwr = null;
                             myhwr = (HttpWebResponse)wr.GetResponse();
                             StreamReader myreader = new StreamReader(myhwr.GetResponseStream(), Encoding.UTF8);
-                            Stream phtoto = myhwr.GetResponseStream();
+                            Stream phtoto = new MemoryStream();
+                            myhwr.GetResponseStream().CopyTo(phtoto);
+                            myhwr.Close();
+                            phtoto.Position = 0;
                             uc2.Image = System.Drawing.Image.FromStream(phtoto);
 
 

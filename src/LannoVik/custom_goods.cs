@@ -172,7 +172,10 @@ namespace LannoVik
                 response = (HttpWebResponse)request.GetResponse();
                 StreamReader sr = new StreamReader(response.GetResponseStream(),
                     System.Text.Encoding.UTF8);
-                Stream strem = response.GetResponseStream();
+                Stream strem = new MemoryStream();
+                response.GetResponseStream().CopyTo(strem);
+                response.Close();
+                strem.Position = 0;
                 zhutu = Image.FromStream(strem);
                 //遍历所有SKU数据
                 foreach (string sku in skuStrs)
@@ -207,7 +210,10 @@ namespace LannoVik
                         response = (HttpWebResponse)request.GetResponse();
                         sr = new StreamReader(response.GetResponseStream(),
                             System.Text.Encoding.UTF8);
-                        strem = response.GetResponseStream();
+                        strem = new MemoryStream();
+                        response.GetResponseStream().CopyTo(strem);
+                        response.Close();
+                        strem.Position = 0;
                         skustrsss.skup = Image.FromStream(strem);
                     }
                     else
@@ -308,7 +314,10 @@ namespace LannoVik
                     response = (HttpWebResponse)request.GetResponse();
                     StreamReader sr = new StreamReader(response.GetResponseStream(),
                         System.Text.Encoding.UTF8);
-                    Stream strem = response.GetResponseStream();
+                    Stream strem = new MemoryStream();
+                    response.GetResponseStream().CopyTo(strem);
+                    response.Close();
+                    strem.Position = 0;
                     pbkt.Image = Image.FromStream(strem);
                 }
                 else

@@ -281,6 +281,18 @@ namespace LannoVik.Tests
         }
 
         [Fact]
+        public void Guanli_LoadsEveryTile_OfAShopOfMoreThan64Items()
+        {
+            // one connection a picture, 64 to a host: each download has to be released
+            var ids = Enumerable.Range(1, 70).Select(i => AddItem("挂钩" + i, 5 + i).ToString()).ToList();
+            var f = OpenGuanli();
+            Assert.Empty(Load(f, true, "1", "3"));
+            Assert.Equal(ids, Ids(f));
+            Assert.All(Tiles(f), t => Assert.Equal(Color.Orange.ToArgb(), ((Bitmap)t.Image).GetPixel(4, 4).ToArgb()));
+            f.Dispose();
+        }
+
+        [Fact]
         public void Guanli_StopLoading_EndsTheLoadBeforeTheNextTile_AndALoadAfterItShowsEachItemOnce()
         {
             for (int i = 1; i <= 6; i++) AddItem("慢图商品" + i, 20 + i, image: PicBase + "slow/" + i + ".png");

@@ -70,6 +70,33 @@ namespace LannoVik.Tests
         }
 
         [Fact]
+        public void AddShop_RefusedByTheStandIn_KeepsTheActiveShop()
+        {
+            SQLiteHelper.CUDData("delete from Dp_Info where Dp_id='220001'", Helper.GetValue("Dp_DbName"));
+            Helper.SaveValue("Dp_id", "220002"); Helper.SaveValue("shop_id", "220002"); Helper.SaveValue("Dp_Name", "演示店铺B");
+            string key = Helper.GetValue("Key");
+            Helper.SaveValue("Key", "not-the-partner-key");   // the stand-in refuses shop/get with error_auth
+            try
+            {
+                var (main, dp) = OpenManager();
+                // the authorisation window stays open after the refusal's message, and is closed then
+                bool refused = false;
+                DateTime start = DateTime.Now;
+                var texts = TestEnv.CloseDialogs(() => TestEnv.Find<Button>(dp, "btn_addDp").PerformClick(), f =>
+                {
+                    if (!(f is ShouQuan)) { refused = true; return false; }
+                    return !refused && (DateTime.Now - start).TotalSeconds < 20;
+                });
+                Assert.Contains(texts, t => t.Contains("店铺授权失败"));
+                Assert.Equal("220002", Helper.GetValue("shop_id"));
+                Assert.Equal("当前店铺：演示店铺B", main.lbl_dianpu.Text);
+                Assert.DoesNotContain(Shops().Rows.Cast<DataRow>(), r => r["Dp_id"].ToString() == "220001");
+                dp.Dispose(); main.Dispose();
+            }
+            finally { Helper.SaveValue("Key", key); }
+        }
+
+        [Fact]
         public void DoubleClick_MakesAKnownShopActive_AndSendsAnUnknownOneToAuthorisation()
         {
             AddShop();
