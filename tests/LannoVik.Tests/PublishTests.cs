@@ -261,10 +261,7 @@ namespace LannoVik.Tests
             // are on the sites' own hosts, which the sites stand-in answers for the program and the Shopee stand-in
             byte[] jpeg = new WebClient().DownloadData(ImgBase + "p.jpg");
             foreach (string pic in new[] { "img.k3.test/a1.jpg", "img.k3.test/a2.jpg", "si.geilicdn.com/main1.jpg", "si.geilicdn.com/main2.jpg" })
-            {
-                Directory.CreateDirectory(Path.Combine(TestEnv.SitesDir, pic));
-                File.WriteAllBytes(Path.Combine(TestEnv.SitesDir, pic, "_"), jpeg);
-            }
+                TestEnv.Site("http://" + pic, Encoding.GetEncoding("iso-8859-1").GetString(jpeg), encoding: "iso-8859-1");   // byte for byte
             TestEnv.Site("https://thor.weidian.com/detail/getDetailDesc/1.0", "{\"result\":{\"item_detail\":{\"desc_content\":[{\"text\":\"纯棉面料\"}]}}}");
             string data = Path.Combine(Path.GetDirectoryName(typeof(TestEnv).Assembly.Location), "data");
             string k3 = ImgBase.Replace("img/", "k3/item-1208.html"), wd = ImgBase.Replace("img/", "weidian/item.html");
