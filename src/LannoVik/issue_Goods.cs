@@ -637,7 +637,8 @@ namespace LannoVik
             try
             {
                 // Fast mode: every id is published concurrently through Parallel.For, so
-                // iterations finish in any order.
+                // iterations finish in any order. Each result reaches the list, the log and
+                // UpdateState through Invoke, on the UI thread, as the controls are its own.
                 int s = 0;
                 string v = "";
                 update_Ct act = new update_Ct(Update_ChuangTi_name);
@@ -687,42 +688,8 @@ namespace LannoVik
                                   lock (GlobalParams.list_Canshu_array) GlobalParams.list_Canshu_array.Add(paramater + "|" + db_path);
                               }
                               // t == 1 marks success, and zhengJiang then holds the new item id.
-                              if (t == 1)
+                              this.Invoke((MethodInvoker)delegate
                               {
-                                  lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
-                                  if (cb_Shangjia.Checked)
-                                  {
-                                      txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
-                                  }
-                                  else
-                                  {
-                                      txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
-                                  }
-
-                                  UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
-                              }
-                              else
-                              {
-                                  UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
-                                  lv_fabuGoods.Items[row].SubItems[2].Text = "发布失败，原因：" + jieguo1;
-                                  txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1 + "\r\n");
-                              }
-                          }
-                          else
-                          {
-                              if (!Helper.judgeFabuState(baojia_id, db_path))
-                              {
-                                  // Re-checked right before the API call, so a stop request skips
-                                  // items that have not started.
-                                  if (Th_state == "1")
-                                  {
-                                      return;
-                                  }
-                                  jieguo1 = XiaPiFaBu.xiapi_FaBu(baojia_id, shopid, db_path, ref t, ref zhengJiang, ref paramater, dp_name);
-                                  if (paramater != "")
-                                  {
-                                      lock (GlobalParams.list_Canshu_array) GlobalParams.list_Canshu_array.Add(paramater + "|" + db_path);
-                                  }
                                   if (t == 1)
                                   {
                                       lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
@@ -740,12 +707,55 @@ namespace LannoVik
                                   else
                                   {
                                       UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
-                                      lv_fabuGoods.Items[row].SubItems[2].Text = "第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1;
+                                      lv_fabuGoods.Items[row].SubItems[2].Text = "发布失败，原因：" + jieguo1;
+                                      txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1 + "\r\n");
                                   }
+                              });
+                          }
+                          else
+                          {
+                              if (!Helper.judgeFabuState(baojia_id, db_path))
+                              {
+                                  // Re-checked right before the API call, so a stop request skips
+                                  // items that have not started.
+                                  if (Th_state == "1")
+                                  {
+                                      return;
+                                  }
+                                  jieguo1 = XiaPiFaBu.xiapi_FaBu(baojia_id, shopid, db_path, ref t, ref zhengJiang, ref paramater, dp_name);
+                                  if (paramater != "")
+                                  {
+                                      lock (GlobalParams.list_Canshu_array) GlobalParams.list_Canshu_array.Add(paramater + "|" + db_path);
+                                  }
+                                  this.Invoke((MethodInvoker)delegate
+                                  {
+                                      if (t == 1)
+                                      {
+                                          lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
+                                          if (cb_Shangjia.Checked)
+                                          {
+                                              txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
+                                          }
+                                          else
+                                          {
+                                              txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
+                                          }
+
+                                          UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
+                                      }
+                                      else
+                                      {
+                                          UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
+                                          lv_fabuGoods.Items[row].SubItems[2].Text = "第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1;
+                                      }
+                                  });
                               }
                               else
                               {
-                                  lv_fabuGoods.Items[row].SubItems[2].Text = "已发布，不再进行发布！";
+                                  this.Invoke((MethodInvoker)delegate
+                                  {
+                                      lv_fabuGoods.Items[row].SubItems[2].Text = "已发布，不再进行发布！";
+                                  });
                               }
                           }
 

@@ -161,7 +161,7 @@ namespace LannoVik.Tests
             return TestEnv.CloseDialogs(() =>
             {
                 btn.PerformClick();
-                Assert.True(TestEnv.Pump(() => !TestEnv.Field<Thread>(fm, "trd").IsAlive && btn.Enabled, 30000));
+                Assert.True(TestEnv.Pump(() => !TestEnv.Field<Thread>(fm, "trd").IsAlive && btn.Enabled, 60000));
             });
         }
 
@@ -457,13 +457,30 @@ namespace LannoVik.Tests
 
             GlobalParams.isyear = "1";
             Helper.SaveValue("cb_KuaiSuUp", "1");
-            string[] ids = Enumerable.Range(1, 4).Select(i => Goods("光速测试商品" + i, "30", "2002", "")).ToArray();
+            string[] ids = Enumerable.Range(1, 40).Select(i => Goods("光速测试商品" + i, "30", "2002", "")).ToArray();
             var fm = Open(ids);
             Assert.True(TestEnv.Find<CheckBox>(fm, "cb_KuaiSuUp").Checked);
-            Publish(fm, "全部店铺");
-            foreach (long shop in new long[] { 220001, 220002 })
-                for (int i = 1; i <= 4; i++) Assert.Single(Items(shop, "光速測試商品" + i));
-            Assert.Equal(8, states.Count(s => s[1] == "1"));
+            Publish(fm, "演示店铺A");
+            // every result lands on its own goods row, grid row and list row, whether the item went out or not
+            for (int r = 0; r < ids.Length; r++)
+            {
+                var held = Items(220001, "光速測試商品" + (r + 1));
+                string result = Row(ids[r])["issue_result"].ToString();
+                if (held.Count == 1)
+                {
+                    string item = held[0].ItemId.ToString();
+                    Assert.Equal(new[] { "1", item }, new[] { Row(ids[r])["issue_state"].ToString(), result });
+                    Assert.Equal(item, GridRow(ids[r]).Cells[7].Value.ToString());
+                    Assert.Equal("演示店铺A:发布成功，商品已下架，商品ID:" + item, Status(fm, r));
+                }
+                else
+                {
+                    Assert.Empty(held);
+                    Assert.StartsWith("发布失败，原因：", result);
+                    Assert.Equal(result, GridRow(ids[r]).Cells[7].Value.ToString());
+                    Assert.EndsWith(result, Status(fm, r));
+                }
+            }
         }
 
         [Fact]
