@@ -208,13 +208,14 @@ namespace WeiDian
                             else
                             {
                                 // A range applies the same operation and rounding to each end
-                                // separately, and the result is saved once after the loop.
+                                // separately, to the value as printed, as a single price is, and
+                                // the result is saved once after the loop.
                                 double num6 = Convert.ToDouble(this.txt_Gongshi.Text.Trim(new char[] { ' ' }));
                                 for (int j = 0; j < list.Count; j++)
                                 {
                                     if (this.cb_Gongshi.SelectedIndex == 0)
                                     {
-                                        list[j] += num6;
+                                        list[j] = Convert.ToDouble((list[j] + num6).ToString());
                                         if (this.cb_DaoJIao.Checked)
                                         {
                                             list[j] = Math.Round(list[j], 1, MidpointRounding.AwayFromZero);
@@ -226,7 +227,7 @@ namespace WeiDian
                                     }
                                     else if (this.cb_Gongshi.SelectedIndex == 1)
                                     {
-                                        list[j] -= num6;
+                                        list[j] = Convert.ToDouble((list[j] - num6).ToString());
                                         if (this.cb_DaoJIao.Checked)
                                         {
                                             list[j] = Math.Round(list[j], 1, MidpointRounding.AwayFromZero);
@@ -238,7 +239,7 @@ namespace WeiDian
                                     }
                                     else if (this.cb_Gongshi.SelectedIndex == 2)
                                     {
-                                        list[j] *= num6;
+                                        list[j] = Convert.ToDouble((list[j] * num6).ToString());
                                         if (this.cb_DaoJIao.Checked)
                                         {
                                             list[j] = Math.Round(list[j], 1, MidpointRounding.AwayFromZero);

@@ -108,9 +108,9 @@ namespace LannoVik.Tests
             new PublishTests(images);   // the paid account, the shops and the publishing settings
             const string FG2 = "*M*-*FG2*", FG3 = "*M*-*FG3*";
             Func<string, string, string, string, string> sku = (colour, p4, p5, stock) => string.Join(FG3, "--", colour, "M", "--", p4, p5, stock, "--", "1");
-            int a = AddGoods("改价规格测试上衣", "39", "10"), b = AddGoods("改价无价规格", "5", "1");
+            int a = AddGoods("改价规格测试上衣", "39.00-69.90", "10"), b = AddGoods("改价无价规格", "5", "1");
             SQLiteHelper.ExecuteSql("update goods set goods_tellof=goods_titile, goods_colour=@c, goods_size='M', goods_sku=@s, goods_fenlei_id='2002', goods_master_map=@m where id=@id", new List<SQLiteParameter> {
-                new SQLiteParameter("@c", "红色" + FG2 + "蓝色"), new SQLiteParameter("@s", sku("红色", "20.5", "20.5", "4") + FG2 + sku("蓝色", "39.00", "39.00", "6")),
+                new SQLiteParameter("@c", "红色" + FG2 + "蓝色"), new SQLiteParameter("@s", sku("红色", "69.9", "69.9", "4") + FG2 + sku("蓝色", "39.00", "39.00", "6")),
                 new SQLiteParameter("@m", images.Base + "p1.jpg"), new SQLiteParameter("@id", a) }, Db);
             // fields that are not numbers stay
             SQLiteHelper.ExecuteSql("update goods set goods_sku=@s where id=@id", new List<SQLiteParameter> { new SQLiteParameter("@s", sku("白色", "--", "--", "--")), new SQLiteParameter("@id", b) }, Db);
@@ -122,10 +122,11 @@ namespace LannoVik.Tests
             TestEnv.Find<ComboBox>(price, "cb_Gongshi").SelectedIndex = 2;
             TestEnv.Find<TextBox>(price, "txt_Gongshi").Text = "1.15";
             TestEnv.Find<Button>(price, "btn_Edit").PerformClick();
-            // 39 × 1.15 is 44.85 as shown, 到角 44.9, in the goods price and the SKU rows alike
-            Assert.Equal("44.9", Col(a, "goods_price"));
-            Assert.Equal("44.9", GridRow(main, a).Cells[4].Value);
-            Assert.Equal(sku("红色", "23.6", "23.6", "4") + FG2 + sku("蓝色", "44.9", "44.9", "6"), Col(a, "goods_sku"));
+            // 39 × 1.15 is 44.85 as shown, 到角 44.9, at a range's end and in the SKU rows alike; 5 × 1.15 is 5.75, 5.8
+            Assert.Equal("44.9-80.4", Col(a, "goods_price"));
+            Assert.Equal("44.9-80.4", GridRow(main, a).Cells[4].Value);
+            Assert.Equal(sku("红色", "80.4", "80.4", "4") + FG2 + sku("蓝色", "44.9", "44.9", "6"), Col(a, "goods_sku"));
+            Assert.Equal("5.8", Col(b, "goods_price"));
             // a new price in the same window (the formula box still on 乘)
             Check(price, "rb_newJiage");
             TestEnv.Find<TextBox>(price, "txt_newJiage").Text = "36.8";
