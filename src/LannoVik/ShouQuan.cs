@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CefSharp;
@@ -50,12 +49,16 @@ namespace LannoVik
                 return;
             shouquan_end = true;
             string shop_id = m.Groups[1].Value;
+            // GetAccess_token answers "success" for any reply, and saves the shop as Dp_id only
+            // when it is NORMAL, so Dp_id is cleared first and tells the outcome.
+            string active = Helper.GetValue("Dp_id");
             Helper.SaveValue("shop_id", shop_id);
+            Helper.SaveValue("Dp_id", "");
             string result = authorize.authorize.GetAccess_token(shop_id);
-            DataTable dt = SQLiteHelper.QueryData("select * from Dp_Info where Dp_id=@Dp_id and ShouQuan_state='1'", Helper.GetValue("Dp_DbName"), new System.Data.SQLite.SQLiteParameter("@Dp_id", shop_id));
-            if (result != "success" || dt.Rows.Count == 0)
+            if (result != "success" || Helper.GetValue("Dp_id") != shop_id)
             {
-                Helper.SaveValue("shop_id", Helper.GetValue("Dp_id"));
+                Helper.SaveValue("Dp_id", active);
+                Helper.SaveValue("shop_id", active);
                 MessageBox.Show("店铺授权失败：" + result);
                 shouquan_end = false;
                 return;

@@ -78,20 +78,25 @@ namespace LannoVik.Tests
             Helper.SaveValue("Key", "not-the-partner-key");   // the stand-in refuses shop/get with error_auth
             try
             {
-                var (main, dp) = OpenManager();
-                // the authorisation window stays open after the refusal's message, and is closed then
-                bool refused = false;
-                DateTime start = DateTime.Now;
-                var texts = TestEnv.CloseDialogs(() => TestEnv.Find<Button>(dp, "btn_addDp").PerformClick(), f =>
+                // 220001 (the shop the page logs in as) first unknown, then listed but not active
+                foreach (bool listed in new[] { false, true })
                 {
-                    if (!(f is ShouQuan)) { refused = true; return false; }
-                    return !refused && (DateTime.Now - start).TotalSeconds < 20;
-                });
-                Assert.Contains(texts, t => t.Contains("店铺授权失败"));
-                Assert.Equal("220002", Helper.GetValue("shop_id"));
-                Assert.Equal("当前店铺：演示店铺B", main.lbl_dianpu.Text);
-                Assert.DoesNotContain(Shops().Rows.Cast<DataRow>(), r => r["Dp_id"].ToString() == "220001");
-                dp.Dispose(); main.Dispose();
+                    if (listed) SQLiteHelper.CUDData("insert into Dp_Info(Dp_id,Dp_no,ShouQuan_state) values('220001','演示店铺A','1')", Helper.GetValue("Dp_DbName"));
+                    var (main, dp) = OpenManager();
+                    // the authorisation window stays open after the refusal's message, and is closed then
+                    bool refused = false;
+                    DateTime start = DateTime.Now;
+                    var texts = TestEnv.CloseDialogs(() => TestEnv.Find<Button>(dp, "btn_addDp").PerformClick(), f =>
+                    {
+                        if (!(f is ShouQuan)) { refused = true; return false; }
+                        return !refused && (DateTime.Now - start).TotalSeconds < 20;
+                    });
+                    Assert.Contains(texts, t => t.Contains("店铺授权失败"));
+                    Assert.Equal(new[] { "220002", "220002" }, new[] { Helper.GetValue("shop_id"), Helper.GetValue("Dp_id") });
+                    Assert.Equal("当前店铺：演示店铺B", main.lbl_dianpu.Text);
+                    Assert.Equal(listed, Shops().Rows.Cast<DataRow>().Any(r => r["Dp_id"].ToString() == "220001"));
+                    dp.Dispose(); main.Dispose();
+                }
             }
             finally { Helper.SaveValue("Key", key); }
         }
