@@ -637,8 +637,9 @@ namespace LannoVik
             try
             {
                 // Fast mode: every id is published concurrently through Parallel.For, so
-                // iterations finish in any order. Each result reaches the list, the log and
-                // UpdateState through Invoke, on the UI thread, as the controls are its own.
+                // iterations finish in any order. Each worker calls UpdateState itself, as normal
+                // mode does, and writes the list and the log through Invoke, on the UI thread, as
+                // the controls are its own; that is skipped once the window's handle is gone.
                 int s = 0;
                 string v = "";
                 update_Ct act = new update_Ct(Update_ChuangTi_name);
@@ -688,29 +689,37 @@ namespace LannoVik
                                   lock (GlobalParams.list_Canshu_array) GlobalParams.list_Canshu_array.Add(paramater + "|" + db_path);
                               }
                               // t == 1 marks success, and zhengJiang then holds the new item id.
-                              this.Invoke((MethodInvoker)delegate
+                              if (t == 1)
                               {
-                                  if (t == 1)
+                                  UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
+                              }
+                              else
+                              {
+                                  UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
+                              }
+                              if (this.IsHandleCreated)
+                              {
+                                  this.Invoke((MethodInvoker)delegate
                                   {
-                                      lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
-                                      if (cb_Shangjia.Checked)
+                                      if (t == 1)
                                       {
-                                          txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
+                                          lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
+                                          if (cb_Shangjia.Checked)
+                                          {
+                                              txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
+                                          }
+                                          else
+                                          {
+                                              txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
+                                          }
                                       }
                                       else
                                       {
-                                          txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
+                                          lv_fabuGoods.Items[row].SubItems[2].Text = "发布失败，原因：" + jieguo1;
+                                          txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1 + "\r\n");
                                       }
-
-                                      UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
-                                  }
-                                  else
-                                  {
-                                      UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
-                                      lv_fabuGoods.Items[row].SubItems[2].Text = "发布失败，原因：" + jieguo1;
-                                      txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1 + "\r\n");
-                                  }
-                              });
+                                  });
+                              }
                           }
                           else
                           {
@@ -727,30 +736,38 @@ namespace LannoVik
                                   {
                                       lock (GlobalParams.list_Canshu_array) GlobalParams.list_Canshu_array.Add(paramater + "|" + db_path);
                                   }
-                                  this.Invoke((MethodInvoker)delegate
+                                  if (t == 1)
                                   {
-                                      if (t == 1)
+                                      UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
+                                  }
+                                  else
+                                  {
+                                      UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
+                                  }
+                                  if (this.IsHandleCreated)
+                                  {
+                                      this.Invoke((MethodInvoker)delegate
                                       {
-                                          lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
-                                          if (cb_Shangjia.Checked)
+                                          if (t == 1)
                                           {
-                                              txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
+                                              lv_fabuGoods.Items[row].SubItems[2].Text = dp_name + ":" + jieguo1;
+                                              if (cb_Shangjia.Checked)
+                                              {
+                                                  txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已上架，商品ID: " + zhengJiang + "\r\n");
+                                              }
+                                              else
+                                              {
+                                                  txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
+                                              }
                                           }
                                           else
                                           {
-                                              txt_ShowInfo.AppendText("第" + (row + 1) + "行 店铺：" + dp_name + " 发布成功，商品已下架，商品ID: " + zhengJiang + "\r\n");
+                                              lv_fabuGoods.Items[row].SubItems[2].Text = "第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1;
                                           }
-
-                                          UpdateState(baojia_id, "1", HandelBaseName(db_path), liebiao_weizhi, zhengJiang);
-                                      }
-                                      else
-                                      {
-                                          UpdateState(baojia_id, "发布失败，原因：" + jieguo1, HandelBaseName(db_path), liebiao_weizhi, "");
-                                          lv_fabuGoods.Items[row].SubItems[2].Text = "第" + (row + 1) + "行 店铺：" + dp_name + " 发布失败，原因：" + jieguo1;
-                                      }
-                                  });
+                                      });
+                                  }
                               }
-                              else
+                              else if (this.IsHandleCreated)
                               {
                                   this.Invoke((MethodInvoker)delegate
                                   {

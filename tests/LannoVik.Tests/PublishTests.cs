@@ -461,24 +461,47 @@ namespace LannoVik.Tests
             var fm = Open(ids);
             Assert.True(TestEnv.Find<CheckBox>(fm, "cb_KuaiSuUp").Checked);
             Publish(fm, "演示店铺A");
-            // every result lands on its own goods row, grid row and list row, whether the item went out or not
+            EachGoodsMarked(ids, "光速測試商品", fm);
+        }
+
+        [Fact]
+        public void FastMode_WindowClosedDuringTheBatch_EveryGoodsIsStillTriedAndMarked()
+        {
+            GlobalParams.isyear = "1";
+            Helper.SaveValue("cb_KuaiSuUp", "1");
+            string[] ids = Enumerable.Range(1, 40).Select(i => Goods("光速关窗商品" + i, "30", "2002", "")).ToArray();
+            var fm = Open(ids);
+            TestEnv.Find<ComboBox>(fm, "cb_dpInfo").SelectedItem = "演示店铺A";
+            TestEnv.CloseDialogs(() =>
+            {
+                TestEnv.Find<Button>(fm, "btn_fabu").PerformClick();
+                Assert.True(TestEnv.Pump(() => Enumerable.Range(0, ids.Length).Any(r => Status(fm, r) != ""), 60000));
+                fm.Close();   // the batch goes on without its window
+                Assert.True(TestEnv.Pump(() => !TestEnv.Field<Thread>(fm, "trd").IsAlive, 60000));
+            });
+            EachGoodsMarked(ids, "光速關窗商品", null);
+        }
+
+        /// <summary>Every result of a run to 演示店铺A lands on its own goods row, grid row and, while fm is open, list row, whether the item went out or not.</summary>
+        void EachGoodsMarked(string[] ids, string name, issue_Goods fm)
+        {
             for (int r = 0; r < ids.Length; r++)
             {
-                var held = Items(220001, "光速測試商品" + (r + 1));
+                var held = Items(220001, name + (r + 1));
                 string result = Row(ids[r])["issue_result"].ToString();
                 if (held.Count == 1)
                 {
                     string item = held[0].ItemId.ToString();
                     Assert.Equal(new[] { "1", item }, new[] { Row(ids[r])["issue_state"].ToString(), result });
-                    Assert.Equal(item, GridRow(ids[r]).Cells[7].Value.ToString());
-                    Assert.Equal("演示店铺A:发布成功，商品已下架，商品ID:" + item, Status(fm, r));
+                    Assert.True(TestEnv.Pump(() => GridRow(ids[r]).Cells[7].Value.ToString() == item));
+                    if (fm != null) Assert.Equal("演示店铺A:发布成功，商品已下架，商品ID:" + item, Status(fm, r));
                 }
                 else
                 {
                     Assert.Empty(held);
                     Assert.StartsWith("发布失败，原因：", result);
-                    Assert.Equal(result, GridRow(ids[r]).Cells[7].Value.ToString());
-                    Assert.EndsWith(result, Status(fm, r));
+                    Assert.True(TestEnv.Pump(() => GridRow(ids[r]).Cells[7].Value.ToString() == result));
+                    if (fm != null) Assert.EndsWith(result, Status(fm, r));
                 }
             }
         }
