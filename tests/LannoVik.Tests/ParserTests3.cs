@@ -83,6 +83,12 @@ namespace LannoVik.Tests
             Assert.Equal("", d["尺码"]);
             Assert.Equal(img, d["商品SKU图"]);
             Assert.Equal(Row("--", "图片色", "--", img, "45.00", "45.00", "9", "--", "1"), d["商品SKU图构造"]);
+            // 属性表在但为空：标题、价格照读，颜色、尺码为空
+            d = WeiDian().Get_ItemInfo(Data("weidian_single.json").Replace("\"sku\":null", "\"sku\":null,\"attr_list\":[]"), 1, 1, 1);
+            Assert.Equal("帆布包", d["商品标题"]);
+            Assert.Equal("45.00", d["商品价格"]);
+            Assert.Equal("", d["颜色"]);
+            Assert.Equal("", d["尺码"]);
         }
 
         [Fact]

@@ -396,7 +396,7 @@ namespace LannoVik.AnalysisTools.PTTools
                     }
                     // If neither keyword matched, attribute 0 is taken as colour and attribute 1,
                     // when present, as size.
-                    if (goodTitleval == "" && goodSizeval == "")
+                    if (goodTitleval == "" && goodSizeval == "" && dGood_base.result.default_model.sku_properties.attr_list.Count > 0)
                     {
                         if (dGood_base.result.default_model.sku_properties.attr_list[0].attr_title != "")
                         {
@@ -442,8 +442,7 @@ namespace LannoVik.AnalysisTools.PTTools
                     string goodSize = "";
 
                     // With no attr_list, every "title": … "} span in the whole page is scanned for
-                    // "colour,size" pairs. Contains() de-duplicates by substring, so "M" is
-                    // skipped once "XM" is present.
+                    // "colour,size" pairs. Values already present as whole entries are skipped.
                     string sign_pattern2 = "\"title\":";
                     string signEndStr_pattern2 = "\"}";
                     List<string> Return_str2_2t = BaseTools.str_FindStr(GoodPageStr, sign_pattern2, signEndStr_pattern2);
@@ -456,7 +455,7 @@ namespace LannoVik.AnalysisTools.PTTools
                             if (colorSize.Length > 1)
                             {
 
-                                if (!goodColor.Contains(colorSize[0]))
+                                if (!goodColor.Split(new[] { sp }, StringSplitOptions.None).Any(c => c.Split(new[] { "*M*-*FG3*" }, StringSplitOptions.None)[0] == colorSize[0]))
                                 {
                                     if (goodColor != "")
                                     {
@@ -467,7 +466,7 @@ namespace LannoVik.AnalysisTools.PTTools
                                         goodColor = colorSize[0] + "*M*-*FG3*" + dGood_base.result.default_model.item_info.imgs[0];
                                     }
                                 }
-                                if (!goodSize.Contains(colorSize[1]))
+                                if (!goodSize.Split(new[] { sp }, StringSplitOptions.None).Contains(colorSize[1]))
                                 {
                                     // Sizes here are appended with a trailing sp, unlike the
                                     // sp-joined lists elsewhere.
