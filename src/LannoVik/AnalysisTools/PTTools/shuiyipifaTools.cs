@@ -26,8 +26,8 @@ namespace LannoVik.AnalysisTools.PTTools
         }
 
         /// <summary>
-        /// The title, original price and price lookups index [0] with no count check. A page
-        /// missing those markers throws ArgumentOutOfRangeException.
+        /// The title, original price and price lookups leave the field empty when a page is
+        /// missing those markers.
         /// </summary>
         public Dictionary<string, string> Get_ItemInfo(string GoodPageStr, int Sku0, int IsGoodId_Code, int IsColor_SkuPic)
         {
@@ -42,7 +42,7 @@ namespace LannoVik.AnalysisTools.PTTools
             start = "class=\"now\">";
             end = "</span>";
             List<string> tempList = BaseTools.str_FindStr(GoodPageStr, start, end, 1);
-            dic.Add("商品标题", tempList[0].Replace("\"", ""));
+            dic.Add("商品标题", tempList.Count > 0 ? tempList[0].Replace("\"", "") : "");
             //商品描述
             string goodDescreption = "";
             // The description is always empty for this site.
@@ -51,12 +51,12 @@ namespace LannoVik.AnalysisTools.PTTools
             start = "class=\"mktprice1\">";
             end = "</i>";
             tempList = BaseTools.str_FindStr(GoodPageStr, start, end, 1);
-            dic.Add("商品原价", tempList[0].Replace("￥", "").Replace("\n", "").Replace("\"", "").Trim());
+            dic.Add("商品原价", tempList.Count > 0 ? tempList[0].Replace("￥", "").Replace("\n", "").Replace("\"", "").Trim() : "");
             //商品价格
             start = "class=\"saleprice\">";
             end = "</span>";
             tempList = BaseTools.str_FindStr(GoodPageStr, start, end, 1);
-            dic.Add("商品价格", tempList[0].Replace("￥", "").Replace("\n", "").Replace("\"", "").Trim());
+            dic.Add("商品价格", tempList.Count > 0 ? tempList[0].Replace("￥", "").Replace("\n", "").Replace("\"", "").Trim() : "");
             //商品主图
             start = "class=\"goods-detail-pic-thumbnail pics\"";
             // The closing marker has a leading space, so it matches " </div>" only.
