@@ -180,6 +180,9 @@ namespace LannoVik.Tests
             Assert.Equal("50.00", d["商品价格"]);
             Assert.Equal("", d["商品尺码"]);
             Assert.Equal(Row("--", "图片色", "--", c, "50.00", "75.00", "3", "--", "1"), d["商品SKU图构造"]);
+            // 超出 int 的价格（30000 元）也能读
+            d = new xiapiTools().Get_ItemInfo(Data("xiapi_nomodel.json").Replace("1000000", "3000000000"), 1, 1, 1);
+            Assert.Equal("150000.00", d["商品价格"]);
         }
 
         // ---------------- 水衣批发 ----------------
