@@ -213,8 +213,8 @@ namespace LannoVik.AnalysisTools.PTTools
                     string colors = "";
                     listColors = listDatas;
                     // Names and swatch images are paired by position, so "商品颜色" is only added when
-                    // both counts are equal. When it is absent, building the SKU string below
-                    // throws KeyNotFoundException as soon as any SKU exists.
+                    // both counts are equal. When it is absent, each SKU below falls back to the
+                    // first main image.
                     if (descColors.Count == listDatas.Count)
                     {
                         for (int i = 0; i < descColors.Count; i++)
@@ -349,9 +349,8 @@ namespace LannoVik.AnalysisTools.PTTools
                 listDouble.Sort();
                 string miniPrice = "";
                 string maxPrice = "";
-                // With exactly one price, that value is used. With none, listDouble[0] throws
-                // ArgumentOutOfRangeException, so a page that has neither a price range nor
-                // specs_storage fails here.
+                // With exactly one price, that value is used. With none, no price is added, so a
+                // page that has neither a price range nor specs_storage has no price.
                 if (listDouble.Count > 1)
                 {
                     //取第一个值
@@ -368,7 +367,7 @@ namespace LannoVik.AnalysisTools.PTTools
                         dict.Add("商品价格", miniPrice);
                     }
                 }
-                else
+                else if (listDouble.Count == 1)
                 {
                     miniPrice = listDouble[0].ToString();
                     dict.Add("商品价格", miniPrice);
@@ -427,7 +426,7 @@ namespace LannoVik.AnalysisTools.PTTools
                 }
                 // The SKU image is found by the colour name with its FG3 separator removed. If
                 // none is found, the first main image is used.
-                tempSkuPic = Getskutu(tempColor.Replace("*M*-*FG3*",""), dict["商品颜色"]);
+                tempSkuPic = dict.ContainsKey("商品颜色") ? Getskutu(tempColor.Replace("*M*-*FG3*",""), dict["商品颜色"]) : "";
                 if (tempSkuPic != "")
                 {
                     tempSkuPic += tempEndStr2;
@@ -516,8 +515,8 @@ namespace LannoVik.AnalysisTools.PTTools
         }
 
         /// <summary>
-        /// Searches the "name*M*-*FG3*image" colour pairs for one that contains skutu and returns
-        /// its image part. A pair without FG3 would make splpic[1] throw.
+        /// Searches the "name*M*-*FG3*image" colour pairs for one whose name equals skutu and returns
+        /// its image part. A pair without FG3 is skipped.
         /// </summary>
         public string Getskutu(string skutu,string skuyansetu)
         {
@@ -526,9 +525,9 @@ namespace LannoVik.AnalysisTools.PTTools
             string[] splSkuPic = LannoVik.common.Helper.splitSpecial(skuyansetu, "*M*-*FG2*", true);
             for (int i = 0; i < splSkuPic.Length; i++)
             {
-                if (splSkuPic[i].Contains(skutu))
+                string[] splpic = LannoVik.common.Helper.splitSpecial(splSkuPic[i], "*M*-*FG3*", true);
+                if (splpic.Length > 1 && splpic[0].Trim() == skutu.Replace("\n", "").Replace("\"", "").Trim())
                 {
-                    string[] splpic = LannoVik.common.Helper.splitSpecial(splSkuPic[i], "*M*-*FG3*", true);
                     Skupic = splpic[1].Replace("\"","");
                     break;
                 }
