@@ -179,9 +179,27 @@ namespace LannoVik
                 || typeName.StartsWith("System.Collections.Generic.", StringComparison.Ordinal))
             {
                 // The type is resolved from the name and assembly recorded in the stream.
-                return Type.GetType(typeName + ", " + assemblyName);
+                Type resolved = Type.GetType(typeName + ", " + assemblyName);
+                if (IsAllowed(resolved))
+                {
+                    return resolved;
+                }
             }
             throw new SerializationException("不允许的类型: " + typeName);
+        }
+
+        private static bool IsAllowed(Type t)
+        {
+            if (t == null) return false;
+            if (t.IsArray) return IsAllowed(t.GetElementType());
+            if (t == typeof(AppInfo) || t == typeof(string)) return true;
+            if (t.Namespace != "System.Collections.Generic") return false;
+            if (t.Assembly != typeof(Dictionary<,>).Assembly && t.Assembly != typeof(SortedDictionary<,>).Assembly) return false;
+            foreach (Type a in t.GetGenericArguments())
+            {
+                if (!IsAllowed(a)) return false;
+            }
+            return true;
         }
     }
 }
