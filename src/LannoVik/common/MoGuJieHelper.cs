@@ -68,7 +68,7 @@ namespace LannoVik.common
                         {
                             string result1 = UpLoadPicture_Uri_Caijian_MoGuJie(imgUrl, imgName, type);
                             LannoVik.Model.MoGuJie.BaseImgModel baseimgmodel = JsonConvert
-                            .DeserializeObject<LannoVik.Model.MoGuJie.BaseImgModel>(result);
+                            .DeserializeObject<LannoVik.Model.MoGuJie.BaseImgModel>(result1);
                             photo_url = baseimgmodel.result.data;
                         }
                         else
@@ -269,8 +269,13 @@ namespace LannoVik.common
                 if (imgUrl.Contains("http:") || imgUrl.Contains("https:"))
                 {
                     System.Net.HttpWebRequest webRequest = (HttpWebRequest)System.Net.WebRequest.Create(HttpHelper.SiteUrl(imgUrl));
-                    System.Net.WebResponse webResponse = webRequest.GetResponse();
-                    System.IO.Stream responseStream = webResponse.GetResponseStream();
+                    MemoryStream responseStream = new MemoryStream();
+                    using (System.Net.WebResponse webResponse = webRequest.GetResponse())
+                    using (System.IO.Stream netStream = webResponse.GetResponseStream())
+                    {
+                        netStream.CopyTo(responseStream);
+                    }
+                    responseStream.Position = 0;
                     resizedImage = System.Drawing.Image.FromStream(responseStream);
                     // Images under 50 pixels on either side return a non-empty marker string
                     // instead of a link; uploadimg appends whatever comes back to its host.
