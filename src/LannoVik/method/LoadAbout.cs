@@ -175,13 +175,17 @@ namespace LannoVik.method
 
                 string Key = Helper.GetValue("Key");
                 string url = "https://partner.shopeemobile.com/api/v1/shop_categorys/get";
-                // Only the first page is requested, with offset 0 and 20 entries per page. The
-                // more flag is not read.
-                string in1 = "{ \"partner_id\": " + Helper.GetValue("PartnerID") + ",\"shopid\": " + Helper.GetValue("shop_id") + ",\"pagination_offset\":" + 0 + ",\"pagination_entries_per_page\":" + 20 + ",\"timestamp\":" + Helper.GetTimeStamp() + "}";
+                // Pages of 20 entries are requested from offset 0 onwards while the more flag is
+                // set.
+                int offset = 0;
+                GetShopCategro shop;
+                do
+                {
+                string in1 = "{ \"partner_id\": " + Helper.GetValue("PartnerID") + ",\"shopid\": " + Helper.GetValue("shop_id") + ",\"pagination_offset\":" + offset + ",\"pagination_entries_per_page\":" + 20 + ",\"timestamp\":" + Helper.GetTimeStamp() + "}";
                 string in2 = url + "|" + in1;
                 string auth = shopeeApi.sha256_HMAC(in2, Key);
                 string result = HttpHelper.HttpPostshopp(url, "post", in1, "", auth, "");
-                GetShopCategro shop = JsonConvert.DeserializeObject<GetShopCategro>(result);
+                shop = JsonConvert.DeserializeObject<GetShopCategro>(result);
                 if (shop.shop_categorys.Length != 0)
                 {
                     for (int i = 0; i < shop.shop_categorys.Length; i++)
@@ -190,6 +194,8 @@ namespace LannoVik.method
                         shop_Categorys.Add(shop.shop_categorys[i].name + "|" + shop.shop_categorys[i].shop_category_id);
                     }
                 }
+                offset += 20;
+                } while (shop.more);
 
                 #endregion              
             }
@@ -264,7 +270,7 @@ namespace LannoVik.method
                 cm = JsonConvert.DeserializeObject<GetCategriisModel>(result);
                 // list_All_fenlei is only ever appended to. A repeat call keeps the earlier
                 // entries and adds the same paths again.
-                if (cm.categories.Length != 0)
+                if (cm.categories != null && cm.categories.Length != 0)
                 {
                     for (int i = 0; i < cm.categories.Length; i++)
                     {
