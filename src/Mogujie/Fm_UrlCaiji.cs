@@ -133,7 +133,7 @@ namespace Mogujie
             // The address box mirrors the browser, so the crawl uses whatever page the browser
             // currently shows.
             url = e.Address.ToString();
-            txt_wangzhi.Text = url;
+            this.BeginInvoke(new Action<string>(s => txt_wangzhi.Text = s), url);
             cookieStr = "";
             var visitor = new CookieVisitor();
             visitor.SendCookie += visitor_SendCookie;
@@ -279,7 +279,7 @@ namespace Mogujie
             btn_DaoChu.Enabled = false;
             btn_cancle.Enabled = false;
             btn_clear.Enabled = false;
-            Thread th = new Thread(() => zhuqu());
+            Thread th = new Thread(() => zhuqu_run());
             // As a background thread, the worker does not keep the process alive after the form
             // and application exit.
             th.IsBackground = true;
@@ -438,6 +438,28 @@ namespace Mogujie
                             i1++;
                         }
                     }
+            }
+        }
+
+        private void zhuqu_run()
+        {
+            try
+            {
+                zhuqu();
+            }
+            catch (Exception)
+            {
+                zhuaqu_state = "1";
+                try
+                {
+                    if (!this.IsDisposed && this.IsHandleCreated)
+                    {
+                        this.BeginInvoke(new upBtn(upbtn_state), true);
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 

@@ -277,6 +277,17 @@ namespace LannoVik.Tests
             TestEnv.Find<Button>(fm, "btn_Enter").PerformClick();
             Assert.Equal("https://detail.tmall.com/item.htm?id=9\r\nhttps://detail.tmall.com/item.htm?id=11\r\nhttps://detail.tmall.com/item.htm?id=13\r\n", main.txt_url.Text);
             Assert.True(fm.IsDisposed);
+
+            // 抓取中关窗：抓取线程不再写这个窗口，程序照常运行
+            main.btn_UrlCaiji.PerformClick();
+            fm = Application.OpenForms.OfType<Mogujie.Fm_UrlCaiji>().Last();
+            address = TestEnv.Find<TextBox>(fm, "txt_wangzhi");
+            address.Text = shop;
+            TestEnv.Find<Button>(fm, "btn_zhuandao").PerformClick();
+            Assert.True(TestEnv.Pump(() => address.Text == shop));
+            TestEnv.Find<Button>(fm, "btn_zhuaqu").PerformClick();
+            fm.Close();
+            TestEnv.Pump(() => false, 3000);
             main.Dispose();
         }
 
