@@ -126,10 +126,10 @@ namespace PTTools
                     if (ls_skup.Count > 0)
                     {
                         // With one spec dimension it is treated as colour, and every colour gets
-                        // an image. If a colour has no imageUrl it takes the first main image,
-                        // which needs 商品主图 to exist. In this branch a duplicate colour name makes
-                        // ProGoodDic.Add throw, unlike the guarded Add in the two-dimension
-                        // branch.
+                        // an image when one is available. If a colour has no imageUrl it takes
+                        // the first main image, or only its name when 商品主图 is absent. In this
+                        // branch a duplicate colour name makes ProGoodDic.Add throw, unlike the
+                        // guarded Add in the two-dimension branch.
                         if (ls_skup.Count == 1)
                         {
                             List<Mogujie.Model.Pdd.Get1688Spec_model.Value> ls_val = ls_skup[0].value.ToList();
@@ -139,10 +139,14 @@ namespace PTTools
                                 {
                                     ys.Add(pModel.name + spacStr1 + pModel.imageUrl); ProGoodDic.Add(pModel.name, pModel.imageUrl);
                                 }
-                                else
+                                else if (zdList.ContainsKey("商品主图"))
                                 {
                                     string[] tarray_0 = LannoVik.common.Helper.splitSpecial(zdList["商品主图"], "*M*-*FG2*", true);//商品主图数组
                                     ys.Add(pModel.name + spacStr1 + tarray_0[0]);
+                                }
+                                else
+                                {
+                                    ys.Add(pModel.name);
                                 }
                             }
                             if (ys.Count > 0)
@@ -237,17 +241,16 @@ namespace PTTools
                     string[] tarray_1 = zdList["商品属性"].Split(new string[] { "*M*-*FG2*" }, StringSplitOptions.RemoveEmptyEntries);
                     for (int k = 0; k < tarray_1.Length; k++)
                     {
-                        // Attributes are split on the first ':' only as far as Split gives it: a
-                        // value containing ':' is truncated to its first segment. A repeated
-                        // attribute name makes Add throw.
-                        coloritem1.Add(tarray_1[k].Split(':')[0], tarray_1[k].Split(':')[1]);
+                        // Attributes are split on the first ':' only, so a value may contain ':'.
+                        // A repeated attribute name keeps its first value.
+                        if (!coloritem1.ContainsKey(tarray_1[k].Split(':')[0])) { coloritem1.Add(tarray_1[k].Split(':')[0], tarray_1[k].Split(new char[] { ':' }, 2)[1]); }
                     }
                     zdList.Add("商品货号", coloritem1["货号"]);
                 }
             }
             // The first offerId on the page becomes 商品ID and is also the goods id written into
             // every SKU line.
-            GoodsId = list2[0];
+            if (list2.Count > 0) { GoodsId = list2[0]; }
             zdList.Add("商品ID", GoodsId);
             splitstart = "detailUrl\":\""; splitend = "\"";
             list2 = BaseTools.str_FindStr(GoodPageStr, splitstart, splitend);
@@ -374,13 +377,13 @@ namespace PTTools
                             string vcolorUrl = "--";
                             // The colour image comes from ProGoodDic, which only holds colours
                             // that had an imageUrl; any other colour falls back to the first main
-                            // image. That fallback indexes zdList["商品主图"] directly, so the key
-                            // must have been added earlier.
+                            // image. That fallback applies only when 商品主图 exists; otherwise "--"
+                            // is kept.
                             if (ProGoodDic.ContainsKey(colorstr))
                             {
                                 vcolorUrl = ProGoodDic[colorstr];
                             }
-                            else
+                            else if (zdList.ContainsKey("商品主图"))
                             {
                                 vcolorUrl = LannoVik.common.Helper.splitSpecial(zdList["商品主图"], "*M*-*FG2*", true)[0];
                             }
@@ -441,7 +444,7 @@ namespace PTTools
                             // The stock slot takes canBookCount; an empty value is written as "0"
                             // so the field count per line stays fixed at nine.
                             splitstart = "canBookCount\":\""; splitend = "\"";
-                            skuid = BaseTools.str_FindStr(li, splitstart, splitend, 0)[0];
+                            skuid = BaseTools.str_FindStr(li, splitstart, splitend, 0).FirstOrDefault();
                             if (string.IsNullOrEmpty(skuid))
                             {
                                 retStr = retStr + "0" + spacStr1;
