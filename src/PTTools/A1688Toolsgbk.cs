@@ -133,7 +133,7 @@ namespace PTTools
 				// The SKU JSON is the first object starting with {"skuProps":{ inside the footer
 				// block. Newlines are dropped so it parses as one line.
 				retList = str_FindStr(retList[0], strStart, strEnd, 1,false,false,false,"{\"skuProps\":{","}");
-				SKU = retList[0].Replace("\n", "");
+				SKU = retList.Count > 0 ? retList[0].Replace("\n", "") : "";
 			}
 
 			if (!string.IsNullOrEmpty(SKU))
@@ -144,7 +144,7 @@ namespace PTTools
 				GetSKuModel gsku = JsonConvert.DeserializeObject<GetSKuModel>(SKU);
 				string colors = "";
 				string sizes = "";
-				string[] tupians = Helper.splitSpecial(itemInfo["商品主图"], cfgFgf, true);
+				string[] tupians = itemInfo.ContainsKey("商品主图") ? Helper.splitSpecial(itemInfo["商品主图"], cfgFgf, true) : new string[] { "" };
 				 
 				// With one property, its values are colours only and no 尺码 key is written. With
 				// two or more, property 0 gives colours and property 1 gives sizes, and any
@@ -462,7 +462,7 @@ namespace PTTools
 
 			List<string> bookCounts = str_FindStr(skuItem, "\"canBookCount\":", ",", 0);
 			// An empty stock count is written as 0.
-			row += (string.IsNullOrEmpty(bookCounts[0]) ? "0" : bookCounts[0]) + cskFgf;
+			row += (bookCounts.Count == 0 || string.IsNullOrEmpty(bookCounts[0]) ? "0" : bookCounts[0]) + cskFgf;
 
 			// memo is passed as "" from Get_ItemInfo, so this column reads "--" there.
 			row += (string.IsNullOrEmpty(memo) ? "--" : memo) + cskFgf;
