@@ -280,11 +280,15 @@ namespace PTTools
                 end = "\"sourceItemCateid\"";
                 // Everything from "skus":[ to "sourceItemCateid" is taken. Line 246 rebuilds
                 // {"skus":[ ... and removes the last comma so the fragment parses as JSON.
-                // Example: ...}],"sourceItemCateid" becomes ...}]}. This assumes at least one
-                // match; an empty list throws at TaobaoSkus[0].
+                // Example: ...}],"sourceItemCateid" becomes ...}]}. Without a match, or with no
+                // comma in it, no SKUs are read.
                 TaobaoSkus = BaseTools.str_FindStr(Js, start, end, 0, false, false, false, "", "}", "", "");//SKU&价格
-                string strTest = "{\"skus\":[" + TaobaoSkus[0].Remove(TaobaoSkus[0].LastIndexOf(","), 1);
-                XDModel model = JsonConvert.DeserializeObject<XDModel>(strTest);
+                XDModel model = new XDModel { skus = new XDModel.Sku[0] };
+                if (TaobaoSkus != null && TaobaoSkus.Count > 0 && TaobaoSkus[0].LastIndexOf(",") >= 0)
+                {
+                    string strTest = "{\"skus\":[" + TaobaoSkus[0].Remove(TaobaoSkus[0].LastIndexOf(","), 1);
+                    model = JsonConvert.DeserializeObject<XDModel>(strTest);
+                }
                 List<string> isHaveSku = new List<string>();
                 List<string> szieArr = new List<string>();
                 // Each colour SKU takes one of three branches: it has size SKUs; it has none but
