@@ -163,6 +163,7 @@ namespace PTTools
             }
             catch (Exception e)
             {
+                (e as WebException)?.Response?.Close();
                 string result = e.Message;
                 return result;
             }
