@@ -275,8 +275,16 @@ namespace PTTools
                         }
                         // The key is stripped of these labels and "图" is added back, so different
                         // labels for the same group map to one field name. If two groups reduce to
-                        // the same name, Add throws.
-                        GoodModelDic.Add(keyinfo.Replace("图","").Replace("model_img","").Replace("文详情","") + "图", listImgius);
+                        // the same name, their images are joined with ssF under that one field.
+                        string imgKey = keyinfo.Replace("图","").Replace("model_img","").Replace("文详情","") + "图";
+                        if (!GoodModelDic.ContainsKey(imgKey))
+                        {
+                            GoodModelDic.Add(imgKey, listImgius);
+                        }
+                        else if (listImgius != "")
+                        {
+                            GoodModelDic[imgKey] = GoodModelDic[imgKey] == "" ? listImgius : GoodModelDic[imgKey] + ssF + listImgius;
+                        }
                     }
                 }
             }
