@@ -114,6 +114,7 @@ namespace PTTools
                         string im = "";
                         var newsku1 = new List<string>();
                         var newsku2 = new List<string>();
+                        var newsku1img = new List<string>();
 
                         var newimgsd = new List<string>();
                         if (skus.Count > 0)
@@ -127,8 +128,8 @@ namespace PTTools
                                     im = "http:" + im;
                                 }
 
-                                // Collects distinct thumbnails in SKU order. Colours are later
-                                // paired with these by position.
+                                // Collects distinct thumbnails in SKU order. Each colour keeps
+                                // the thumbnail of the SKU it first appears in.
                                 if (!newimgsd.Contains(im))
                                 {
                                     newimgsd.Add(im);
@@ -152,6 +153,7 @@ namespace PTTools
                                         if (!newsku1.Contains(Specs[0].spec_value))
                                         {
                                             newsku1.Add(Specs[0].spec_value);
+                                            newsku1img.Add(im);
                                         }
                                     }
                                     else if (Specs.Count == 2)
@@ -183,6 +185,7 @@ namespace PTTools
                                             if (!newsku1.Contains(tempsku1))
                                             {
                                                 newsku1.Add(tempsku1);
+                                                newsku1img.Add(im);
                                             }
 
                                             if (!newsku2.Contains(tempsku2))
@@ -201,6 +204,7 @@ namespace PTTools
                                             if (!newsku1.Contains(Specs[0].spec_value))
                                             {
                                                 newsku1.Add(Specs[0].spec_value);
+                                                newsku1img.Add(im);
                                             }
 
                                             if (!newsku2.Contains(Specs[1].spec_value))
@@ -244,14 +248,13 @@ namespace PTTools
                                 
                                 if (newimgsd.Count > 0)
                                 {
-                                    // The i-th colour is paired with the i-th distinct thumbnail,
-                                    // not with its own SKU's image. Colours beyond the thumbnail
-                                    // count get no image part.
+                                    // Each colour is paired with the thumbnail of the SKU it
+                                    // first appeared in. Colours without one get no image part.
                                     for(int u = 0; u < newsku1.Count; u++)
                                     {
-                                        if (u < newimgsd.Count)
+                                        if (u < newsku1img.Count)
                                         {
-                                            newsku1lb.Add(newsku1[u] + split2 + newimgsd[u]);
+                                            newsku1lb.Add(newsku1[u] + split2 + newsku1img[u]);
                                         }
                                         else
                                         {

@@ -97,6 +97,9 @@ namespace LannoVik.Tests
                 + Row("303", "黑色", "S", black, "9.90", "12.90", "0", "2001", "1") + "\r\n", d["商品SKU图构造"]);
             Assert.Equal(List("白色" + FG3 + white, "黑色" + FG3 + black), d["颜色"]);
             Assert.Equal(List("S", "M"), d["尺码"]);
+            // 尺码也各有缩略图时，每个颜色仍配它自己规格的图
+            d = new PddTools1().Get_ItemInfo(Data("pdd1.html").Replace("\"302\",\"thumbUrl\":\"//img.pddpic.com/white.jpeg", "\"302\",\"thumbUrl\":\"//img.pddpic.com/white_m.jpeg"), 1, 1, 1);
+            Assert.Equal(List("白色" + FG3 + white, "黑色" + FG3 + black), d["颜色"]);
         }
 
         [Fact]
