@@ -196,7 +196,10 @@ namespace PTTools
 
                             }
 
-                            dic.Add("颜色", colorStr);
+                            if (!dic.ContainsKey("颜色"))
+                            {
+                                dic.Add("颜色", colorStr);
+                            }
 
                         }
                     }
@@ -463,9 +466,11 @@ namespace PTTools
                     desc = OpenUrl(descUrl, "Get", "", true, headers, Encoding.GetEncoding("gbk"));
                     LannoVik.common.Helper.SaveValue("tianmao_cookie", "");
                 }
-                // This last request always overwrites desc, so the text parsed below is always the
-                // header-only reply.
-                desc = OpenUrl(descUrl, "Get", "", true, headers, Encoding.GetEncoding("gbk"));
+                // This last request runs only when no reply text was received above.
+                if (string.IsNullOrEmpty(desc))
+                {
+                    desc = OpenUrl(descUrl, "Get", "", true, headers, Encoding.GetEncoding("gbk"));
+                }
 
                 // Unescape order matters: \" first, then \\, then \/. Reversing the first two
                 // would turn \\" into a bare quote.

@@ -148,6 +148,13 @@ namespace LannoVik.Tests
                 Assert.Equal(Row("1627207:28341;20509:28315", "红色", "M", "https://img.alicdn.com/bao/red.jpg", "89.00", "129.00", "10", "600000000001", "1") + "\r\n"
                     + Row("1627207:28341;20509:28316", "红色", "L", "https://img.alicdn.com/bao/red.jpg", "99.00", "129.00", "8", "600000000001", "1") + "\r\n"
                     + Row("1627207:28338;20509:28315", "蓝色", "M", "https://img.alicdn.com/bao/blue.jpg", "109.00", "139.00", "0", "600000000001", "1") + "\r\n", d["商品SKU图构造"]);
+                // 第二个带图的销售属性：颜色取第一个，其后的尺码、属性、价格照常
+                d = new TianMaoTools().Get_ItemInfo(page.Replace("<ul data-property=\"尺码\"", "<ul data-property=\"款式\" class=\"tm-clear J_TSaleProp tb-img     \">" +
+                    "<li data-value=\"5919063:6536025\"><a href=\"#\" style=\"background:url(//img.alicdn.com/bao/long.jpg_40x40q90.jpg) center;\"><span>长款</span></a></li></ul>\n<ul data-property=\"尺码\""), 1, 1, 1);
+                Assert.Equal(List("红色" + FG3 + "https://img.alicdn.com/bao/red.jpg", "蓝色" + FG3 + "https://img.alicdn.com/bao/blue.jpg"), d["颜色"]);
+                Assert.Equal(List("M", "L"), d["尺码"]);
+                Assert.Equal("A1001", d["商品货号"]);
+                Assert.Equal("99.00", d["商品价格"]);
             }
         }
 
