@@ -168,9 +168,9 @@ namespace PTTools
                 }
             }
             List<string> _itemDetailImgsNew = new List<string>();
-            // _itemDetailImgs stays null when the detail container is not found, so this Count
-            // call needs that block to be present.
-            if (_itemDetailImgs.Count > 0)
+            // _itemDetailImgs stays null when the detail container is not found, so the list
+            // is only read when that block is present.
+            if (_itemDetailImgs != null && _itemDetailImgs.Count > 0)
             {
                 for (int i = 0; i < _itemDetailImgs.Count; i++)
                 {
@@ -435,12 +435,12 @@ namespace PTTools
             for (int ii = 0; ii < _sts.Length; ii++)
             {
                 string[] sts1 = Helper.splitSpecial(_sts[ii], Helper.split_str2, true);
-                // Deduplication uses a substring check on the joined string. A colour name that is
-                // contained in an already listed colour or picture is therefore skipped. The last
+                // Deduplication compares whole colour names already listed in _Colors. The last
                 // record is empty because of the trailing separator, so this relies on
                 // splitSpecial dropping empty parts.
-                if (!_su.Contains(sts1[1]))
+                if (!_Colors.Contains(sts1[1]))
                 {
+                    _Colors.Add(sts1[1]);
                     if (_su != "")
                     {
                         _su = _su + "*M*-*FG2*" + sts1[1] + "*M*-*FG3*" + sts1[3];

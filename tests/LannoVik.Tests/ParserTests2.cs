@@ -188,6 +188,10 @@ namespace LannoVik.Tests
                 + Row("--", "蓝色", "M", a1, "40.00", "45.00", "200", "--", "1"), d["商品SKU图构造"]);
             Assert.Equal(List("红色" + FG3 + red, "蓝色" + FG3 + a1), d["商品颜色"]);
             Assert.Equal(List("M", "L"), d["商品尺码"]);
+            // 没有详情图栏：详情图为空，其余照常
+            d = new _17zwdTools().Get_ItemInfo(Data("zwd17.html").Replace("details-right-allTB-image-container", "details-right-other"), 1, 1, 1);
+            Assert.Equal("", d["商品详情图"]);
+            Assert.Equal(List("红色" + FG3 + red, "蓝色" + FG3 + a1), d["商品颜色"]);
         }
 
         [Fact]
