@@ -298,9 +298,8 @@ namespace PTTools
                     _itemSkus = BaseTools.str_FindStr(_itemTitle[0], _startStr, _endStr, 0, false, false, false, "", "", "", "");
                 }
             }
-            // _itemSkus is null when "skusMeta" is absent, so this needs the script block to be
-            // present.
-            if (_itemSkus.Count > 0)
+            // _itemSkus is null when "skusMeta" is absent, and then no records are built.
+            if (_itemSkus != null && _itemSkus.Count > 0)
             {
 
                 // Each colour j carries a sizes array, and each size i in it becomes one record.
