@@ -76,7 +76,7 @@ namespace PTTools
                 temp_str_start = "\">";
                 temp_str_end = "</";
                 strTempList = BaseTools.str_FindStr(strTempList[0], temp_str_start, temp_str_end, 0, false, false, false, "", "", "", "");
-                goods_code = strTempList[0];   //款式编码
+                goods_code = strTempList.Count > 0 ? strTempList[0] : "";   //款式编码
             }
             else
             {
@@ -151,7 +151,7 @@ namespace PTTools
             string imgStr_2 = "";
             foreach (string sTempStr in strTempList)
             {
-                if (sTempStr.Contains("http:"))
+                if (sTempStr.Contains("http:") || sTempStr.Contains("https:"))
                 {
                     if (imgStr_2 != "")
                     {
@@ -190,7 +190,7 @@ namespace PTTools
             }
             // The price is the text between the "商品ID" and "商品售价" comments in the $addGoods call.
             // For example, "\n\t199.00,\n" becomes "199.00".
-            price = strTempList[0].Replace("\n", "").Replace("\t", "").Replace(",", "").Trim();
+            price = strTempList.Count > 0 ? strTempList[0].Replace("\n", "").Replace("\t", "").Replace(",", "").Trim() : "";
            
             // Both the original price and the sale price are stored with the same value.
             oldprice = price;
