@@ -49,6 +49,7 @@ namespace Pdd.AnalysisTools.PTTools
                     }
                     string str7 = Helper.GetTokenAndCookie("1");
                     Helper.SaveValue("cookie_xd", str7);
+                    cookie = str7;
                 }
                 // An empty items array is retried up to five more times with the same request
                 // before it is accepted as a real empty result.
