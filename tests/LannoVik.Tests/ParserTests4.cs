@@ -181,6 +181,11 @@ namespace LannoVik.Tests
             Assert.Equal(
                 Row("--", "黑色", "--", b1, "65.00", "65.00", "200", "--", "1") + FG2 +
                 Row("--", "酒红色", "--", b1, "65.00", "65.00", "200", "--", "1") + FG2, d["商品SKU图构造"]);
+            // 没有颜色栏：没有颜色与规格行，其余照常
+            d = tools.Get_ItemInfo(Page("bao66.html").Replace("color_box", "other_box"), 1, 1, 1);
+            Assert.Equal("65.00", d["商品价格"]);
+            Assert.False(d.ContainsKey("商品颜色"));
+            Assert.Equal("", d["商品SKU图构造"]);
         }
     }
 }

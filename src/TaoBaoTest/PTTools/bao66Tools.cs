@@ -28,9 +28,8 @@ namespace TaoBaoTest.PTTools
         }
 
         /// <summary>
-        /// Unlike the other sites, a missing title does not stop parsing. Later direct lookups of
-        /// price, colour and main image throw KeyNotFoundException when those sections were not
-        /// found.
+        /// Unlike the other sites, a missing title does not stop parsing. Missing price, colour
+        /// and main image sections are treated as empty.
         /// </summary>
         Dictionary<string, string> I_PtTools.Get_ItemInfo(string GoodPageStr, int Sku0, int IsGoodId_Code, int IsColor_SkuPic)
         {
@@ -66,8 +65,8 @@ namespace TaoBaoTest.PTTools
             List<string> listSku = new List<string>();
             string SKUMapStr = "";
             string sprice = "";
-            // Throws KeyNotFoundException if no price was found above.
-            sprice = dict["商品价格"];
+            // Stays empty if no price was found above.
+            if (dict.ContainsKey("商品价格")) sprice = dict["商品价格"];
 
             startStr = "class=\"thumbnail_box\">";
             endStr = "class=\"detailed_info\"";
@@ -206,9 +205,9 @@ namespace TaoBaoTest.PTTools
             string tempEndStr2 = "*M*-*FG2*";
 
             //颜色
-            string[] splColor = LannoVik.common.Helper.splitSpecial(dict["商品颜色"], "*M*-*FG2*", true);
+            string[] splColor = dict.ContainsKey("商品颜色") ? LannoVik.common.Helper.splitSpecial(dict["商品颜色"], "*M*-*FG2*", true) : new string[0];
             //商品大图
-            string[] splBigPic = LannoVik.common.Helper.splitSpecial(dict["商品主图"], "*M*-*FG2*", true);
+            string[] splBigPic = dict.ContainsKey("商品主图") ? LannoVik.common.Helper.splitSpecial(dict["商品主图"], "*M*-*FG2*", true) : new string[0];
             if (splColor.Length > 0)
             {
                 // Builds one SKU per colour with no size, the first main image, the page price for
@@ -218,9 +217,9 @@ namespace TaoBaoTest.PTTools
                     tempSize = "--" + tempEndStr;
                     tempColor = splColor[i].Replace("\"", "") + tempEndStr;
                     tempClotheClassify = "--" + tempEndStr;
-                    tempSkuPic = splBigPic[0] + tempEndStr;
-                    tempPriceSku = dict["商品价格"] + tempEndStr;
-                    tempPriceTaobao = dict["商品价格"] + tempEndStr;
+                    tempSkuPic = (splBigPic.Length > 0 ? splBigPic[0] : "") + tempEndStr;
+                    tempPriceSku = sprice + tempEndStr;
+                    tempPriceTaobao = sprice + tempEndStr;
                     tempQuanTi = "200" + tempEndStr;
                     tempMiniCartNum = "1";
                     SKUMapStr = SKUMapStr + tempClotheClassify1 +
