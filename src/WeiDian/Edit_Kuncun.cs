@@ -60,6 +60,7 @@ namespace WeiDian
             // database and grid changes.
             try
             {
+                if (rb_newGongshi.Checked && cb_Gongshi.SelectedIndex == 3 && Convert.ToDouble(txt_Gongshi.Text.Trim(' ')) == 0) throw new DivideByZeroException();
                 // Each entry is "rowIndex|stock|dbPath—id". For example, "3|10|p—42" gives grid
                 // row 3, stock 10, database p and id 42.
                 for (int i = 0; i < Form1.sel_list_kucun.Count; i++)
@@ -78,6 +79,7 @@ namespace WeiDian
                     {
                         if (string.IsNullOrEmpty(txt_kucun.Text.Trim(' '))) { MessageBox.Show("请填写新的库存"); return; }
                         sel_tm = txt_kucun.Text.Trim(' ');
+                        Convert.ToDouble(sel_tm);
                         // The cached entry gets the new stock so a later edit starts from it.
                         // Fields 0 and 2 are carried over unchanged.
                         Form1.sel_list_kucun[i] =Form1.sel_list_kucun[i].Split('|')[0]+"|"+sel_tm+"|"+Form1.sel_list_kucun[i].Split('|')[2];
@@ -130,7 +132,7 @@ namespace WeiDian
                     }
                 }
             }
-            catch (Exception ) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         /// <summary>
         /// 数量输入

@@ -396,6 +396,10 @@ namespace LannoVik.Tests
             op.SelectedIndex = 3; SetText(fm, "txt_Gongshi", "6");
             Click(fm, "btn_Edit");
             Assert.Equal("2.5", Col(a, "total_kucun"));
+            // 除 0：提示，库存不变
+            SetText(fm, "txt_Gongshi", "0");
+            Assert.Single(ClickClosing(fm, "btn_Edit"));
+            Assert.Equal("2.5", Col(a, "total_kucun"));
             op.SelectedIndex = 0; SetText(fm, "txt_Gongshi", "7.5");
             Click(fm, "btn_Edit");
             Assert.Equal("10", Col(a, "total_kucun"));
