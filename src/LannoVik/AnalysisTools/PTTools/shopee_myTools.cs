@@ -307,14 +307,14 @@ namespace LannoVik.AnalysisTools.PTTools
                 public bool liked { get; set; }
                 public object recommendation_info { get; set; }
                 public object bundle_deal_info { get; set; }
-                public int price_max_before_discount { get; set; }
-                public int price_max { get; set; }
+                public long price_max_before_discount { get; set; }
+                public long price_max { get; set; }
                 public string image { get; set; }
                 public Coin_Info coin_info { get; set; }
                 public bool is_cc_installment_payment_eligible { get; set; }
                 public int shopid { get; set; }
                 public bool can_use_wholesale { get; set; }
-                public int price { get; set; }
+                public long price { get; set; }
                 public string currency { get; set; }
                 public object raw_discount { get; set; }
                 public bool show_free_shipping { get; set; }
@@ -322,7 +322,7 @@ namespace LannoVik.AnalysisTools.PTTools
                 public int service_by_shopee_flag { get; set; }
                 public string[] images { get; set; }
                 public object installment_plans { get; set; }
-                public int price_before_discount { get; set; }
+                public long price_before_discount { get; set; }
                 public bool is_category_failed { get; set; }
                 public int estimated_days { get; set; }
                 public int cmt_count { get; set; }
@@ -333,12 +333,12 @@ namespace LannoVik.AnalysisTools.PTTools
                 public object upcoming_flash_sale { get; set; }
                 public bool is_official_shop { get; set; }
                 public object slash_lowest_price { get; set; }
-                public int price_min { get; set; }
+                public long price_min { get; set; }
                 public int liked_count { get; set; }
                 public bool can_use_bundle_deal { get; set; }
                 public bool show_official_shop_label { get; set; }
                 public object coin_earn_label { get; set; }
-                public int price_min_before_discount { get; set; }
+                public long price_min_before_discount { get; set; }
                 public int cb_option { get; set; }
                 public string brand { get; set; }
                 public object is_hot_sales { get; set; }
@@ -412,13 +412,13 @@ namespace LannoVik.AnalysisTools.PTTools
                 public int itemid { get; set; }
                 public int status { get; set; }
                 public string name { get; set; }
-                public int price { get; set; }
+                public long price { get; set; }
                 public string currency { get; set; }
                 public int stock { get; set; }
                 public int sold { get; set; }
                 public Extinfo extinfo { get; set; }
                 public long modelid { get; set; }
-                public int price_before_discount { get; set; }
+                public long price_before_discount { get; set; }
                 public int promotionid { get; set; }
             }
 
