@@ -55,9 +55,10 @@ namespace WeiDian
         {
             try
             {
+                if (this.rb_newGongShi.Checked && this.cb_Gongshi.SelectedIndex == 3 && Convert.ToDouble(this.txt_Gongshi.Text.Trim(new char[] { ' ' })) == 0) throw new DivideByZeroException();
                 // Each entry has the form "type|price|dbpath—id", and a price containing "-" or
                 // "~" is a range. Any exception in this loop, such as a non-numeric type, is
-                // caught below and stops the remaining entries. Entries already processed stay
+                // shown below and stops the remaining entries. Entries already processed stay
                 // saved.
                 for (int i = 0; i < Form1.sel_list_price.Count; i++)
                 {
@@ -104,9 +105,9 @@ namespace WeiDian
                         }
                         else
                         {
-                            // An empty new price shows this message once. The conversion in the
-                            // changelv call below then throws and the outer catch ends the loop.
+                            // An empty new price shows this message once and ends the loop.
                             MessageBox.Show("请填写新的价格");
+                            return;
                         }
                     }
                     else if (this.rb_newGongShi.Checked)
@@ -302,8 +303,9 @@ namespace WeiDian
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -319,6 +319,10 @@ namespace LannoVik.Tests
             Click(fm, "btn_Edit");
             Assert.Equal("1.71", Col(a, "goods_price"));
             Assert.Equal("3.14", Col(b, "goods_price"));
+            // 除 0：提示，价格不变
+            Formula(fm, 3, "0");
+            Assert.Single(ClickClosing(fm, "btn_Edit"));
+            Assert.Equal("1.71", Col(a, "goods_price"));
         }
 
         [Fact]
