@@ -40,18 +40,18 @@ namespace TaoBaoTest.PTTools
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
-            List<string> list3 = new List<string>();
-            string text5 = "";
-            string text6 = "";
+            List<string> listColors = new List<string>();
+            List<string> listSkuImgs = new List<string>();
+            string goodsPrice = "";
+            string currentPrice = "";
             string startStr = "class=\"huohao\">";
             string strEnd = "</div>";
-            List<string> list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
-            if (list4.Count > 0)
+            List<string> listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            if (listDatas.Count > 0)
             {
                 // Removing "amp;" turns "&amp;" into "&". The part after the first "&" is then
                 // taken as the item number, so "Coat&A12&x" gives "A12".
-                string text = list4[0].Replace("货号：", "").Replace("amp;", "");
+                string text = listDatas[0].Replace("货号：", "").Replace("amp;", "");
                 dictionary.Add("商品标题", text);
                 if (text.Contains("&"))
                 {
@@ -60,12 +60,12 @@ namespace TaoBaoTest.PTTools
             }
             startStr = "￥</span>";
             strEnd = "</span>";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
-            if (list4.Count > 0)
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            if (listDatas.Count > 0)
             {
                 // The same price string goes into both price arguments of GetSkuMapStr.
-                text5 = (text6 = list4[0]);
-                dictionary.Add("商品价格", text5);
+                goodsPrice = (currentPrice = listDatas[0]);
+                dictionary.Add("商品价格", goodsPrice);
             }
             startStr = "<ul class=\"tb-thumb\" id=\"thumblist\">";
             strEnd = "</ul>";
@@ -74,85 +74,85 @@ namespace TaoBaoTest.PTTools
             string wholeStr = Helper.GetZhongjianStr(GoodPageStr, startStr, strEnd, "", "", 1, 1);
             startStr = "big=\"";
             strEnd = "\"";
-            list4 = BaseTools.str_FindStr(wholeStr, startStr, strEnd, 0, iscontainStart: true, iscontainEnd: false, ispositive: false, "", "", "", "");
-            string text7 = "";
-            foreach (string item in list4)
+            listDatas = BaseTools.str_FindStr(wholeStr, startStr, strEnd, 0, iscontainStart: true, iscontainEnd: false, ispositive: false, "", "", "", "");
+            string goodMainImgs = "";
+            foreach (string item in listDatas)
             {
-                if (text7 != "")
+                if (goodMainImgs != "")
                 {
                     // Items are joined with the field separator, so "a","b" becomes "a*M*-*FG2*b"
                     // and an empty list gives "".
-                    text7 = text7 + "*M*-*FG2*" + item;
+                    goodMainImgs = goodMainImgs + "*M*-*FG2*" + item;
                 }
                 else
                 {
-                    text7 = item;
+                    goodMainImgs = item;
                 }
             }
-            dictionary.Add("商品主图", text7);
+            dictionary.Add("商品主图", goodMainImgs);
             startStr = "data-url=\"";
             strEnd = "\"";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 0, iscontainStart: true, iscontainEnd: false, ispositive: false, "", "", "", "");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 0, iscontainStart: true, iscontainEnd: false, ispositive: false, "", "", "", "");
             // This second pass runs only when the first search for data-url finds nothing. It
             // looks for 750x750 image links inside the first match.
-            if (list4.Count == 0)
+            if (listDatas.Count == 0)
             {
-                list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+                listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
                 startStr = "http://img.";
                 strEnd = "_750x750.jpg";
-                if (list4.Count > 0)
+                if (listDatas.Count > 0)
                 {
-                    list4 = BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "http://img.", "_750x750.jpg", "", "");
+                    listDatas = BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "http://img.", "_750x750.jpg", "", "");
                 }
                 else
                 {
-                    // Searching "" keeps list4 a list rather than null, so the join below still
+                    // Searching "" keeps listDatas a list rather than null, so the join below still
                     // runs and yields "".
-                    list4 = BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "http://img.", "_750x750.jpg", "", "");
+                    listDatas = BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "http://img.", "_750x750.jpg", "", "");
                 }
             }
-            string text8 = "";
-            foreach (string item2 in list4)
+            string goodDetailImgs = "";
+            foreach (string detailImg in listDatas)
             {
-                if (text8 != "")
+                if (goodDetailImgs != "")
                 {
-                    text8 = text8 + "*M*-*FG2*" + item2;
+                    goodDetailImgs = goodDetailImgs + "*M*-*FG2*" + detailImg;
                 }
                 else
                 {
-                    text8 = item2;
+                    goodDetailImgs = detailImg;
                 }
             }
-            dictionary.Add("商品详情图", text8);
-            string text9 = "";
+            dictionary.Add("商品详情图", goodDetailImgs);
+            string goodSize = "";
             startStr = "class=\"size_box\">";
             strEnd = "class=\"color_box\">";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
-            if (list4.Count > 0)
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            if (listDatas.Count > 0)
             {
                 // Only anchors with this exact leading space and href text inside the size block
                 // are taken as size names.
                 startStr = " <a href=\"javascript:void(0);\">";
                 strEnd = "</a>";
-                list4 = BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+                listDatas = BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
             }
-            if (list4.Count > 0)
+            if (listDatas.Count > 0)
             {
-                string text10 = "";
-                for (int i = 0; i < list4.Count; i++)
+                string sizeStr = "";
+                for (int i = 0; i < listDatas.Count; i++)
                 {
                     // Empty anchor texts are skipped for sizes, unlike colours below.
-                    if (list4[i] != "")
+                    if (listDatas[i] != "")
                     {
-                        text10 = text10 + list4[i] + ";";
+                        sizeStr = sizeStr + listDatas[i] + ";";
                     }
                 }
                 // Drops the trailing ";" so that Split does not produce an empty last entry. For
                 // example, "S;M;" becomes "S;M" and splits to ["S","M"].
-                text10 = text10.Remove(text10.LastIndexOf(";"), 1);
+                sizeStr = sizeStr.Remove(sizeStr.LastIndexOf(";"), 1);
                 // Newlines are removed and the whole string is trimmed, but spaces inside each
                 // entry are kept.
-                list = ((IEnumerable<string>)text10.Replace("\n", "").Trim().Split(';')).ToList();
+                list = ((IEnumerable<string>)sizeStr.Replace("\n", "").Trim().Split(';')).ToList();
             }
             else
             {
@@ -164,110 +164,110 @@ namespace TaoBaoTest.PTTools
             {
                 for (int j = 0; j < list.Count; j++)
                 {
-                    if (text9 != "")
+                    if (goodSize != "")
                     {
-                        text9 = text9 + "*M*-*FG2*" + list[j];
+                        goodSize = goodSize + "*M*-*FG2*" + list[j];
                     }
                     else
                     {
-                        text9 = list[j];
+                        goodSize = list[j];
                     }
                 }
             }
-            dictionary.Add("商品尺码", text9);
+            dictionary.Add("商品尺码", goodSize);
             startStr = "class=\"color_box\">";
             strEnd = "class=\"renqi_box\">";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
-            if (list4.Count > 0)
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            if (listDatas.Count > 0)
             {
                 startStr = " <a href=\"javascript:void(0);\">";
                 strEnd = "</a>";
-                list4 = BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+                listDatas = BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
             }
-            if (list4.Count > 0)
+            if (listDatas.Count > 0)
             {
                 string value = "";
-                for (int k = 0; k < list4.Count; k++)
+                for (int k = 0; k < listDatas.Count; k++)
                 {
                     // An empty colour label becomes "图片色", so every colour anchor still gives
                     // exactly one entry.
-                    if (list4[k] == "")
+                    if (listDatas[k] == "")
                     {
                         value += "图片色;";
                     }
                     else
                     {
-                        value = value + list4[k] + ";";
+                        value = value + listDatas[k] + ";";
                     }
                 }
                 value = value.Remove(value.LastIndexOf(";"), 1);
-                list2 = ((IEnumerable<string>)value.Replace("\n", "").Trim().Split(';')).ToList();
+                listColors = ((IEnumerable<string>)value.Replace("\n", "").Trim().Split(';')).ToList();
             }
             else
             {
-                list2 = null;
+                listColors = null;
             }
-            string text11 = "";
-            if (list2 != null && list2.Count > 0)
+            string goodColor = "";
+            if (listColors != null && listColors.Count > 0)
             {
                 // array[0] assumes 商品主图 holds at least one image. That field must therefore be
                 // filled before this point.
                 string[] array = Helper.splitSpecial(dictionary["商品主图"], "*M*-*FG2*", removeEndEmptyEntries: true);
-                for (int l = 0; l < list2.Count; l++)
+                for (int l = 0; l < listColors.Count; l++)
                 {
-                    if (text11 != "")
+                    if (goodColor != "")
                     {
                         // Each colour is paired with the first main image using "*M*-*FG3*". For
                         // example, colours Red and Blue with main images i1 and i2 give
                         // "Red*M*-*FG3*i1*M*-*FG2*Blue*M*-*FG3*i1".
-                        text11 = text11 + "*M*-*FG2*" + list2[l] + "*M*-*FG3*" + array[0];
+                        goodColor = goodColor + "*M*-*FG2*" + listColors[l] + "*M*-*FG3*" + array[0];
                     }
                     else
                     {
-                        text11 = list2[l] + "*M*-*FG3*" + array[0];
+                        goodColor = listColors[l] + "*M*-*FG3*" + array[0];
                     }
                 }
             }
-            dictionary.Add("商品颜色", text11);
+            dictionary.Add("商品颜色", goodColor);
             startStr = "\"propshowbox";
             strEnd = "id=\"downl";
             // The attribute block runs from "propshowbox" to the download element. Only the first
             // such block is read.
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
             startStr = "title=\"";
             strEnd = "\">";
-            if (list4.Count > 0)
+            if (listDatas.Count > 0)
             {
-                list4 = BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "点击搜索：", "");
+                listDatas = BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "点击搜索：", "");
             }
             else
             {
-                list4 = BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "点击搜索：", "");
+                listDatas = BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "点击搜索：", "");
             }
-            string text12 = "";
-            foreach (string item3 in list4)
+            string goodProperty = "";
+            foreach (string propertyItem in listDatas)
             {
-                if (text12 != "")
+                if (goodProperty != "")
                 {
-                    text12 = text12 + "*M*-*FG2*" + item3;
+                    goodProperty = goodProperty + "*M*-*FG2*" + propertyItem;
                 }
                 else
                 {
-                    text12 = item3;
+                    goodProperty = propertyItem;
                 }
             }
-            dictionary.Add("商品属性", text12);
-            // list3 has no entries at this point, so it receives the first main image as its only
+            dictionary.Add("商品属性", goodProperty);
+            // listSkuImgs has no entries at this point, so it receives the first main image as its only
             // entry. This needs the same non-empty 商品主图 as above.
-            if (list3.Count == 0)
+            if (listSkuImgs.Count == 0)
             {
-                string[] array2 = Helper.splitSpecial(dictionary["商品主图"], "*M*-*FG2*", removeEndEmptyEntries: true);
-                list3.Add(array2[0]);
+                string[] mainImgs = Helper.splitSpecial(dictionary["商品主图"], "*M*-*FG2*", removeEndEmptyEntries: true);
+                listSkuImgs.Add(mainImgs[0]);
             }
             // Sizes, colours, the picture list and the price build the SKU layout. Its entries are
             // stored joined with the field separator.
-            List<string> list5 = GetSkuMapStr(list, list2, list3, text6, text5);
-            dictionary.Add("商品SKU图构造", string.Join("*M*-*FG2*", list5.ToArray()));
+            List<string> skus = GetSkuMapStr(list, listColors, listSkuImgs, currentPrice, goodsPrice);
+            dictionary.Add("商品SKU图构造", string.Join("*M*-*FG2*", skus.ToArray()));
             return dictionary;
         }
 
@@ -312,20 +312,20 @@ namespace TaoBaoTest.PTTools
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
-            List<string> list3 = new List<string>();
-            string text5 = "";
-            string text6 = "";
+            List<string> listColors = new List<string>();
+            List<string> listSkuImgs = new List<string>();
+            string goodsPrice = "";
+            string currentPrice = "";
             // The title is the text between the first ">" and "<" inside the first h1 element.
             string startStr = "<h1";
             string strEnd = "/h1>";
-            List<string> list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
-            if (list4.Count > 0)
+            List<string> listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            if (listDatas.Count > 0)
             {
                 startStr = ">";
                 strEnd = "<";
-                list4 = BaseTools.str_FindStr(list4[0], startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
-                dictionary.Add("商品标题", list4[0]);
+                listDatas = BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+                dictionary.Add("商品标题", listDatas[0]);
             }
             else
             {
@@ -338,18 +338,18 @@ namespace TaoBaoTest.PTTools
             // div.
             startStr = "<div class=\"r_title_tip\">[";
             strEnd = "]";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
-            if (list4.Count > 0)
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            if (listDatas.Count > 0)
             {
-                dictionary.Add("商品货号", list4[0]);
+                dictionary.Add("商品货号", listDatas[0]);
             }
             startStr = "\"mprice\">";
             strEnd = "</span>";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
-            if (list4.Count > 0)
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            if (listDatas.Count > 0)
             {
-                text5 = list4[0];
-                dictionary.Add("商品价格", text5);
+                goodsPrice = listDatas[0];
+                dictionary.Add("商品价格", goodsPrice);
             }
             else
             {
@@ -361,114 +361,114 @@ namespace TaoBaoTest.PTTools
             strEnd = "</ul>";
             // The last two arguments are the same "https:"/"http:" pair used for image blocks
             // throughout. This search and the later image searches pass it.
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "https:", "http:");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "https:", "http:");
             startStr = "src=\"";
             strEnd = "\"";
             // When the image block is absent, searching "" yields an empty list, so 商品主图 becomes
             // "".
-            list4 = ((list4.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
-            string text7 = "";
-            foreach (string item in list4)
+            listDatas = ((listDatas.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
+            string goodMainImgs = "";
+            foreach (string item in listDatas)
             {
-                if (text7 != "")
+                if (goodMainImgs != "")
                 {
-                    text7 = text7 + "*M*-*FG2*" + item;
+                    goodMainImgs = goodMainImgs + "*M*-*FG2*" + item;
                 }
                 else
                 {
-                    text7 = item;
+                    goodMainImgs = item;
                 }
             }
-            dictionary.Add("商品主图", text7);
+            dictionary.Add("商品主图", goodMainImgs);
             startStr = "\"prdouct_info prdouct_select";
             strEnd = "down_info down_select";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "https:", "http:");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "https:", "http:");
             startStr = "data-url=\"";
             strEnd = "\"";
-            list4 = ((list4.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
-            string text8 = "";
-            foreach (string item2 in list4)
+            listDatas = ((listDatas.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
+            string goodDetailImgs = "";
+            foreach (string detailImg in listDatas)
             {
-                if (text8 != "")
+                if (goodDetailImgs != "")
                 {
-                    text8 = text8 + "*M*-*FG2*" + item2;
+                    goodDetailImgs = goodDetailImgs + "*M*-*FG2*" + detailImg;
                 }
                 else
                 {
-                    text8 = item2;
+                    goodDetailImgs = detailImg;
                 }
             }
-            dictionary.Add("商品详情图", text8);
+            dictionary.Add("商品详情图", goodDetailImgs);
             startStr = "尺码：</div>";
             strEnd = "</div>";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
             // Size and colour values come from the data-v attributes within the block that follows
             // their labels.
             startStr = "data-v=\"";
             strEnd = "\">";
-            list4 = ((list4.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
-            // list keeps this result. list4 is reassigned to a new result below and does not
+            listDatas = ((listDatas.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
+            // list keeps this result. listDatas is reassigned to a new result below and does not
             // change it.
-            list = list4;
-            string text10 = "";
-            foreach (string item3 in list4)
+            list = listDatas;
+            string goodSize = "";
+            foreach (string sizeItem in listDatas)
             {
-                if (text10 != "")
+                if (goodSize != "")
                 {
-                    text10 = text10 + "*M*-*FG2*" + item3;
+                    goodSize = goodSize + "*M*-*FG2*" + sizeItem;
                 }
                 else
                 {
-                    text10 = item3;
+                    goodSize = sizeItem;
                 }
             }
-            dictionary.Add("商品尺码", text10);
+            dictionary.Add("商品尺码", goodSize);
             startStr = "颜色分类：</div>";
             strEnd = "</div>";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
             startStr = "data-v=\"";
             strEnd = "\">";
             // Colours here carry no image suffix, unlike K3Tools1, so 商品颜色 holds plain names only.
-            list4 = ((list4.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
-            list2 = list4;
-            string text11 = "";
-            foreach (string item4 in list4)
+            listDatas = ((listDatas.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
+            listColors = listDatas;
+            string goodColor = "";
+            foreach (string colorItem in listDatas)
             {
-                if (text11 != "")
+                if (goodColor != "")
                 {
-                    text11 = text11 + "*M*-*FG2*" + item4;
+                    goodColor = goodColor + "*M*-*FG2*" + colorItem;
                 }
                 else
                 {
-                    text11 = item4;
+                    goodColor = colorItem;
                 }
             }
-            dictionary.Add("商品颜色", text11);
+            dictionary.Add("商品颜色", goodColor);
             startStr = "\"propsul";
             strEnd = "</div>";
             // The " " argument is passed only for the attribute block on this page type.
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", " ", "");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", " ", "");
             startStr = "<li>";
             strEnd = "</li>";
-            list4 = ((list4.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
-            string text12 = "";
-            foreach (string item5 in list4)
+            listDatas = ((listDatas.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
+            string goodProperty = "";
+            foreach (string propertyItem in listDatas)
             {
-                if (text12 != "")
+                if (goodProperty != "")
                 {
                     // Each attribute li has its newlines removed and is trimmed, because the
                     // markup spreads one attribute over several lines.
-                    text12 = text12 + "*M*-*FG2*" + item5.Replace("\n", "").Trim();
+                    goodProperty = goodProperty + "*M*-*FG2*" + propertyItem.Replace("\n", "").Trim();
                 }
                 else
                 {
-                    text12 = item5.Replace("\n", "").Trim();
+                    goodProperty = propertyItem.Replace("\n", "").Trim();
                 }
             }
-            dictionary.Add("商品属性", text12);
-            // list3 stays empty for this page type, so GetSkuMapStr receives no picture entries.
-            List<string> list5 = GetSkuMapStr(list, list2, list3, text6, text5);
-            dictionary.Add("商品SKU图构造", string.Join("*M*-*FG2*", list5.ToArray()));
+            dictionary.Add("商品属性", goodProperty);
+            // listSkuImgs stays empty for this page type, so GetSkuMapStr receives no picture entries.
+            List<string> skus = GetSkuMapStr(list, listColors, listSkuImgs, currentPrice, goodsPrice);
+            dictionary.Add("商品SKU图构造", string.Join("*M*-*FG2*", skus.ToArray()));
             return dictionary;
         }
 
@@ -513,17 +513,17 @@ namespace TaoBaoTest.PTTools
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
-            List<string> list3 = new List<string>();
-            string text5 = "";
-            string text6 = "";
+            List<string> listColors = new List<string>();
+            List<string> listSkuImgs = new List<string>();
+            string goodsPrice = "";
+            string currentPrice = "";
             // The title comes from the document's title element and not from the page body.
             string startStr = "<title>";
             string strEnd = "</title>";
-            List<string> list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
-            if (list4.Count > 0)
+            List<string> listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            if (listDatas.Count > 0)
             {
-                string text = list4[0];
+                string text = listDatas[0];
                 // Cuts the title before the item-number label, so "Boot 货号：88" becomes "Boot".
                 int num = text.IndexOf("货号：");
                 if (num >= 0)
@@ -540,18 +540,18 @@ namespace TaoBaoTest.PTTools
             }
             startStr = "<b>货 号：</b><strong>";
             strEnd = "</strong>";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
-            if (list4.Count > 0)
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            if (listDatas.Count > 0)
             {
-                dictionary.Add("商品货号", list4[0]);
+                dictionary.Add("商品货号", listDatas[0]);
             }
             startStr = "￥</font><em>";
             strEnd = "</em>";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
-            if (list4.Count > 0)
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            if (listDatas.Count > 0)
             {
-                text5 = list4[0];
-                dictionary.Add("商品价格", text5);
+                goodsPrice = listDatas[0];
+                dictionary.Add("商品价格", goodsPrice);
             }
             else
             {
@@ -561,114 +561,114 @@ namespace TaoBaoTest.PTTools
             startStr = "jqimg='";
             strEnd = "'";
             // Main images are read from the single-quoted jqimg attributes anywhere on the page.
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "https:", "http:");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "https:", "http:");
             // 商品主图 is added only when at least one jqimg is found. Unlike every other field, it
             // can therefore be absent, so readers of the map must use a check rather than the
             // indexer.
-            if (list4.Count > 0)
+            if (listDatas.Count > 0)
             {
-                string text7 = "";
-                foreach (string item in list4)
+                string goodMainImgs = "";
+                foreach (string item in listDatas)
                 {
-                    if (text7 != "")
+                    if (goodMainImgs != "")
                     {
-                        text7 = text7 + "*M*-*FG2*" + item;
+                        goodMainImgs = goodMainImgs + "*M*-*FG2*" + item;
                     }
                     else
                     {
-                        text7 = item;
+                        goodMainImgs = item;
                     }
                 }
-                dictionary.Add("商品主图", text7);
+                dictionary.Add("商品主图", goodMainImgs);
             }
             startStr = "商品详情</li>";
             // The detail images are limited to the stretch between the "商品详情" tab and the footer,
             // so data-url values elsewhere are not picked up.
             strEnd = "class=\"foot";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "https:", "http:");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "https:", "http:");
             startStr = "data-url=\"";
             strEnd = "\"";
-            list4 = ((list4.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
-            string text8 = "";
-            foreach (string item2 in list4)
+            listDatas = ((listDatas.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
+            string goodDetailImgs = "";
+            foreach (string detailImg in listDatas)
             {
-                if (text8 != "")
+                if (goodDetailImgs != "")
                 {
-                    text8 = text8 + "*M*-*FG2*" + item2;
+                    goodDetailImgs = goodDetailImgs + "*M*-*FG2*" + detailImg;
                 }
                 else
                 {
-                    text8 = item2;
+                    goodDetailImgs = detailImg;
                 }
             }
-            dictionary.Add("商品详情图", text8);
+            dictionary.Add("商品详情图", goodDetailImgs);
             startStr = "<ul id=\"size\">";
             strEnd = "</ul>";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
             // ")\">" matches the close of the anchor's opening tag, whose attribute ends in a
             // call. The text from there up to "</a>" is the size or colour name.
             startStr = ")\">";
             strEnd = "</a>";
-            list4 = ((list4.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
-            list = list4;
-            string text10 = "";
-            foreach (string item3 in list4)
+            listDatas = ((listDatas.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
+            list = listDatas;
+            string goodSize = "";
+            foreach (string sizeItem in listDatas)
             {
-                if (text10 != "")
+                if (goodSize != "")
                 {
-                    text10 = text10 + "*M*-*FG2*" + item3;
+                    goodSize = goodSize + "*M*-*FG2*" + sizeItem;
                 }
                 else
                 {
-                    text10 = item3;
+                    goodSize = sizeItem;
                 }
             }
-            dictionary.Add("商品尺码", text10);
+            dictionary.Add("商品尺码", goodSize);
             startStr = "<ul id=\"color\"";
             strEnd = "</ul>";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
             startStr = ")\">";
             strEnd = "</a>";
-            list4 = ((list4.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
-            list2 = list4;
-            string text11 = "";
-            foreach (string item4 in list4)
+            listDatas = ((listDatas.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "") : BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", ""));
+            listColors = listDatas;
+            string goodColor = "";
+            foreach (string colorItem in listDatas)
             {
-                if (text11 != "")
+                if (goodColor != "")
                 {
-                    text11 = text11 + "*M*-*FG2*" + item4;
+                    goodColor = goodColor + "*M*-*FG2*" + colorItem;
                 }
                 else
                 {
-                    text11 = item4;
+                    goodColor = colorItem;
                 }
             }
-            dictionary.Add("商品颜色", text11);
+            dictionary.Add("商品颜色", goodColor);
             startStr = "id=\"attributes";
             strEnd = "</ul>";
-            list4 = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
+            listDatas = BaseTools.str_FindStr(GoodPageStr, startStr, strEnd, 1, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
             startStr = "'>";
             strEnd = "</li>";
             // The "||" argument is passed to this attribute search only. Each item then has "||"
             // stripped, so the stored attribute text never contains it.
-            list4 = ((list4.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "||", "", "", "") : BaseTools.str_FindStr(list4[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "||", "", "", ""));
-            string text12 = "";
-            foreach (string item5 in list4)
+            listDatas = ((listDatas.Count <= 0) ? BaseTools.str_FindStr("", startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "||", "", "", "") : BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "||", "", "", ""));
+            string goodProperty = "";
+            foreach (string propertyItem in listDatas)
             {
-                if (text12 != "")
+                if (goodProperty != "")
                 {
-                    text12 = text12 + "*M*-*FG2*" + item5.Replace("||", "");
+                    goodProperty = goodProperty + "*M*-*FG2*" + propertyItem.Replace("||", "");
                 }
                 else
                 {
-                    text12 = item5.Replace("||", "");
+                    goodProperty = propertyItem.Replace("||", "");
                 }
             }
-            dictionary.Add("商品属性", text12);
-            // list3 is empty here too, so the SKU layout is built from sizes, colours and price
+            dictionary.Add("商品属性", goodProperty);
+            // listSkuImgs is empty here too, so the SKU layout is built from sizes, colours and price
             // alone.
-            List<string> list5 = GetSkuMapStr(list, list2, list3, text6, text5);
-            dictionary.Add("商品SKU图构造", string.Join("*M*-*FG2*", list5.ToArray()));
+            List<string> skus = GetSkuMapStr(list, listColors, listSkuImgs, currentPrice, goodsPrice);
+            dictionary.Add("商品SKU图构造", string.Join("*M*-*FG2*", skus.ToArray()));
             return dictionary;
         }
 
