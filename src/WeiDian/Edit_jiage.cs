@@ -62,35 +62,35 @@ namespace WeiDian
                 // saved.
                 for (int i = 0; i < Form1.sel_list_price.Count; i++)
                 {
-                    string str = Form1.sel_list_price[i].Split(new char[] { '|' })[1];
+                    string price = Form1.sel_list_price[i].Split(new char[] { '|' })[1];
                     int type = int.Parse(Form1.sel_list_price[i].Split(new char[] { '|' })[0]);
-                    string str2 = Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                    string entryPath = Form1.sel_list_price[i].Split(new char[] { '|' })[2];
                     string id = "";
                     string db_path = "";
                     // Without the em dash separator, id and db_path stay empty and the update
                     // still runs with them.
-                    if (str2.Contains("—"))
+                    if (entryPath.Contains("—"))
                     {
-                        db_path = str2.Split(new char[] { '—' })[0];
-                        id = str2.Split(new char[] { '—' })[1];
+                        db_path = entryPath.Split(new char[] { '—' })[0];
+                        id = entryPath.Split(new char[] { '—' })[1];
                     }
                     // The list stays empty only for a single price. In new-price mode it is filled
                     // but not used.
-                    List<double> list = new List<double>();
-                    if (str.Contains("-"))
+                    List<double> rangeValues = new List<double>();
+                    if (price.Contains("-"))
                     {
-                        string[] strArray = str.Split(new char[] { '-' });
-                        for (int k = 0; k < strArray.Length; k++)
+                        string[] rangeEnds = price.Split(new char[] { '-' });
+                        for (int endIndex = 0; endIndex < rangeEnds.Length; endIndex++)
                         {
-                            list.Add(Convert.ToDouble(strArray[k]));
+                            rangeValues.Add(Convert.ToDouble(rangeEnds[endIndex]));
                         }
                     }
-                    if (str.Contains("~"))
+                    if (price.Contains("~"))
                     {
-                        string[] strArray2 = str.Split(new char[] { '~' });
-                        for (int m = 0; m < strArray2.Length; m++)
+                        string[] rangeEnds = price.Split(new char[] { '~' });
+                        for (int endIndex = 0; endIndex < rangeEnds.Length; endIndex++)
                         {
-                            list.Add(Convert.ToDouble(strArray2[m]));
+                            rangeValues.Add(Convert.ToDouble(rangeEnds[endIndex]));
                         }
                     }
                     // A new price replaces every selected entry as typed, so a range collapses to
@@ -99,9 +99,9 @@ namespace WeiDian
                     {
                         if (!string.IsNullOrEmpty(this.txt_newJiage.Text.Trim(new char[] { ' ' })))
                         {
-                            str = this.txt_newJiage.Text.Trim(new char[] { ' ' });
-                            Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                            this.UpdateJiaGe(str, id, db_path);
+                            price = this.txt_newJiage.Text.Trim(new char[] { ' ' });
+                            Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                            this.UpdateJiaGe(price, id, db_path);
                         }
                         else
                         {
@@ -119,66 +119,66 @@ namespace WeiDian
                         {
                             // For a single price, the unrounded result is saved first. If a
                             // rounding box is checked, the rounded value then overwrites it.
-                            if (list.Count <= 0)
+                            if (rangeValues.Count <= 0)
                             {
-                                double num3 = Convert.ToDouble(this.txt_Gongshi.Text.Trim(new char[] { ' ' }));
+                                double operand = Convert.ToDouble(this.txt_Gongshi.Text.Trim(new char[] { ' ' }));
                                 if (this.cb_Gongshi.SelectedIndex == 0)
                                 {
-                                    str = (Convert.ToDouble(str) + num3).ToString();
-                                    Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                    this.UpdateJiaGe(str, id, db_path);
+                                    price = (Convert.ToDouble(price) + operand).ToString();
+                                    Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                    this.UpdateJiaGe(price, id, db_path);
                                     if (this.cb_DaoJIao.Checked)
                                     {
                                         // This rounds to one decimal with midpoints away from
                                         // zero, so 1.25 becomes 1.3 rather than 1.2.
-                                        str = Math.Round(Convert.ToDouble(str), 1, MidpointRounding.AwayFromZero).ToString();
-                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                        this.UpdateJiaGe(str, id, db_path);
+                                        price = Math.Round(Convert.ToDouble(price), 1, MidpointRounding.AwayFromZero).ToString();
+                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                        this.UpdateJiaGe(price, id, db_path);
                                     }
                                     else if (this.cb_DaoYuan.Checked)
                                     {
                                         // This rounds to a whole unit with midpoints away from
                                         // zero, so 2.5 becomes 3 where the default rounding would
                                         // give 2.
-                                        str = Math.Round(Convert.ToDouble(str), MidpointRounding.AwayFromZero).ToString();
-                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                        this.UpdateJiaGe(str, id, db_path);
+                                        price = Math.Round(Convert.ToDouble(price), MidpointRounding.AwayFromZero).ToString();
+                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                        this.UpdateJiaGe(price, id, db_path);
                                     }
                                 }
                                 else if (this.cb_Gongshi.SelectedIndex == 1)
                                 {
-                                    str = (Convert.ToDouble(str) - num3).ToString();
-                                    Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                    this.UpdateJiaGe(str, id, db_path);
+                                    price = (Convert.ToDouble(price) - operand).ToString();
+                                    Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                    this.UpdateJiaGe(price, id, db_path);
                                     if (this.cb_DaoJIao.Checked)
                                     {
-                                        str = Math.Round(Convert.ToDouble(str), 1, MidpointRounding.AwayFromZero).ToString();
-                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                        this.UpdateJiaGe(str, id, db_path);
+                                        price = Math.Round(Convert.ToDouble(price), 1, MidpointRounding.AwayFromZero).ToString();
+                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                        this.UpdateJiaGe(price, id, db_path);
                                     }
                                     else if (this.cb_DaoYuan.Checked)
                                     {
-                                        str = Math.Round(Convert.ToDouble(str), MidpointRounding.AwayFromZero).ToString();
-                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                        this.UpdateJiaGe(str, id, db_path);
+                                        price = Math.Round(Convert.ToDouble(price), MidpointRounding.AwayFromZero).ToString();
+                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                        this.UpdateJiaGe(price, id, db_path);
                                     }
                                 }
                                 else if (this.cb_Gongshi.SelectedIndex == 2)
                                 {
-                                    str = (Convert.ToDouble(str) * num3).ToString();
-                                    Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                    this.UpdateJiaGe(str, id, db_path);
+                                    price = (Convert.ToDouble(price) * operand).ToString();
+                                    Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                    this.UpdateJiaGe(price, id, db_path);
                                     if (this.cb_DaoJIao.Checked)
                                     {
-                                        str = Math.Round(Convert.ToDouble(str), 1, MidpointRounding.AwayFromZero).ToString();
-                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                        this.UpdateJiaGe(str, id, db_path);
+                                        price = Math.Round(Convert.ToDouble(price), 1, MidpointRounding.AwayFromZero).ToString();
+                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                        this.UpdateJiaGe(price, id, db_path);
                                     }
                                     else if (this.cb_DaoYuan.Checked)
                                     {
-                                        str = Math.Round(Convert.ToDouble(str), MidpointRounding.AwayFromZero).ToString();
-                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                        this.UpdateJiaGe(str, id, db_path);
+                                        price = Math.Round(Convert.ToDouble(price), MidpointRounding.AwayFromZero).ToString();
+                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                        this.UpdateJiaGe(price, id, db_path);
                                     }
                                 }
                                 else if (this.cb_Gongshi.SelectedIndex == 3)
@@ -186,23 +186,23 @@ namespace WeiDian
                                     // The quotient is cut to the culture's fixed-point digits
                                     // before any rounding. With two digits, 10 / 3 gives "3.33",
                                     // then 3.3 or 3 if a rounding box is checked.
-                                    str = (Convert.ToDouble(str) / num3).ToString();
-                                    double num4 = Convert.ToDouble(str);
-                                    string str4 = string.Format("{0:F}", num4);
-                                    str = str4;
-                                    Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                    this.UpdateJiaGe(str, id, db_path);
+                                    price = (Convert.ToDouble(price) / operand).ToString();
+                                    double quotient = Convert.ToDouble(price);
+                                    string formattedQuotient = string.Format("{0:F}", quotient);
+                                    price = formattedQuotient;
+                                    Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                    this.UpdateJiaGe(price, id, db_path);
                                     if (this.cb_DaoJIao.Checked)
                                     {
-                                        str = Math.Round(Convert.ToDouble(str), 1, MidpointRounding.AwayFromZero).ToString();
-                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                        this.UpdateJiaGe(str, id, db_path);
+                                        price = Math.Round(Convert.ToDouble(price), 1, MidpointRounding.AwayFromZero).ToString();
+                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                        this.UpdateJiaGe(price, id, db_path);
                                     }
                                     else if (this.cb_DaoYuan.Checked)
                                     {
-                                        str = Math.Round(Convert.ToDouble(str), MidpointRounding.AwayFromZero).ToString();
-                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                        this.UpdateJiaGe(str, id, db_path);
+                                        price = Math.Round(Convert.ToDouble(price), MidpointRounding.AwayFromZero).ToString();
+                                        Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                        this.UpdateJiaGe(price, id, db_path);
                                     }
                                 }
                             }
@@ -211,68 +211,68 @@ namespace WeiDian
                                 // A range applies the same operation and rounding to each end
                                 // separately, to the value as printed, as a single price is, and
                                 // the result is saved once after the loop.
-                                double num6 = Convert.ToDouble(this.txt_Gongshi.Text.Trim(new char[] { ' ' }));
-                                for (int j = 0; j < list.Count; j++)
+                                double operand = Convert.ToDouble(this.txt_Gongshi.Text.Trim(new char[] { ' ' }));
+                                for (int j = 0; j < rangeValues.Count; j++)
                                 {
                                     if (this.cb_Gongshi.SelectedIndex == 0)
                                     {
-                                        list[j] = Convert.ToDouble((list[j] + num6).ToString());
+                                        rangeValues[j] = Convert.ToDouble((rangeValues[j] + operand).ToString());
                                         if (this.cb_DaoJIao.Checked)
                                         {
-                                            list[j] = Math.Round(list[j], 1, MidpointRounding.AwayFromZero);
+                                            rangeValues[j] = Math.Round(rangeValues[j], 1, MidpointRounding.AwayFromZero);
                                         }
                                         else if (this.cb_DaoYuan.Checked)
                                         {
-                                            list[j] = Math.Round(list[j], MidpointRounding.AwayFromZero);
+                                            rangeValues[j] = Math.Round(rangeValues[j], MidpointRounding.AwayFromZero);
                                         }
                                     }
                                     else if (this.cb_Gongshi.SelectedIndex == 1)
                                     {
-                                        list[j] = Convert.ToDouble((list[j] - num6).ToString());
+                                        rangeValues[j] = Convert.ToDouble((rangeValues[j] - operand).ToString());
                                         if (this.cb_DaoJIao.Checked)
                                         {
-                                            list[j] = Math.Round(list[j], 1, MidpointRounding.AwayFromZero);
+                                            rangeValues[j] = Math.Round(rangeValues[j], 1, MidpointRounding.AwayFromZero);
                                         }
                                         else if (this.cb_DaoYuan.Checked)
                                         {
-                                            list[j] = Math.Round(list[j], MidpointRounding.AwayFromZero);
+                                            rangeValues[j] = Math.Round(rangeValues[j], MidpointRounding.AwayFromZero);
                                         }
                                     }
                                     else if (this.cb_Gongshi.SelectedIndex == 2)
                                     {
-                                        list[j] = Convert.ToDouble((list[j] * num6).ToString());
+                                        rangeValues[j] = Convert.ToDouble((rangeValues[j] * operand).ToString());
                                         if (this.cb_DaoJIao.Checked)
                                         {
-                                            list[j] = Math.Round(list[j], 1, MidpointRounding.AwayFromZero);
+                                            rangeValues[j] = Math.Round(rangeValues[j], 1, MidpointRounding.AwayFromZero);
                                         }
                                         else if (this.cb_DaoYuan.Checked)
                                         {
-                                            list[j] = Math.Round(list[j], MidpointRounding.AwayFromZero);
+                                            rangeValues[j] = Math.Round(rangeValues[j], MidpointRounding.AwayFromZero);
                                         }
                                     }
                                     else if (this.cb_Gongshi.SelectedIndex == 3)
                                     {
                                         // This is the same fixed-point step, so "10~20" divided by
                                         // 3 becomes 3.33 and 6.67.
-                                        list[j] /= num6;
-                                        double num7 = list[j];
-                                        string str5 = string.Format("{0:F}", num7);
-                                        list[j] = Convert.ToDouble(str5);
+                                        rangeValues[j] /= operand;
+                                        double quotient = rangeValues[j];
+                                        string formattedQuotient = string.Format("{0:F}", quotient);
+                                        rangeValues[j] = Convert.ToDouble(formattedQuotient);
                                         if (this.cb_DaoJIao.Checked)
                                         {
-                                            list[j] = Math.Round(list[j], 1, MidpointRounding.AwayFromZero);
+                                            rangeValues[j] = Math.Round(rangeValues[j], 1, MidpointRounding.AwayFromZero);
                                         }
                                         else if (this.cb_DaoYuan.Checked)
                                         {
-                                            list[j] = Math.Round(list[j], MidpointRounding.AwayFromZero);
+                                            rangeValues[j] = Math.Round(rangeValues[j], MidpointRounding.AwayFromZero);
                                         }
                                     }
                                 }
                                 // The ends are always rejoined with "-", so "10~20" divided by 3
                                 // is saved as "3.33-6.67", or as "3-7" with whole-unit rounding.
-                                str = string.Join<double>("-", list.ToArray());
-                                Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + str + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
-                                this.UpdateJiaGe(str, id, db_path);
+                                price = string.Join<double>("-", rangeValues.ToArray());
+                                Form1.sel_list_price[i] = Form1.sel_list_price[i].Split(new char[] { '|' })[0] + "|" + price + "|" + Form1.sel_list_price[i].Split(new char[] { '|' })[2];
+                                this.UpdateJiaGe(price, id, db_path);
                             }
                         }
                         catch (Exception)
@@ -292,14 +292,14 @@ namespace WeiDian
                     }
                     if (this.rb_newJiage.Checked)
                     {
-                        this.changelv(str, 4, type, Convert.ToDouble(this.txt_newJiage.Text.Trim(new char[] { ' ' })), 5, 1, daoJiaoDaoyuan);
+                        this.changelv(price, 4, type, Convert.ToDouble(this.txt_newJiage.Text.Trim(new char[] { ' ' })), 5, 1, daoJiaoDaoyuan);
                     }
                     else if (this.rb_newGongShi.Checked)
                     {
                         // Formula mode passes SelectedIndex + 1, so add through divide arrive as 1
                         // to 4. An operand that does not parse throws here again and the outer
                         // catch ends the loop.
-                        this.changelv(str, 4, type, Convert.ToDouble(this.txt_Gongshi.Text.Trim(new char[] { ' ' })), this.cb_Gongshi.SelectedIndex + 1, 1, daoJiaoDaoyuan);
+                        this.changelv(price, 4, type, Convert.ToDouble(this.txt_Gongshi.Text.Trim(new char[] { ' ' })), this.cb_Gongshi.SelectedIndex + 1, 1, daoJiaoDaoyuan);
                     }
                 }
             }
