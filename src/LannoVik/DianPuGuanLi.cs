@@ -304,32 +304,32 @@ namespace LannoVik
 			{
 				if (this.GouXuan_str.Contains("|"))
 				{
-					string text = this.GouXuan_str.Split(new char[]
+					string rowId = this.GouXuan_str.Split(new char[]
 					{
 						'|'
 					})[1];
 					DataTable dataTable = new DataTable();
-					dataTable = SQLiteHelper.QueryData("select * from Dp_Info where id=" + ToSqlNumber(text) ?? "", Helper.GetValue("Dp_DbName"));
+					dataTable = SQLiteHelper.QueryData("select * from Dp_Info where id=" + ToSqlNumber(rowId) ?? "", Helper.GetValue("Dp_DbName"));
 					if (dataTable.Rows.Count > 0)
 					{
-						string text2 = dataTable.Rows[0]["access_token"].ToString();
-						string text3 = dataTable.Rows[0]["code"].ToString();
-						string text4 = dataTable.Rows[0]["expire"].ToString();
-						string text5 = dataTable.Rows[0]["refresh_token"].ToString();
-						string text6 = dataTable.Rows[0]["Dp_no"].ToString();
-						string text7 = dataTable.Rows[0]["Dp_id"].ToString();
-						Helper.SaveValue("access_token", text2);
-						Helper.SaveValue("code", text3);
-						Helper.SaveValue("expire", text4);
-						Helper.SaveValue("refresh_token", text5);
-						Helper.SaveValue("Dp_Name", text6);
-						Helper.SaveValue("Dp_id", text7);
+						string accessToken = dataTable.Rows[0]["access_token"].ToString();
+						string code = dataTable.Rows[0]["code"].ToString();
+						string expire = dataTable.Rows[0]["expire"].ToString();
+						string refreshToken = dataTable.Rows[0]["refresh_token"].ToString();
+						string dpName = dataTable.Rows[0]["Dp_no"].ToString();
+						string dpId = dataTable.Rows[0]["Dp_id"].ToString();
+						Helper.SaveValue("access_token", accessToken);
+						Helper.SaveValue("code", code);
+						Helper.SaveValue("expire", expire);
+						Helper.SaveValue("refresh_token", refreshToken);
+						Helper.SaveValue("Dp_Name", dpName);
+						Helper.SaveValue("Dp_id", dpId);
 						// Dp_id and shop_id always receive the same value.
-						Helper.SaveValue("shop_id", text7);
+						Helper.SaveValue("shop_id", dpId);
 						// ch_lbl must be assigned by whoever opens this form, or invoking it
 						// throws. The same applies in the double-click handler.
-						this.ch_lbl(text6);
-						MessageBox.Show("店铺已经成功切换为：" + text6);
+						this.ch_lbl(dpName);
+						MessageBox.Show("店铺已经成功切换为：" + dpName);
 					}
 				}
 			}
