@@ -47,8 +47,8 @@ namespace PTTools
             LannoVik.Program.WriteLog("1688采集进入", "1");
             LannoVik.Program.WriteLog("1688采集源码", GoodPageStr);
             string cookie = LannoVik.common.Helper.GetValue("cookie_xd");
-            // The stored cookie_xd value is only fetched fresh when none is saved yet; line 56
-            // then reads back whatever was saved, so the POST always uses the stored value.
+            // The stored cookie_xd value is only fetched fresh when none is saved yet; it is then
+            // read back below, so the POST always uses the stored value.
             if (string.IsNullOrEmpty(cookie))
             {
                 string Token = LannoVik.common.Helper.GetTokenAndCookie("1");
@@ -99,7 +99,7 @@ namespace PTTools
                 start = "\"title\":";
                 end = "\",";
                 // Only the first "title": in the reply is taken. The end marker is quote-comma, so
-                // the value keeps its opening quote, which line 92 strips.
+                // the value keeps its opening quote, which is stripped below.
                 GoodsName = BaseTools.str_FindStr(Js, start, end, 1, false, false, false, "", "", "", "");//商品名称
                 if (GoodsName.Count > 0)
                 {
@@ -211,8 +211,8 @@ namespace PTTools
 
                 start = "\"desc\":";
                 // The description is cut at the literal descImageUrls key. Every src="..." inside
-                // it is then collected (mode 0 here and in line 245, against mode 1 elsewhere), so
-                // line 189 gets all detail images.
+                // it is then collected (mode 0 here and in the SKU search, against mode 1
+                // elsewhere), so 商品详情图 gets all detail images.
                 end = "descImageUrls";
                 TaobaoDescriptionNr = BaseTools.str_FindStr(Js, start, end, 1, false, false, false, "", "", "", "");//商品详情图
                 if (TaobaoDescriptionNr.Count > 0)
@@ -278,7 +278,7 @@ namespace PTTools
                 string bb = "";
                 start = "\"skus\":[";
                 end = "\"sourceItemCateid\"";
-                // Everything from "skus":[ to "sourceItemCateid" is taken. Line 246 rebuilds
+                // Everything from "skus":[ to "sourceItemCateid" is taken. The code below rebuilds
                 // {"skus":[ ... and removes the last comma so the fragment parses as JSON.
                 // Example: ...}],"sourceItemCateid" becomes ...}]}. Without a match, or with no
                 // comma in it, no SKUs are read.
