@@ -115,7 +115,7 @@ namespace Mogujie
         }
 
         /// <summary>
-        /// Rebuilt on every address change and sent with every request made by zhuqu.
+        /// Rebuilt on every address change and sent with every request made by zhuaqu.
         /// </summary>
         public string cookieStr = "";
         #endregion
@@ -279,7 +279,7 @@ namespace Mogujie
             btn_DaoChu.Enabled = false;
             btn_cancle.Enabled = false;
             btn_clear.Enabled = false;
-            Thread th = new Thread(() => zhuqu_run());
+            Thread th = new Thread(() => zhuaqu_run());
             // As a background thread, the worker does not keep the process alive after the form
             // and application exit.
             th.IsBackground = true;
@@ -313,7 +313,7 @@ namespace Mogujie
         /// pages p=1, 2, 3 … with 24 items each until a page comes back null or with no items. Each
         /// page's rows are marshalled to the UI thread as soon as they are parsed.
         /// </summary>
-        public void zhuqu()
+        public void zhuaqu()
         {
             if (!String.IsNullOrEmpty(txt_wangzhi.Text.Trim(' ')))
             {
@@ -441,11 +441,11 @@ namespace Mogujie
             }
         }
 
-        private void zhuqu_run()
+        private void zhuaqu_run()
         {
             try
             {
-                zhuqu();
+                zhuaqu();
             }
             catch (Exception)
             {
