@@ -911,7 +911,7 @@ namespace PTTools
                     {
                         //"--*M*-*FG3*黑色*M*-*FG3*F*M*-*FG3*ufi1x836v4nq3abcui*M*-*FG3*1*M*-*FG3*8*M*-*FG3*200*M*-*FG3*9387440030*M*-*FG3*1"
                         //"--*M*-*FG3*白B*M*-*FG3*F*M*-*FG3*ufi1x7upv4nq3abcui*M*-*FG3*1*M*-*FG3*8*M*-*FG3*200*M*-*FG3*9387440030*M*-*FG3*1"
-                        tempStr = "--" + TabStr2 + listYanse[i] + TabStr2 + "--" + TabStr2 + skuImglist[i] + TabStr2 + tempXj + TabStr2 + jiage + TabStr2 + "200" + TabStr2 + "--" + TabStr2 + "1";
+                        tempStr = "--" + TabStr2 + listYanse[i] + TabStr2 + "--" + TabStr2 + (i > (skuImglist.Count - 1) ? "--" : skuImglist[i]) + TabStr2 + tempXj + TabStr2 + jiage + TabStr2 + "200" + TabStr2 + "--" + TabStr2 + "1";
                     }
                     else
                     {
@@ -1027,7 +1027,7 @@ namespace PTTools
                     {
                         //"--*M*-*FG3*黑色*M*-*FG3*F*M*-*FG3*ufi1x836v4nq3abcui*M*-*FG3*1*M*-*FG3*8*M*-*FG3*200*M*-*FG3*9387440030*M*-*FG3*1"
                         //"--*M*-*FG3*白B*M*-*FG3*F*M*-*FG3*ufi1x7upv4nq3abcui*M*-*FG3*1*M*-*FG3*8*M*-*FG3*200*M*-*FG3*9387440030*M*-*FG3*1"
-                        tempStr = "--" + TabStr2 + listYanse[i] + TabStr2 + "--" + TabStr2 + skuImglist[i] + TabStr2 + tempXj + TabStr2 + jiage + TabStr2 + "200" + TabStr2 + "--" + TabStr2 + "1";
+                        tempStr = "--" + TabStr2 + listYanse[i] + TabStr2 + "--" + TabStr2 + (i > (skuImglist.Count - 1) ? "--" : skuImglist[i]) + TabStr2 + tempXj + TabStr2 + jiage + TabStr2 + "200" + TabStr2 + "--" + TabStr2 + "1";
                     }
                     else
                     {

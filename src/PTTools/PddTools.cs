@@ -116,7 +116,8 @@ namespace PTTools
             // is ignored.
             foreach (var key in goodsInfo.Keys)
             {
-                var val = goodsInfo[key].ToString();
+                // A null value, even of a key not read below, gives "".
+                var val = Convert.ToString(goodsInfo[key]);
                 switch (key)
                 {
                     case "goods_name":
@@ -263,9 +264,9 @@ namespace PTTools
                             // empty thumb is stored as "--".
                             if (!color.ContainsKey(colorValue) && colorValue != "")
                             {
-                                if (it_dic["thumb_url"].ToString() != "")
+                                if (Convert.ToString(it_dic["thumb_url"]) != "")
                                 {
-                                    color.Add(colorValue, it_dic["thumb_url"].ToString());
+                                    color.Add(colorValue, Convert.ToString(it_dic["thumb_url"]));
                                 }
                                 else
                                 {
@@ -282,7 +283,7 @@ namespace PTTools
                                 size.Add(sizeValue, "");
                             }
                             // An empty thumb is written as "--" in the thumb column.
-                            if (it_dic["thumb_url"].ToString() == "")
+                            if (Convert.ToString(it_dic["thumb_url"]) == "")
                             {
                                 tupian_urls = tupian_urls + "--" + splitxh;
                             }
@@ -293,7 +294,7 @@ namespace PTTools
 
                             // Collected for every SKU, including empty thumbs. This list is not
                             // read afterwards.
-                            tupian_thumb_urls.Add(it_dic["thumb_url"].ToString());
+                            tupian_thumb_urls.Add(Convert.ToString(it_dic["thumb_url"]));
 
                             tupian_urls += (Convert.ToDouble(it_dic["group_price"]) / 100).ToString("0.00") + splitxh;
                             tupian_urls += (Convert.ToDouble(it_dic["normal_price"]) / 100).ToString("0.00") + splitxh;

@@ -30,8 +30,8 @@ namespace PTTools
         }
 
         /// <summary>
-        /// Any exception is swallowed, so the caller gets whatever fields were added before the
-        /// failure, possibly none. Sku0, IsGoodId_Code and IsColor_SkuPic are not read.
+        /// Any exception leaves the dictionary empty, so the caller never gets a partly filled one.
+        /// Sku0, IsGoodId_Code and IsColor_SkuPic are not read.
         /// </summary>
         public Dictionary<string, string> Get_ItemInfo(string GoodPageStr, int Sku0, int IsGoodId_Code, int IsColor_SkuPic)
         {
@@ -283,7 +283,8 @@ namespace PTTools
             }
             catch(Exception)
             {
-
+                // A failure part-way gives no fields at all, so a partial item is never taken for a whole one.
+                goods.Clear();
             }
             return goods;
         }

@@ -19,8 +19,8 @@ namespace PTTools
     {
         /// <summary>
         /// Parses a saved product page into a flat dictionary of named fields; multi-value fields
-        /// are joined with 颜色链接分割符. Any exception is swallowed, so callers get whatever keys were
-        /// added before the failure.
+        /// are joined with 颜色链接分割符. Any exception leaves the dictionary empty, so callers never
+        /// get a partly filled one.
         /// </summary>
         public Dictionary<string, string> Get_ItemInfo(string GoodPageStr, int Sku0, int IsGoodId_Code, int IsColor_SkuPic)
         {
@@ -93,7 +93,7 @@ namespace PTTools
                 endMark = "\"";
 
                 // Assumes the thumbnail list exists; if not, tempList[0] throws and the method
-                // returns only title and category.
+                // returns an empty dictionary.
                 tempList = BaseTools.str_FindStr(tempList[0], startMark, endMark, 0, true, false, false, "https:");
                 string mainPic = "";
                 foreach (string tempStr in tempList)
@@ -786,7 +786,8 @@ namespace PTTools
             }
             catch (Exception e)
             {
-
+                // A failure part-way gives no fields at all, so a partial item is never taken for a whole one.
+                dic.Clear();
             }
 
             return dic;

@@ -356,7 +356,7 @@ namespace PTTools
             string qiefen_str2 = "*M*-*FG3*";
 
             // Each colour entry pairs with the colour image (商品SKU图) at the same index in the loop
-            // below; without colour images the main image at that index is used.
+            // below; without one the main image at that index is used, or the first past the last.
             string[] nnn_2 = LannoVik.common.Helper.splitSpecial(ItemInfoDic["商品颜色"], qiefen_str, true);
             string[] imgs = LannoVik.common.Helper.splitSpecial(ItemInfoDic["商品主图"], qiefen_str, true);
             string[] skuImgs = LannoVik.common.Helper.splitSpecial(ItemInfoDic["商品SKU图"], qiefen_str, true);
@@ -397,7 +397,7 @@ namespace PTTools
                     shuxing_str = shuxing_str + "--"+qiefen_str2
                         +nnn_2[i] + qiefen_str2
                         +nnn[j] + qiefen_str2
-                        +(i < skuImgs.Length ? skuImgs[i] : imgs[i]) + qiefen_str2
+                        +(i < skuImgs.Length ? skuImgs[i] : imgs[i < imgs.Length ? i : 0]) + qiefen_str2
                         +price + qiefen_str2
                         +price + qiefen_str2
                         +kuchun + qiefen_str2

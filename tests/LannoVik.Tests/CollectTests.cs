@@ -199,6 +199,12 @@ namespace LannoVik.Tests
                 Row("--", "蓝色", "S", "--", "92.00", "119.00", "0", "t3", "1"),
                 Row("--", "蓝色", "M", "--", "92.00", "119.00", "5", "t4", "1")), t["goods_sku"]);
             fm.Dispose();
+
+            // 复制服务的回复缺商品价格：不存缺字段的商品
+            TestEnv.Site(copy, Data("copy", "taobao.json").Replace("],\"discountPrice\":\"89.00\",", "],"), "id=6002");
+            fm = Collect("https://item.taobao.com/item.htm?id=6002", out messages);
+            Assert.Contains("未找到商品", fm.txt_caiji_info.Text);
+            fm.Dispose();
         }
 
         [Fact]

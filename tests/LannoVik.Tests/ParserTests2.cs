@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -59,6 +60,9 @@ namespace LannoVik.Tests
                 + Row("13", "蓝色", "M", "--", "19.90", "25.90", "0", "1001", "1") + "\r\n", d["商品SKU图构造"]);
             Assert.Equal(List("红色" + FG3 + red, "蓝色" + FG3 + "--"), d["颜色"]);
             Assert.Equal(List("M", "L"), d["尺码"]);
+            // 值为 null 的字段（不用的键、规格的 thumb_url）与空值一样
+            var nulls = new PddTools().Get_ItemInfo(Data("pdd.txt").Replace("{\"goods_id\":1001,", "{\"goods_id\":1001,\"hd_url\":null,").Replace("\"thumb_url\":\"\"", "\"thumb_url\":null"), 1, 1, 1);
+            Assert.Equal(d["商品SKU图构造"], nulls["商品SKU图构造"]);
         }
 
         [Fact]
@@ -100,6 +104,8 @@ namespace LannoVik.Tests
             // 尺码也各有缩略图时，每个颜色仍配它自己规格的图
             d = new PddTools1().Get_ItemInfo(Data("pdd1.html").Replace("\"302\",\"thumbUrl\":\"//img.pddpic.com/white.jpeg", "\"302\",\"thumbUrl\":\"//img.pddpic.com/white_m.jpeg"), 1, 1, 1);
             Assert.Equal(List("白色" + FG3 + white, "黑色" + FG3 + black), d["颜色"]);
+            // 某个规格的缩略图为 null：解析中断，不给缺字段的商品
+            Assert.Empty(new PddTools1().Get_ItemInfo(Data("pdd1.html").Replace("\"302\",\"thumbUrl\":\"//img.pddpic.com/white.jpeg\"", "\"302\",\"thumbUrl\":null"), 1, 1, 1));
         }
 
         [Fact]
@@ -155,6 +161,8 @@ namespace LannoVik.Tests
                 Assert.Equal(List("M", "L"), d["尺码"]);
                 Assert.Equal("A1001", d["商品货号"]);
                 Assert.Equal("99.00", d["商品价格"]);
+                // 没有缩略图列表：解析中断，不给只有标题的商品
+                Assert.Empty(new TianMaoTools().Get_ItemInfo(page.Replace("<ul id=\"J_UlThumb\"", "<ul id=\"J_Other\""), 1, 1, 1));
             }
         }
 
@@ -269,6 +277,12 @@ namespace LannoVik.Tests
                 + Row("--", "藏青/navy", "L", navy, "199.00", "199.00", "200", "--", "1")
                 + Row("--", "白色", "M", white, "199.00", "199.00", "200", "--", "1")
                 + Row("--", "白色", "L", white, "199.00", "199.00", "200", "--", "1"), d["商品SKU图构造"]);
+            // 颜色比主图多、又没有颜色图：按序配主图，多出的配第一张
+            string more = Regex.Replace(Data("kaola.html"), "<div class=\"m-sku\"><span>颜色</span>.*?</div>", "").Replace("{\"propertyValue\":\"白色\",\"subPropertyNameInfoList\":[]}",
+                "{\"propertyValue\":\"白色\",\"subPropertyNameInfoList\":[]},{\"propertyValue\":\"黑色\",\"subPropertyNameInfoList\":[]},{\"propertyValue\":\"灰色\",\"subPropertyNameInfoList\":[]}");
+            d = Tool("kaolaTools").Get_ItemInfo(more, 1, 1, 1);
+            Assert.Contains(Row("--", "黑色", "L", "https://haitao.nosdn.com/m3.jpg", "199.00", "199.00", "200", "--", "1"), d["商品SKU图构造"]);
+            Assert.Contains(Row("--", "灰色", "M", "https://haitao.nosdn.com/m1.jpg", "199.00", "199.00", "200", "--", "1"), d["商品SKU图构造"]);
         }
 
         [Fact]

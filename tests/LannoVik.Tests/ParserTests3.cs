@@ -74,6 +74,7 @@ namespace LannoVik.Tests
         [Fact]
         public void WeiDian_SingleSpecItemGetsOnePictureColourRowAndTheOriginPrice()
         {
+            TestEnv.Site("https://thor.weidian.com/detail/getDetailDesc/1.0", "{\"result\":{\"item_detail\":{\"desc_content\":[{\"text\":\"帆布\"}]}}}", "778899");
             var d = WeiDian().Get_ItemInfo(Data("weidian_single.json"), 1, 1, 1);
             string img = "https://si.geilicdn.com/bag1.jpg";
             Assert.Equal("帆布包", d["商品标题"]);
@@ -89,6 +90,8 @@ namespace LannoVik.Tests
             Assert.Equal("45.00", d["商品价格"]);
             Assert.Equal("", d["颜色"]);
             Assert.Equal("", d["尺码"]);
+            // 描述取不到（别的商品号）：不给缺字段的商品
+            Assert.Empty(WeiDian().Get_ItemInfo(Data("weidian_single.json").Replace("778899", "778800"), 1, 1, 1));
         }
 
         [Fact]

@@ -57,6 +57,16 @@ namespace LannoVik.Tests
             Assert.Equal(Rows(
                 Row("--", "红色", "--", a1, "58.00", "58.00", "200", "--", "1"),
                 Row("--", "蓝色", "--", a1, "58.00", "58.00", "200", "--", "1")), d["商品SKU图构造"]);
+            // 尺码链接都没有文字：与没有尺码框相同
+            var blank = new K3Tools1().Get_ItemInfo(Page("k3.html").Replace(">110<", "><").Replace(">120<", "><"), 1, 1, 1);
+            Assert.Equal("", blank["商品尺码"]);
+            Assert.Equal(d["商品SKU图构造"], blank["商品SKU图构造"]);
+            // 没有主图列表：颜色与规格行都不带图
+            var noPics = new K3Tools1().Get_ItemInfo(Regex.Replace(page, "<ul class=\"tb-thumb\".*?</ul>", "", RegexOptions.Singleline), 1, 1, 1);
+            Assert.Equal("红色" + FG3 + FG2 + "蓝色" + FG3, noPics["商品颜色"]);
+            Assert.Equal(Rows(
+                Row("--", "红色", "--", "--", "58.00", "58.00", "200", "--", "1"),
+                Row("--", "蓝色", "--", "--", "58.00", "58.00", "200", "--", "1")), noPics["商品SKU图构造"]);
         }
 
         [Fact]

@@ -136,7 +136,8 @@ namespace TaoBaoTest.PTTools
                 strEnd = "</a>";
                 listDatas = BaseTools.str_FindStr(listDatas[0], startStr, strEnd, 0, iscontainStart: false, iscontainEnd: false, ispositive: false, "", "", "", "");
             }
-            if (listDatas.Count > 0)
+            // Anchors that are all empty give no size, as a missing size block does.
+            if (listDatas.Any(d => d != ""))
             {
                 string sizeStr = "";
                 for (int i = 0; i < listDatas.Count; i++)
@@ -210,8 +211,7 @@ namespace TaoBaoTest.PTTools
             string goodColor = "";
             if (listColors != null && listColors.Count > 0)
             {
-                // array[0] assumes 商品主图 holds at least one image. That field must therefore be
-                // filled before this point.
+                // Each colour takes the first main image; with no main image its picture is empty.
                 string[] array = Helper.splitSpecial(dictionary["商品主图"], "*M*-*FG2*", removeEndEmptyEntries: true);
                 for (int l = 0; l < listColors.Count; l++)
                 {
@@ -220,11 +220,11 @@ namespace TaoBaoTest.PTTools
                         // Each colour is paired with the first main image using "*M*-*FG3*". For
                         // example, colours Red and Blue with main images i1 and i2 give
                         // "Red*M*-*FG3*i1*M*-*FG2*Blue*M*-*FG3*i1".
-                        goodColor = goodColor + "*M*-*FG2*" + listColors[l] + "*M*-*FG3*" + array[0];
+                        goodColor = goodColor + "*M*-*FG2*" + listColors[l] + "*M*-*FG3*" + array.FirstOrDefault();
                     }
                     else
                     {
-                        goodColor = listColors[l] + "*M*-*FG3*" + array[0];
+                        goodColor = listColors[l] + "*M*-*FG3*" + array.FirstOrDefault();
                     }
                 }
             }
@@ -258,8 +258,8 @@ namespace TaoBaoTest.PTTools
             }
             dictionary.Add("商品属性", goodProperty);
             // listSkuImgs has no entries at this point, so it receives the first main image as its only
-            // entry. This needs the same non-empty 商品主图 as above.
-            if (listSkuImgs.Count == 0)
+            // entry, when there is one.
+            if (listSkuImgs.Count == 0 && dictionary["商品主图"] != "")
             {
                 string[] mainImgs = Helper.splitSpecial(dictionary["商品主图"], "*M*-*FG2*", removeEndEmptyEntries: true);
                 listSkuImgs.Add(mainImgs[0]);

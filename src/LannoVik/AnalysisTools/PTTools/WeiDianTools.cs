@@ -56,8 +56,7 @@ namespace LannoVik.AnalysisTools.PTTools
 
         /// <summary>
         /// Builds the listing dictionary from a Weidian item JSON page. Every step runs inside one
-        /// try block, and the catch is empty, so any failure leaves only the keys added so far. A
-        /// caller can get a partial dictionary with no sign of an error.
+        /// try block, whose catch empties the dictionary, so a caller never gets a partial one.
         /// </summary>
         public Dictionary<string, string> Get_ItemInfo(string GoodPageStr, int Sku0, int IsGoodId_Code, int IsColor_SkuPic)
         {
@@ -95,7 +94,7 @@ namespace LannoVik.AnalysisTools.PTTools
                     string signEndStr_pattern = ",\"page_jump\":";
                     // Cuts the text between "sku_properties": and ,"page_jump": out of
                     // GoodPageStr. If the marker is absent, indexing [0] throws, and the catch
-                    // returns an incomplete dictionary.
+                    // returns an empty dictionary.
                     List<string> Return_str1_2 = BaseTools.str_FindStr(GoodPageStr, sign_pattern, signEndStr_pattern);
 
                     // Narrows that span to the sku array, up to ,"sku_attr":{. The branch below
@@ -633,7 +632,8 @@ namespace LannoVik.AnalysisTools.PTTools
             }
             catch (Exception)
             {
-            
+                // A failure part-way gives no fields at all, so a partial item is never taken for a whole one.
+                ListDetail.Clear();
             }
 
             return ListDetail;

@@ -149,8 +149,7 @@ namespace Pdd.AnalysisTools.PTTools
                         dictionary.Add("商品详情图", detailImages);
                     }
                     // The discountPrice and marketPrice keys are read without a presence check. If
-                    // either is missing, the exception is swallowed and the fields added so far
-                    // are returned.
+                    // either is missing, the catch returns an empty dictionary.
                     dictionary.Add("商品价格", item["discountPrice"].ToString());
                     dictionary.Add("原价", item["marketPrice"].ToString());
                     List<string> colors = new List<string>();
@@ -267,6 +266,8 @@ namespace Pdd.AnalysisTools.PTTools
             }
             catch (Exception)
             {
+                // A failure part-way gives no fields at all, so a partial item is never taken for a whole one.
+                dictionary.Clear();
             }
             return dictionary;
         }
