@@ -115,7 +115,7 @@ namespace Mogujie
         }
 
         /// <summary>
-        /// Rebuilt on every address change and sent with every request made by zhuaqu.
+        /// Rebuilt on every address change and sent with zhuaqu's requests to the page's own host.
         /// </summary>
         public string cookieStr = "";
         #endregion
@@ -173,6 +173,9 @@ namespace Mogujie
         {
             var cookie = new System.Net.Cookie(obj.Name, obj.Value);
             cookie.Domain = obj.Domain;
+            // Only the cookies of the shown page's host, or of a domain above it, are kept, so no
+            // other site's cookies reach the crawl.
+            if (!("." + new Uri(url).Host).EndsWith("." + obj.Domain.TrimStart('.'))) return;
 
             // Builds a header-style string. For example, the cookies a=1 and b=2 give "a=1; b=2;
             // ", including the trailing separator.
@@ -325,7 +328,8 @@ namespace Mogujie
                 upBtn upbtn = new upBtn(upbtn_state);
                 BingDv bingdv = new BingDv(Bing_dv);
                 string replace_url = url.Replace("http://", "https://").Replace("\r", "").Replace("\n", "");
-                string header = cookieStr;
+                // The cookies belong to the page the browser shows; another typed host gets none.
+                string header = cookieStr != "" && new Uri(replace_url).Host == new Uri(this.url).Host ? cookieStr : "";
                 string tmpHtml = HttpHelper.HttpGet(replace_url, "", "", header, "");
                 // All spaces are removed so the markers below match either way. For example,
                 // "shopId": "123" and "shopId":"123" both become "shopId":"123".

@@ -294,7 +294,49 @@ namespace LannoVik.Tests
             TestEnv.Find<Button>(fm, "btn_zhuaqu").PerformClick();
             fm.Close();
             TestEnv.Pump(() => false, 3000);
+
+            // 浏览过的本机页面设下的 Cookie 不随抓取发给另一个网站（外部网址此时发到记录请求的本机服务）
+            string local = "http://127.0.0.1:" + (TestEnv.PortBase + 13) + "/";
+            var cookies = new List<string>();
+            var http = new HttpListener();
+            http.Prefixes.Add(local);
+            http.Start();
+            new Thread(() =>
+            {
+                HttpListenerContext ctx;
+                while ((ctx = TryGetContext(http)) != null)
+                {
+                    lock (cookies) cookies.Add(ctx.Request.Url.AbsolutePath + " " + ctx.Request.Headers["Cookie"]);
+                    ctx.Response.AppendHeader("Set-Cookie", "sid=42; path=/");
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            main.btn_UrlCaiji.PerformClick();
+            fm = Application.OpenForms.OfType<Mogujie.Fm_UrlCaiji>().Last();
+            address = TestEnv.Find<TextBox>(fm, "txt_wangzhi");
+            address.Text = local + "login";
+            TestEnv.Find<Button>(fm, "btn_zhuandao").PerformClick();
+            // the page's own cookie is kept for it
+            Assert.True(TestEnv.Pump(() => fm.cookieStr == "sid=42; "));
+            TestEnv.Pump(() => false, 300);
+            address.Text = "https://other.tmall.com/shop.htm";
+            Helper.SaveValue("SitesHost", local);
+            try
+            {
+                zhuaqu = TestEnv.Find<Button>(fm, "btn_zhuaqu");
+                zhuaqu.PerformClick();
+                Assert.True(TestEnv.Pump(() => zhuaqu.Enabled, 20000));
+            }
+            finally { Helper.SaveValue("SitesHost", TestEnv.SitesPrefix); http.Stop(); }
+            lock (cookies) Assert.Contains("/other.tmall.com/shop.htm ", cookies);
+            fm.Dispose();
             main.Dispose();
+        }
+
+        /// <summary>The next request, or null once the listener is stopped.</summary>
+        static HttpListenerContext TryGetContext(HttpListener http)
+        {
+            try { return http.GetContext(); } catch (Exception) { return null; }
         }
 
         /// <summary>Answers a save-file dialog with a path.</summary>
