@@ -41,14 +41,20 @@ namespace LannoVik
                 client.DownloadFileCompleted += new AsyncCompletedEventHandler(client_DownloadFileCompleted);
                 client.DownloadFileAsync(new System.Uri(HttpHelper.SiteUrl(Url)), SavePath + @"\" + FileName);
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                // Without a download the window would wait for ever, so the reason is shown and it closes.
+                MessageBox.Show(ex.Message);
+                this.Close();
+            }
             
         }
 
         private void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
             pb_Jindu.Minimum = 0;
-            pb_Jindu.Maximum = (int)e.TotalBytesToReceive;
+            // A reply without a length reports -1 bytes to receive, so the bar grows with what has come.
+            pb_Jindu.Maximum = (int)Math.Max(e.TotalBytesToReceive, e.BytesReceived);
             pb_Jindu.Value = (int)e.BytesReceived;
             lal_jindu.Visible = true;
             lal_jindu.Text = e.ProgressPercentage + "%";
@@ -56,6 +62,17 @@ namespace LannoVik
 
         private void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            // A failed download is shown and the window closes; a finished one of unknown length
+            // never reports 100%, so it is marked here for the timer to install.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                this.Close();
+            }
+            else
+            {
+                lal_jindu.Text = "100%";
+            }
         }
 
         private void timer1_Tick(object sender, EventArgs e)

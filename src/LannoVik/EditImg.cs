@@ -143,9 +143,13 @@ namespace LannoVik
         {
             try
             {
-                txtLoadJd.AppendText("图片数量：" + list_Img.Count + "\r\n");
-                PbJinDu.Maximum = 1;
-                PbJinDu.Maximum = list_Img.Count;
+                // This runs on the loader thread, so the controls are set on the UI thread.
+                this.Invoke(new Action(() =>
+                {
+                    txtLoadJd.AppendText("图片数量：" + list_Img.Count + "\r\n");
+                    PbJinDu.Maximum = 1;
+                    PbJinDu.Maximum = list_Img.Count;
+                }));
                 for (int i = 0; i < list_Img.Count; i++)
                 {
                     if (load_state == "1")

@@ -266,6 +266,12 @@ namespace LannoVik
             }
             catch (Exception ex)
             {
+                // The failure is shown and the load button comes back, unless the window is closed.
+                if (this.IsHandleCreated)
+                {
+                    MessageBox.Show(ex.Message);
+                    this.Invoke(ac, btn_Jiazai, true);
+                }
             }
         }
 
@@ -506,25 +512,25 @@ namespace LannoVik
                     // The list call returns every product state, so the on-sale or delisted view
                     // is chosen here by the item's status. "NORMAL" products are kept when loading
                     // on-sale goods and "UNLIST" products when loading delisted ones. Any other
-                    // status is dropped.
+                    // status, or a reply without the item, is dropped.
                     if (is_shelf == "0")
                     {
-                        if (root2.item.status == "NORMAL")
+                        if (root2.item?.status == "NORMAL")
                         {
                             item_new.itemId = root2.item.item_id.ToString();
                             item_new.title = root2.item.name;
-                            item_new.image = root2.item.images[0];
+                            item_new.image = root2.item.images?.FirstOrDefault() ?? "";
                             item_new.price = root2.item.price.ToString();
                             list.Add(item_new);
                         }
                     }
                     else
                     {
-                        if (root2.item.status == "UNLIST")
+                        if (root2.item?.status == "UNLIST")
                         {
                             item_new.itemId = root2.item.item_id.ToString();
                             item_new.title = root2.item.name;
-                            item_new.image = root2.item.images[0];
+                            item_new.image = root2.item.images?.FirstOrDefault() ?? "";
                             item_new.price = root2.item.price.ToString();
                             list.Add(item_new);
                         }

@@ -49,8 +49,8 @@ namespace LannoVik
                 return;
             shouquan_end = true;
             string shop_id = m.Groups[1].Value;
-            // GetAccess_token answers "success" for any reply, and saves the shop as Dp_id only
-            // when it is NORMAL, so Dp_id is cleared first and tells the outcome.
+            // GetAccess_token answers "success" and saves the shop as Dp_id only when it is
+            // NORMAL; Dp_id is cleared first and tells the outcome too.
             string active = Helper.GetValue("Dp_id");
             Helper.SaveValue("shop_id", shop_id);
             Helper.SaveValue("Dp_id", "");

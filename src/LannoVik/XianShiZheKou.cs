@@ -209,18 +209,19 @@ namespace LannoVik
                         flowLayoutPanel1.Invoke(A, new object[] { uc2 });
                         Run(j + 1, list_items2.Count);
                     }
-                    btn_Jiazaishangpin.Enabled = true;
+                    // The button belongs to the UI thread; a closed window has no handle to post to.
+                    if (this.IsHandleCreated) this.BeginInvoke(new Action(() => btn_Jiazaishangpin.Enabled = true));
                 }
                 else
                 {
                     MessageBox.Show("未能筛选到您填写的关键字的商品，请尝试换个关键字重新筛选！");
-                    btn_Jiazaishangpin.Enabled = true;
+                    if (this.IsHandleCreated) this.BeginInvoke(new Action(() => btn_Jiazaishangpin.Enabled = true));
                 }
             }
             catch (Exception oe)
             {
                 MessageBox.Show(oe.Message);
-                btn_Jiazaishangpin.Enabled = true;
+                if (this.IsHandleCreated) this.BeginInvoke(new Action(() => btn_Jiazaishangpin.Enabled = true));
             }
         }
         void txtshow(int s, int total)
@@ -367,7 +368,7 @@ namespace LannoVik
                         {
                             GoodsDataItem gitem = new GoodsDataItem();
                             gitem.itemId = list_productid[x];
-                            gitem.image = goodsdetailobj.item.images[0];
+                            gitem.image = goodsdetailobj.item.images?.FirstOrDefault() ?? "";
                             gitem.title = goodsdetailobj.item.name;
                             gitem.price = goodsdetailobj.item.price.ToString();
                             gitem.stock = goodsdetailobj.item.stock.ToString();

@@ -685,12 +685,11 @@ namespace LannoVik
                     //修改list集合
                     guige2[Convert.ToInt32(s)] = bLF.Text.ToString();
                     // A box that was empty before editing is a new size, so rows are generated for
-                    // it on a separate thread.
+                    // it here on the UI thread, which owns the grid's list and nowtext.
                     if (nowtext == "")
                     {
                         nowtext = bLF.Text.ToString();
-                        Thread th = new Thread(new ThreadStart(addsize));
-                        th.Start();
+                        addsize();
                     }
                 }
                 else
@@ -734,7 +733,6 @@ namespace LannoVik
                     if (nowtext == "")
                     {
                         nowtext = bLF.Text.ToString();
-                        Thread th1;
                         foreach (Control b in panel_guige1.Controls)
                         {
                             if (b is PictureBox)
@@ -748,8 +746,7 @@ namespace LannoVik
                         }
                         guige1[Convert.ToInt32(s)].pic = nowpic;
                         guige1[Convert.ToInt32(s)].skup = nowskup;
-                        th1 = new Thread(new ThreadStart(addcolor));
-                        th1.Start();
+                        addcolor();
                     }
                 }
                 dataGridView2.Refresh();

@@ -161,7 +161,7 @@ namespace WeiDian
                     MessageBox.Show("商品属性已修改！");
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
         /// <summary>
         /// 修改商品的其他字段

@@ -238,8 +238,8 @@ namespace WeiDian
                     }
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            { MessageBox.Show(ex.Message); }
         }
 
         private void txt_Shenglv_KeyPress(object sender, KeyPressEventArgs e)

@@ -38,7 +38,7 @@ namespace LannoVik.Tests
             Helper.SaveValue("shop_id", "220001");
         }
 
-        public void Dispose() { TestEnv.CloseAll(); }
+        public void Dispose() { TestEnv.CloseAll(); Control.CheckForIllegalCrossThreadCalls = false; }
 
         // ---- goods rows and the lists Form1 fills from the checked grid rows ----
 
@@ -501,6 +501,10 @@ namespace LannoVik.Tests
             Assert.Equal("产地:台湾", Col(b, "goods_property"));
             // 表格也只改该分类的商品
             Assert.Equal(new[] { "14|1|产地:台湾" }, calls);
+            // 库里没有的商品：提示出错
+            fm = OpenOther(calls, 999999);
+            Check(fm, "cb_shuxing");
+            Assert.DoesNotContain("已修改", ClickClosing(fm, "btn_Bianji").Single());
         }
     
 
@@ -526,6 +530,8 @@ namespace LannoVik.Tests
             Form1.list_XiangQingTu.Add("http://127.0.0.1/detail.jpg");
             EditImg.Setuppicture = "";
             Helper.SaveValue("cbAgain", "1");
+            // the loader thread may touch the window's controls only through Invoke, as a debugger checks
+            Control.CheckForIllegalCrossThreadCalls = true;
             var rows = new List<string>();
             var fm = new EditImg();
             fm.addRows = (type, url) => rows.Add(type + "|" + url);

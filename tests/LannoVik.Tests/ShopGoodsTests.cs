@@ -230,6 +230,15 @@ namespace LannoVik.Tests
             Assert.Empty(Tiles(f));
             Assert.Empty(Load(f, true, price1: "30", price2: "30"));
             Assert.Single(Tiles(f));
+            // 没有图片的商品照样列出
+            Item(AddItem("收纳筐", 40)).Images.Clear();
+            Assert.Empty(Load(f, true));
+            Assert.Equal(2, Tiles(f).Count);
+            // Shopee 连不上：提示出错，加载按钮恢复
+            string host = Helper.GetValue("ShopeeApiHost");
+            Helper.SaveValue("ShopeeApiHost", "http://127.0.0.1:" + (TestEnv.PortBase + 31) + "/");
+            try { Assert.Single(Load(f, true)); }
+            finally { Helper.SaveValue("ShopeeApiHost", host); }
             f.Dispose();
         }
 

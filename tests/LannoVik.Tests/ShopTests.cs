@@ -91,7 +91,8 @@ namespace LannoVik.Tests
                         if (!(f is ShouQuan)) { refused = true; return false; }
                         return !refused && (DateTime.Now - start).TotalSeconds < 20;
                     });
-                    Assert.Contains(texts, t => t.Contains("店铺授权失败"));
+                    // the message is the marketplace's, not "success"
+                    Assert.Contains(texts, t => t.Contains("店铺授权失败：Invalid partner_id or signature"));
                     Assert.Equal(new[] { "220002", "220002" }, new[] { Helper.GetValue("shop_id"), Helper.GetValue("Dp_id") });
                     Assert.Equal("当前店铺：演示店铺B", main.lbl_dianpu.Text);
                     Assert.Equal(listed, Shops().Rows.Cast<DataRow>().Any(r => r["Dp_id"].ToString() == "220001"));

@@ -65,8 +65,7 @@ namespace LannoVik.authorize
                 // returns its message.
                 ShopinformationModel model = JsonConvert
                 .DeserializeObject<ShopinformationModel>(result);
-                // Only a NORMAL shop is saved, yet "success" is returned for any status, so the
-                // return value does not show whether anything was stored.
+                // Only a NORMAL shop is saved, and only then is "success" returned.
                 if (model.status == "NORMAL")
                 {
                     // The shop id from the response overwrites the stored one.
@@ -117,7 +116,8 @@ namespace LannoVik.authorize
                     JD.common.ShouQuan_yunHelper.AddOrUpdate(my_model);
                 }
 
-                return "success";
+                // Any other reply returns the marketplace's message, or the shop's status.
+                return model.status == "NORMAL" ? "success" : model.msg ?? model.status;
             }
             catch (Exception ex)
             {
