@@ -3127,14 +3127,14 @@ namespace LannoVik
                                                     }
                                                     else
                                                     {
-                                                        int len = 20 - property2.Replace("_", "").Length;
-                                                        if (len > property1.Replace("_", "").Length)
+                                                        int len = 20 - property1.Replace("_", "").Length;
+                                                        if (len > property2.Replace("_", "").Length || len <= 0)
                                                         {
-                                                            property1 = property1.Substring(0, property1.Replace("_", "").Length);
+                                                            property2 = property2.Substring(0, property2.Replace("_", "").Length);
                                                         }
                                                         else
                                                         {
-                                                            property1 = property1.Substring(0, len);
+                                                            property2 = property2.Substring(0, len);
                                                         }
                                                     }
 
@@ -3181,7 +3181,7 @@ namespace LannoVik
                                                     else
                                                     {
                                                         int len = 20 - property2.Replace("_", "").Length;
-                                                        if (len > property1.Replace("_", "").Length)
+                                                        if (len > property1.Replace("_", "").Length || len <= 0)
                                                         {
                                                             property1 = property1.Substring(0, property1.Replace("_", "").Length);
                                                         }
@@ -3202,14 +3202,14 @@ namespace LannoVik
                                                     }
                                                     else
                                                     {
-                                                        int len = 20 - property2.Replace("_", "").Length;
-                                                        if (len > property1.Replace("_", "").Length)
+                                                        int len = 20 - property1.Replace("_", "").Length;
+                                                        if (len > property2.Replace("_", "").Length || len <= 0)
                                                         {
-                                                            property1 = property1.Substring(0, property1.Replace("_", "").Length);
+                                                            property2 = property2.Substring(0, property2.Replace("_", "").Length);
                                                         }
                                                         else
                                                         {
-                                                            property1 = property1.Substring(0, len);
+                                                            property2 = property2.Substring(0, len);
                                                         }
                                                     }
 
@@ -3278,14 +3278,14 @@ namespace LannoVik
                                                     }
                                                     else
                                                     {
-                                                        int len = 20 - property2.Replace("_", "").Length;
-                                                        if (len > property1.Replace("_", "").Length)
+                                                        int len = 20 - property1.Replace("_", "").Length;
+                                                        if (len > property2.Replace("_", "").Length || len <= 0)
                                                         {
-                                                            property1 = property1.Substring(0, property1.Replace("_", "").Length);
+                                                            property2 = property2.Substring(0, property2.Replace("_", "").Length);
                                                         }
                                                         else
                                                         {
-                                                            property1 = property1.Substring(0, len);
+                                                            property2 = property2.Substring(0, len);
                                                         }
                                                     }
                                                 }
@@ -3326,7 +3326,7 @@ namespace LannoVik
                                                     else
                                                     {
                                                         int len = 20 - property2.Replace("_", "").Length;
-                                                        if (len > property1.Replace("_", "").Length)
+                                                        if (len > property1.Replace("_", "").Length || len <= 0)
                                                         {
                                                             property1 = property1.Substring(0, property1.Replace("_", "").Length);
                                                         }
@@ -3347,14 +3347,14 @@ namespace LannoVik
                                                     }
                                                     else
                                                     {
-                                                        int len = 20 - property2.Replace("_", "").Length;
-                                                        if (len > property1.Replace("_", "").Length)
+                                                        int len = 20 - property1.Replace("_", "").Length;
+                                                        if (len > property2.Replace("_", "").Length || len <= 0)
                                                         {
-                                                            property1 = property1.Substring(0, property1.Replace("_", "").Length);
+                                                            property2 = property2.Substring(0, property2.Replace("_", "").Length);
                                                         }
                                                         else
                                                         {
-                                                            property1 = property1.Substring(0, len);
+                                                            property2 = property2.Substring(0, len);
                                                         }
                                                     }
                                                 }
@@ -3424,6 +3424,9 @@ namespace LannoVik
                                 {
                                     product_detail = product_detail + dtrow["goods_h_no"].ToString();
                                 }
+                                // Both are sent as JSON string values, so quotes and line breaks are escaped.
+                                product_titile = HttpUtility.JavaScriptStringEncode(product_titile);
+                                product_detail = HttpUtility.JavaScriptStringEncode(product_detail);
                                 string linshi_price = dtrow["goods_price"].ToString();
                                 if (!string.IsNullOrEmpty(linshi_price))
                                 {
@@ -3891,7 +3894,7 @@ namespace LannoVik
                                                 else
                                                 {
                                                     int len = 20 - property2.Replace("_", "").Length;
-                                                    if (len > property1.Replace("_", "").Length)
+                                                    if (len > property1.Replace("_", "").Length || len <= 0)
                                                     {
                                                         property1 = property1.Substring(0, property1.Replace("_", "").Length);
                                                     }
@@ -3912,14 +3915,14 @@ namespace LannoVik
                                                 }
                                                 else
                                                 {
-                                                    int len = 20 - property2.Replace("_", "").Length;
-                                                    if (len > property1.Replace("_", "").Length)
+                                                    int len = 20 - property1.Replace("_", "").Length;
+                                                    if (len > property2.Replace("_", "").Length || len <= 0)
                                                     {
-                                                        property1 = property1.Substring(0, property1.Replace("_", "").Length);
+                                                        property2 = property2.Substring(0, property2.Replace("_", "").Length);
                                                     }
                                                     else
                                                     {
-                                                        property1 = property1.Substring(0, len);
+                                                        property2 = property2.Substring(0, len);
                                                     }
                                                 }
                                             }
@@ -3961,7 +3964,7 @@ namespace LannoVik
                                                 else
                                                 {
                                                     int len = 20 - property2.Replace("_", "").Length;
-                                                    if (len > property1.Replace("_", "").Length)
+                                                    if (len > property1.Replace("_", "").Length || len <= 0)
                                                     {
                                                         property1 = property1.Substring(0, property1.Replace("_", "").Length);
                                                     }
@@ -3982,14 +3985,14 @@ namespace LannoVik
                                                 }
                                                 else
                                                 {
-                                                    int len = 20 - property2.Replace("_", "").Length;
-                                                    if (len > property1.Replace("_", "").Length)
+                                                    int len = 20 - property1.Replace("_", "").Length;
+                                                    if (len > property2.Replace("_", "").Length || len <= 0)
                                                     {
-                                                        property1 = property1.Substring(0, property1.Replace("_", "").Length);
+                                                        property2 = property2.Substring(0, property2.Replace("_", "").Length);
                                                     }
                                                     else
                                                     {
-                                                        property1 = property1.Substring(0, len);
+                                                        property2 = property2.Substring(0, len);
                                                     }
                                                 }
                                             }
@@ -4037,7 +4040,7 @@ namespace LannoVik
                                                 else
                                                 {
                                                     int len = 20 - property2.Replace("_", "").Length;
-                                                    if (len > property1.Replace("_", "").Length)
+                                                    if (len > property1.Replace("_", "").Length || len <= 0)
                                                     {
                                                         property1 = property1.Substring(0, property1.Replace("_", "").Length);
                                                     }
@@ -4058,14 +4061,14 @@ namespace LannoVik
                                                 }
                                                 else
                                                 {
-                                                    int len = 20 - property2.Replace("_", "").Length;
-                                                    if (len > property1.Replace("_", "").Length)
+                                                    int len = 20 - property1.Replace("_", "").Length;
+                                                    if (len > property2.Replace("_", "").Length || len <= 0)
                                                     {
-                                                        property1 = property1.Substring(0, property1.Replace("_", "").Length);
+                                                        property2 = property2.Substring(0, property2.Replace("_", "").Length);
                                                     }
                                                     else
                                                     {
-                                                        property1 = property1.Substring(0, len);
+                                                        property2 = property2.Substring(0, len);
                                                     }
                                                 }
                                             }
@@ -4119,7 +4122,7 @@ namespace LannoVik
                                                 else
                                                 {
                                                     int len = 20 - property2.Replace("_", "").Length;
-                                                    if (len > property1.Replace("_", "").Length)
+                                                    if (len > property1.Replace("_", "").Length || len <= 0)
                                                     {
                                                         property1 = property1.Substring(0, property1.Replace("_", "").Length);
                                                     }
@@ -4140,14 +4143,14 @@ namespace LannoVik
                                                 }
                                                 else
                                                 {
-                                                    int len = 20 - property2.Replace("_", "").Length;
-                                                    if (len > property1.Replace("_", "").Length)
+                                                    int len = 20 - property1.Replace("_", "").Length;
+                                                    if (len > property2.Replace("_", "").Length || len <= 0)
                                                     {
-                                                        property1 = property1.Substring(0, property1.Replace("_", "").Length);
+                                                        property2 = property2.Substring(0, property2.Replace("_", "").Length);
                                                     }
                                                     else
                                                     {
-                                                        property1 = property1.Substring(0, len);
+                                                        property2 = property2.Substring(0, len);
                                                     }
                                                 }
                                             }
@@ -4205,6 +4208,9 @@ namespace LannoVik
                             {
                                 product_detail = product_detail + dtrow["goods_h_no"].ToString();
                             }
+                            // Both are sent as JSON string values, so quotes and line breaks are escaped.
+                            product_titile = HttpUtility.JavaScriptStringEncode(product_titile);
+                            product_detail = HttpUtility.JavaScriptStringEncode(product_detail);
                             string linshi_price = dtrow["goods_price"].ToString();
                             if (!string.IsNullOrEmpty(linshi_price))
                             {

@@ -277,12 +277,12 @@ namespace PTTools
 					if (itemInfo["商品属性"].Contains("货号"))
 					{
 						Dictionary<string, string> keyValue = new Dictionary<string, string>();
-						// Each attribute item is "name:value". The map keys on the name, so a
-						// repeated name throws, and an item without ':' throws on index [1].
+						// Each attribute item is "name:value". A repeated name keeps its last
+						// value, and an item without ':' gets an empty value.
 						string[] myList = itemInfo["商品属性"].Split(new string[] { "*M*-*FG2*" }, StringSplitOptions.RemoveEmptyEntries);
 						for (int i = 0; i < myList.Length; i++)
 						{
-							keyValue.Add(myList[i].Split(':')[0], myList[i].Split(':')[1]);
+							keyValue[myList[i].Split(':')[0]] = (myList[i] + ":").Split(':')[1];
 						}
 						itemInfo.Add("商品货号", keyValue["货号"]);
 					}

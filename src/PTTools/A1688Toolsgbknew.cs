@@ -187,10 +187,9 @@ namespace PTTools
                     retStr = BaseTools.UnicodeReplace(retStr);
                     Result.Add("商品属性", retStr);
                 }
-                // The item number is taken from any attribute whose name contains 货号 except 订货号.
-                // Each entry is split on ':', so an entry without a colon throws IndexOutOfRange.
-                // A repeated attribute name makes detailPropsGH.Add throw, and two matching names
-                // make the Result.Add for 商品货号 throw.
+                // The item number is taken from any attribute whose name contains 货号 except 订货号,
+                // the last such one when there are several. Each entry is split on ':'; an entry
+                // without a colon gets an empty value, and a repeated name keeps its last value.
                 if (Result.ContainsKey("商品属性"))
                 {
                     if (Result["商品属性"].Contains("货号"))
@@ -199,11 +198,11 @@ namespace PTTools
                         string[] adetailProp = Result["商品属性"].Split(new string[] { "*M*-*FG2*" }, StringSplitOptions.RemoveEmptyEntries);
                         for (int i = 0; i < adetailProp.Length; i++)
                         {
-                            detailPropsGH.Add(adetailProp[i].Split(':')[0], adetailProp[i].Split(':')[1]);
+                            detailPropsGH[adetailProp[i].Split(':')[0]] = (adetailProp[i] + ":").Split(':')[1];
                             if (adetailProp[i].Contains("货号"))
                             {
                                 if (adetailProp[i].Split(':')[0] != "订货号")
-                                    Result.Add("商品货号", detailPropsGH[adetailProp[i].Split(':')[0]]);
+                                    Result["商品货号"] = detailPropsGH[adetailProp[i].Split(':')[0]];
                             }
                         }
                     }

@@ -968,7 +968,7 @@ namespace PTTools
                         tempStr = "--" + TabStr2 + listYanse[i] + TabStr2 + "--" + TabStr2 + "--" + TabStr2 + tempXj + TabStr2 + jg[indxes].Substring(0, jg[indxes].Length - 2) + TabStr2 + "200" + TabStr2 + "--" + TabStr2 + "1";
                     }
                     returndata.Add(tempStr);
-                    indxes++;
+                    if (jg.Count > 1) indxes++;
                 }
             }
             else if (listChima.Count > 0 && listYanse.Count > 0)
@@ -990,14 +990,11 @@ namespace PTTools
                             //兼容第二个主图没有图片的问题
                             if (i > (skuImglist.Count - 1))
                             {
-                                // This branch still indexes jg by row, so the single-price reuse
-                                // does not apply when images run short.
                                 tempStr = "--" + TabStr2 + listYanse[i] + TabStr2 + listChima[j] + TabStr2 + "--" + TabStr2 + tempXj + TabStr2 + jg[indxes] + TabStr2 + "200" + TabStr2 + "--" + TabStr2 + "1";
                             }
                             else
                             {
-                                // With only one price, jg[0] is used even though indxes keeps
-                                // advancing.
+                                // With only one price, indxes stays at 0.
                                 if (jg.Count == 1)
                                 {
                                     //只有1个sku价格的情况
@@ -1014,7 +1011,7 @@ namespace PTTools
                             tempStr = "--" + TabStr2 + listYanse[i] + TabStr2 + listChima[j] + TabStr2 + "--" + TabStr2 + jg[indxes] + TabStr2 + jg[indxes].Substring(0, jg[indxes].Length - 2) + TabStr2 + "200" + TabStr2 + "--" + TabStr2 + "1";
                         }
                         returndata.Add(tempStr);
-                        indxes++;
+                        if (jg.Count > 1) indxes++;
                     }
                 }
             }

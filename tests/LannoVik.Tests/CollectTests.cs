@@ -165,8 +165,9 @@ namespace LannoVik.Tests
             DataRow a = GoodsRow(a1688);
             Assert.Equal("夏季连衣裙", a["goods_titile"]);
             Assert.Equal("600001", a["goods_id"]);
+            // two attributes name 货号: the last one gives the item number
             Assert.Equal("A88", a["goods_h_no"]);
-            Assert.Equal("货号:A88" + FG2 + "面料:棉", a["goods_property"]);
+            Assert.Equal("商家货号:B9" + FG2 + "货号:A88" + FG2 + "面料:棉", a["goods_property"]);
             // a price range keeps its upper part for both prices
             Assert.Equal("15.00", a["goods_price"]);
             Assert.Equal("15.00", a["goods_old_price"]);

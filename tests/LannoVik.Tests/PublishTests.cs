@@ -48,10 +48,16 @@ namespace LannoVik.Tests
                     string page;
                     lock (Pages) Pages.TryGetValue(ctx.Request.Url.AbsolutePath, out page);
                     byte[] body = page == null ? data : Encoding.UTF8.GetBytes(page);
-                    ctx.Response.ContentType = page == null ? "image/jpeg" : "text/html; charset=utf-8";
-                    ctx.Response.ContentLength64 = body.Length;
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                    ctx.Response.Close();
+                    // a "slow" picture answers after the size request has given up on it
+                    if (ctx.Request.Url.AbsolutePath.Contains("slow")) Thread.Sleep(400);
+                    try
+                    {
+                        ctx.Response.ContentType = page == null ? "image/jpeg" : "text/html; charset=utf-8";
+                        ctx.Response.ContentLength64 = body.Length;
+                        ctx.Response.OutputStream.Write(body, 0, body.Length);
+                        ctx.Response.Close();
+                    }
+                    catch (Exception) { }   // the asker has gone
                 }
             }) { IsBackground = true }.Start();
         }
@@ -177,7 +183,7 @@ namespace LannoVik.Tests
             string shirt = Goods("春季新款长袖衬衫", "59-79", "1001", "品牌:优衣库" + FG2 + "材质：棉",
                 "红色" + FG3 + ImgBase + "red.jpg" + FG2 + "蓝色", "M" + FG2 + "L",
                 string.Join(FG2, Sku("红色", "M", "59", "10"), Sku("红色", "L", "65", "5"), Sku("蓝色", "M", "69", "7"), Sku("蓝色", "L", "79", "3")), "s1,s2,s3");
-            string box = Goods("收纳盒简约款", "25", "2002", "", pics: "b1");
+            string box = Goods("收纳盒简约款", "25", "2002", "", pics: "slow");
             var fm = Open(shirt, box);
             var lv = TestEnv.Find<ListView>(fm, "lv_fabuGoods");
             Assert.Equal(new[] { "春季新款长袖衬衫", "收纳盒简约款" }, lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));

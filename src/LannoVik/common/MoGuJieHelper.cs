@@ -171,9 +171,9 @@ namespace LannoVik.common
                     // The extension is everything after the last '.', so a query string stays
                     // attached: "a.jpg?x=1" yields "jpg?x=1" and fails the format check.
                     string lxs = imgurl.Substring(imgurl.LastIndexOf('.') + 1, imgurl.Length - imgurl.LastIndexOf('.') - 1).ToLower();
-                    string img_size = "";
-                    // If the size request fails, img_size stays "" and Convert.ToInt32("") throws
-                    // FormatException, whose message is returned below.
+                    // If the size request fails or times out, img_size stays "0", and the picture
+                    // is sent as one whose size is not known.
+                    string img_size = "0";
                     GetPhotoInfo(imgurl, ref img_size);
                     // The size is in kilobytes, so 2048 is the 2 MB limit.
                     if (Convert.ToInt32(img_size) <= 2048)
