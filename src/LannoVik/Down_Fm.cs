@@ -95,7 +95,12 @@ namespace LannoVik
 
                     System.Environment.Exit(0);
                 }
-                catch (Exception) { }
+                catch (Exception ex)
+                {
+                    // The timer is gone, so a failed install is shown and the window closes.
+                    MessageBox.Show(ex.Message);
+                    this.Close();
+                }
             }
         }
     }

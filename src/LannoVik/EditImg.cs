@@ -159,7 +159,10 @@ namespace LannoVik
                    
                         UserControl2 uc21 = new UserControl2();
                     // Any text containing a scheme anywhere is fetched over HTTP. Everything else
-                    // is treated as a file path.
+                    // is treated as a file path. A picture that cannot be loaded is logged and
+                    // skipped, so the ones after it still load.
+                    try
+                    {
                     if (list_Img[i].Contains("http://") || list_Img[i].Contains("https://"))
                     {
                         
@@ -175,8 +178,8 @@ namespace LannoVik
                             uc21.Image = Image.FromStream(stream);
                             // The "(n)" prefix is parsed back by Uc2_CheckedChanged. n is the
                             // 1-based position in the load list, for example "(3)" for the third
-                            // picture. Only the text after the first ')' up to any next ')' is
-                            // kept as the picture address.
+                            // picture. All the text after the first ')' is kept as the picture
+                            // address.
                             uc21.Text = "(" + (i + 1).ToString() + ")" + list_Img[i];
                             uc21.CheckedChanged += new EventHandler(Uc2_CheckedChanged);
                     }
@@ -187,6 +190,12 @@ namespace LannoVik
                         // in addRows and Setuppicture.
                         uc21.Text = "(" + (i + 1).ToString() + ")" + Path.GetFullPath(list_Img[i]);
                         uc21.CheckedChanged += new EventHandler(Uc2_CheckedChanged);
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        this.Invoke(new Action(() => txtLoadJd.AppendText("图" + (i + 1) + "-加载失败：" + ex.Message + "\r\n")));
+                        continue;
                     }
                     // Checked again after the slow load, so a picture that finishes after the
                     // dialog closed is not added.
@@ -233,7 +242,7 @@ namespace LannoVik
                 txtLoadJd.AppendText(txt1 + txt2 + "\r\n");
                 if (str.Contains("http://") || str.Contains("https://"))
                 {
-                    str = str.Split(')')[1];
+                    str = str.Substring(str.IndexOf(')') + 1);
                     AddImgList(type, str);
                     addRows(type, str);
                 }
@@ -251,14 +260,14 @@ namespace LannoVik
                         type_name = "细节做工图";
                     if (radioButton6.Checked == true)
                         type_name = "产品介绍图";
-                    str = str.Split(')')[1];
+                    str = str.Substring(str.IndexOf(')') + 1);
                     if (type_name == "")
                     {
                         AddImgList(type, str);
                     }
                     else
                     {
-                        AddImgList(type, str);
+                        AddImgList(type_name, str);
                     }
                     addRows(type, str);
 

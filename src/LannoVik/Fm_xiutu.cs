@@ -66,8 +66,18 @@ namespace LannoVik
 
                         uc.isGouXuan = true;
                         uc.Text = Path.GetFileName(img_list[i]);
-                        Stream file_stream = common.Helper.FileToStream(img_list[i]);
-                        uc.Image = Image.FromStream(file_stream);
+                        // A picture that cannot be read is logged and skipped, so the others
+                        // still load.
+                        try
+                        {
+                            Stream file_stream = common.Helper.FileToStream(img_list[i]);
+                            uc.Image = Image.FromStream(file_stream);
+                        }
+                        catch (Exception ex)
+                        {
+                            this.Invoke(new Action(() => txt_info.AppendText(uc.Text + "加载失败：" + ex.Message + "\r\n")));
+                            continue;
+                        }
                         uc.Tag = img_list[i];
                         uc.CheckedChanged += Uc2_CheckedChanged;
                         AddKJDelegate add = new AddKJDelegate(addControl);
@@ -143,8 +153,9 @@ namespace LannoVik
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                lblchuli.Text = "处理失败：" + ex.Message;
             }
         }
 

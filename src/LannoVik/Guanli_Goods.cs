@@ -677,9 +677,9 @@ namespace LannoVik
             }
             else
             {
-                // Bulk actions run on their own background thread, so the window is not blocked
-                // while each product request is made.
-                System.Threading.Thread trd2 = new System.Threading.Thread(() => { Th_PL_Do(); });
+                // The bulk action reads and changes the product tiles, which belong to the UI
+                // thread, so the background thread hands it to that thread.
+                System.Threading.Thread trd2 = new System.Threading.Thread(() => { this.Invoke(new Action(Th_PL_Do)); });
                 trd2.IsBackground = true;
                 trd2.Start();
             }
@@ -738,6 +738,13 @@ namespace LannoVik
                                         GoodsDataItem model = (GoodsDataItem)item.Tag;
                                         item_id = model.itemId;
                                         string back = unlistgoods(shop_id, item_id, shangxiajia_state);
+                                        // A reply without a success list, or naming an error, leaves
+                                        // the product checked for another try.
+                                        if (!back.Contains("\"success\"") || back.Contains("error_description"))
+                                        {
+                                            txt_info.AppendText("商品：" + model.itemId + "上架失败：" + back + "\r\n");
+                                            continue;
+                                        }
 
                                         // Each handled product is disabled and unchecked, so
                                         // running the same action again does not resend it.
@@ -778,6 +785,10 @@ namespace LannoVik
                                         if (back.Contains("error_description"))
                                         {
                                             txt_info.AppendText("商品：" + model.itemId + "处于活动中，不能下架\r\n");
+                                        }
+                                        else if (!back.Contains("\"success\""))
+                                        {
+                                            txt_info.AppendText("商品：" + model.itemId + "下架失败：" + back + "\r\n");
                                         }
                                         else
                                         {

@@ -554,6 +554,12 @@ namespace LannoVik
                                         string key4 = Helper.GetValue("Key");
                                         string sign4 = shopeeApi.sha256_HMAC(basestring4, key4);
                                         string res4 = HttpHelper.post_shopee(url4, sign4, data);
+                                        // A refused add leaves the product checked for another try.
+                                        if (res4.Contains("\"error\""))
+                                        {
+                                            txtLoadJd.AppendText("商品：" + itemdata.itemId + "添加失败：" + res4 + "\r\n");
+                                            continue;
+                                        }
                                         // Once sent, a product is disabled and unchecked, so a
                                         // later bulk run does not send it again.
                                         item.Enabled = false;
@@ -584,6 +590,11 @@ namespace LannoVik
                                         string key5 = Helper.GetValue("Key");
                                         string sign5 = shopeeApi.sha256_HMAC(basestring3, key5);
                                         string res5 = HttpHelper.post_shopee(url5, sign5, data3);
+                                        if (res5.Contains("\"error\""))
+                                        {
+                                            txtLoadJd.AppendText("商品：" + itemdata.itemId + "移出失败：" + res5 + "\r\n");
+                                            continue;
+                                        }
                                         // Same as for add: once removed, the product is disabled
                                         // and unchecked so it is not sent twice.
                                         item.Enabled = false;

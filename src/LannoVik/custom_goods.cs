@@ -135,7 +135,8 @@ namespace LannoVik
             string[] data = db.Split('—');
             dbpath = data[0];
             // 查询数据
-            FillSKUData(dataGridView2, Form1.Tag_dr_cugoods.ItemArray[12].ToString(), Form1.Tag_dr_cugoods.ItemArray[10].ToString(), Form1.Tag_dr_cugoods.ItemArray[11].ToString());
+            // A grid that did not load whole cannot be saved over the stored SKUs.
+            btn_save.Enabled = FillSKUData(dataGridView2, Form1.Tag_dr_cugoods.ItemArray[12].ToString(), Form1.Tag_dr_cugoods.ItemArray[10].ToString(), Form1.Tag_dr_cugoods.ItemArray[11].ToString());
         }
         #endregion
 
@@ -165,7 +166,8 @@ namespace LannoVik
             try
             {
                 // Every load happens inside one try. A failed download or unreadable file anywhere
-                // returns false, which can leave the grid and option boxes only partly filled.
+                // is shown and returns false, which can leave the grid and option boxes only
+                // partly filled.
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(HttpHelper.SiteUrl(zhupic));
                 request.Method = "GET";
                 HttpWebResponse response = null;
@@ -261,6 +263,7 @@ namespace LannoVik
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
                 return false;
             }
         }
@@ -470,11 +473,12 @@ namespace LannoVik
                 SQLiteHelper.CUDData(res, dbpath);
                 MessageBox.Show("保存成功");
                 // This lets the caller refresh its own view after the record is written. Any
-                // exception in this method ends it without a message.
+                // exception in this method ends it with its message.
                 bind();
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -617,7 +621,7 @@ namespace LannoVik
         {
             // Column 7 is the image column "skup" and column 6 is the hidden path column bound to
             // pic, following the designer column order.
-            if (e.ColumnIndex == 7)
+            if (e.ColumnIndex == 7 && e.RowIndex >= 0)
             {
                 string filess = "";//含文件名的路径
                 int rowIndex = e.RowIndex;

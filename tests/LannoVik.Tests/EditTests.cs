@@ -550,10 +550,13 @@ namespace LannoVik.Tests
             Assert.Empty(Form1.list_XiangQingTu);
             Assert.Equal(new[] { sku }, Form1.list_SKUTu);
 
-            // 导入两张本地图片作主图
-            string p1 = LocalPic("g1.png", 30, 20, Color.Green), p2 = LocalPic("g2.jpg", 20, 30, Color.Yellow);
-            TestEnv.CloseDialogs(() => Click(fm, "btnImportLocalImg"), PickFiles(p1, p2));
+            // 导入本地图片作主图：读不出的一张记下后跳过，其余照样显示；文件名里的括号留在路径里
+            string p1 = LocalPic("g(1).png", 30, 20, Color.Green), p2 = LocalPic("g2.jpg", 20, 30, Color.Yellow);
+            string bad = Path.Combine(Path.GetDirectoryName(p1), "bad.png");
+            File.WriteAllText(bad, "not a picture");
+            TestEnv.CloseDialogs(() => Click(fm, "btnImportLocalImg"), PickFiles(bad, p1, p2));
             tiles = Tiles(fm, 2);
+            Assert.Contains("图1-加载失败", TestEnv.Find<TextBox>(fm, "txtLoadJd").Text);
             Check(fm, "radioButton1");
             tiles[0].isChanged = true;
             tiles[1].isChanged = true;
@@ -627,6 +630,16 @@ namespace LannoVik.Tests
             // 没有保存目录：提示
             SetText(fm, "txt_path", "");
             Assert.Contains(ClickClosing(fm, "btn_chuli"), t => t.Contains("请填写保存图片路径！"));
+            // 保存目录不存在：处理失败及其原因
+            SetText(fm, "txt_path", Path.Combine(outDir, "none"));
+            Click(fm, "btn_chuli");
+            Assert.True(TestEnv.Pump(() => lbl.Text.StartsWith("处理失败：")));
+            // 读不出的图片：记下后跳过，其余照样导入
+            string bad = Path.Combine(Path.GetDirectoryName(p1), "bad.png");
+            File.WriteAllText(bad, "not a picture");
+            TestEnv.CloseDialogs(() => Click(fm, "btn_Daoru"), PickFiles(bad, p1));
+            Tiles(fm, 1);
+            Assert.Contains("bad.png加载失败", TestEnv.Find<TextBox>(fm, "txt_info").Text);
             // 过滤杂图滤掉了全部图片：仍可再导入、处理
             Check(fm, "cb_guolv");
             TestEnv.CloseDialogs(() => Click(fm, "btn_Daoru"), PickFiles(LocalPic("line.png", 1, 40, Color.Black)));
@@ -756,6 +769,12 @@ namespace LannoVik.Tests
             Assert.Contains(ClickClosing(fm, "btn_save"), t => t.Contains("保存成功"));
             Assert.Equal("", Col(id, "goods_size"));
             Assert.Equal(new[] { "红色/--/" + red + "/1/5", "白色/--/" + red + "/2/6" }, SavedSkus(id));
+            // 一行的图片下载不到：提示，不能保存
+            int broken = AddGoods("goods_master_map", main, "goods_colour", "红色", "goods_size", "S",
+                "goods_sku", string.Join(S1, Sku("3", "红色", "S", PicBase + "gone.png", "1"), Sku("4", "红色", "M", red, "2")));
+            custom_goods partial = null;
+            Assert.Single(TestEnv.CloseDialogs(() => partial = OpenSku(broken, calls)));
+            Assert.False(TestEnv.Find<Button>(partial, "btn_save").Enabled);
         }
     }
 }

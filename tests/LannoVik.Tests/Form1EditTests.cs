@@ -195,7 +195,8 @@ namespace LannoVik.Tests
                 new SQLiteParameter("@m", "http://127.0.0.1/m1.jpg*M*-*FG2*http://127.0.0.1/m2.jpg"), new SQLiteParameter("@s", "http://127.0.0.1/s1.jpg"), new SQLiteParameter("@id", a) }, Db);
             Form1 main = MainWithChecked(a);
 
-            main.btn_sku.PerformClick();
+            // its pictures cannot be had: the SKU editor says so
+            Assert.Single(TestEnv.CloseDialogs(() => main.btn_sku.PerformClick()));
             var sku = Application.OpenForms.OfType<custom_goods>().Single();
             Assert.Equal(a.ToString(), Form1.Tag_dr_cugoods.ItemArray[0].ToString());
             // 视频演示链接：一个记下网址的 xdg-open 替身在 PATH 最前

@@ -250,42 +250,55 @@ namespace LannoVik.Tests
             var f = OpenGuanli();
             Load(f, true);
             Assert.Equal(new[] { a, b, c }.Select(x => x.ToString()), Ids(f));
+            // the bulk actions may touch the tiles only on the UI thread, as a debugger checks
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                // nothing checked: the message, and nothing changes
+                var texts = Chuli(f, "rb_PL_Xiajia", 0);
+                Assert.Contains(texts, t => t.Contains("您尚未选择任何商品"));
+                Assert.All(new[] { a, b, c }, x => Assert.Equal("NORMAL", Item(x).Status));
 
-            // nothing checked: the message, and nothing changes
-            var texts = Chuli(f, "rb_PL_Xiajia", 0);
-            Assert.Contains(texts, t => t.Contains("您尚未选择任何商品"));
-            Assert.All(new[] { a, b, c }, x => Assert.Equal("NORMAL", Item(x).Status));
+                Check(f, a, b);
+                Chuli(f, "rb_PL_Xiajia", 2);
+                Assert.Equal("UNLIST", Item(a).Status);
+                Assert.Equal("UNLIST", Item(b).Status);
+                Assert.Equal("NORMAL", Item(c).Status);
+                Assert.Contains("商品：" + a + "已下架", TestEnv.Find<TextBox>(f, "txt_info").Text);
+                Assert.All(Tiles(f).Take(2), t => Assert.False(t.Enabled || t.isChanged));
 
-            Check(f, a, b);
-            Chuli(f, "rb_PL_Xiajia", 2);
-            Assert.Equal("UNLIST", Item(a).Status);
-            Assert.Equal("UNLIST", Item(b).Status);
-            Assert.Equal("NORMAL", Item(c).Status);
-            Assert.Contains("商品：" + a + "已下架", TestEnv.Find<TextBox>(f, "txt_info").Text);
-            Assert.All(Tiles(f).Take(2), t => Assert.False(t.Enabled || t.isChanged));
+                Load(f, false);
+                Assert.Equal(new[] { a, b, d }.Select(x => x.ToString()), Ids(f));
+                Check(f, a, d);
+                // Shopee cannot be reached: each item's failure, and both stay checked for another try
+                string host = Helper.GetValue("ShopeeApiHost");
+                Helper.SaveValue("ShopeeApiHost", "http://127.0.0.1:" + (TestEnv.PortBase + 31) + "/");
+                try { Chuli(f, "rb_PL_Shangjia", 2); }
+                finally { Helper.SaveValue("ShopeeApiHost", host); }
+                Assert.Contains("商品：" + a + "上架失败", TestEnv.Find<TextBox>(f, "txt_info").Text);
+                Assert.Equal("UNLIST", Item(a).Status);
+                Assert.Equal(2, Tiles(f).Count(t => t.Enabled && t.isChanged));
+                Chuli(f, "rb_PL_Shangjia", 2);
+                Assert.Equal("NORMAL", Item(a).Status);
+                Assert.Equal("NORMAL", Item(d).Status);
+                Assert.Equal("UNLIST", Item(b).Status);
+                Assert.Contains("商品：" + d + "已上架", TestEnv.Find<TextBox>(f, "txt_info").Text);
 
-            Load(f, false);
-            Assert.Equal(new[] { a, b, d }.Select(x => x.ToString()), Ids(f));
-            Check(f, a, d);
-            Chuli(f, "rb_PL_Shangjia", 2);
-            Assert.Equal("NORMAL", Item(a).Status);
-            Assert.Equal("NORMAL", Item(d).Status);
-            Assert.Equal("UNLIST", Item(b).Status);
-            Assert.Contains("商品：" + d + "已上架", TestEnv.Find<TextBox>(f, "txt_info").Text);
+                Check(f, b);
+                Chuli(f, "rb_PL_Shanchu", 1);
+                Assert.Null(Item(b));
+                Assert.Contains("商品：" + b + "已删除", TestEnv.Find<TextBox>(f, "txt_info").Text);
+                Assert.Equal(3, TestEnv.Shopee.Items.Count(i => i.Shopid.ToString() == Shop));
 
-            Check(f, b);
-            Chuli(f, "rb_PL_Shanchu", 1);
-            Assert.Null(Item(b));
-            Assert.Contains("商品：" + b + "已删除", TestEnv.Find<TextBox>(f, "txt_info").Text);
-            Assert.Equal(3, TestEnv.Shopee.Items.Count(i => i.Shopid.ToString() == Shop));
-
-            // a shop whose authorisation is gone: the message, nothing is sent
-            Helper.SaveValue("shop_id", "");
-            Check(f, a);
-            texts = Chuli(f, "rb_PL_Shanchu", 0);
-            Assert.Contains(texts, t => t.Contains("店铺授权已失效"));
-            Assert.NotNull(Item(a));
-            Helper.SaveValue("shop_id", Shop);
+                // a shop whose authorisation is gone: the message, nothing is sent
+                Helper.SaveValue("shop_id", "");
+                Check(f, a);
+                texts = Chuli(f, "rb_PL_Shanchu", 0);
+                Assert.Contains(texts, t => t.Contains("店铺授权已失效"));
+                Assert.NotNull(Item(a));
+                Helper.SaveValue("shop_id", Shop);
+            }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
             f.Dispose();
         }
 
@@ -392,6 +405,14 @@ namespace LannoVik.Tests
             Assert.All(added[1].VariationPromotionPrices.Values, p => Assert.Equal(190, p, 3));
             Assert.Equal(5, added[1].PurchaseLimit);
             Assert.Contains("商品：" + c + "已添加", TestEnv.Find<TextBox>(f, "txtLoadJd").Text);
+            // at 10 (no discount) the add is refused: its failure, and the item stays checked
+            LoadCampaignGoods(f, false);
+            Check(f, b);
+            TestEnv.Find<TextBox>(f, "txt_zhekoujiage").Text = "10";
+            PiLiangSheZhi(f);
+            Assert.Contains("商品：" + b + "添加失败", TestEnv.Find<TextBox>(f, "txtLoadJd").Text);
+            Assert.True(Assert.Single(Tiles(f)).isChanged);
+            Assert.Equal(new[] { a, c }, Discount().Items.Select(x => x.ItemId));
 
             // the campaign's items; remove one
             LoadCampaignGoods(f, true);
