@@ -206,6 +206,10 @@ namespace LannoVik.Tests
             d = new A1688Toolsgbk().Get_ItemInfo(none, 1, 1, 1);
             Assert.Equal("图片色" + FG3 + Img1688 + "b1.jpg", d["颜色"]);
             Assert.Equal("", d["尺码"]);
+
+            // an attribute name twice and one without a colon: the item number still comes through
+            d = new A1688Toolsgbk().Get_ItemInfo(page.Replace("<span>面料:棉</span>", "<span>面料:棉</span><span>面料:麻</span><span>包邮</span>"), 1, 1, 1);
+            Assert.Equal("A88", d["商品货号"]);
         }
 
         // ---------------------------------------------------------------- JDTools (item.jd.com page)
