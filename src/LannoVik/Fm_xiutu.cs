@@ -237,7 +237,10 @@ namespace LannoVik
                         {
                             for (int c = file_list.Count - 1; c >= 0; c--)
                             {
-                                Image myImg = Image.FromFile(file_list[c]);
+                                Image myImg;
+                                // An unreadable file stays in the list; the loader names it and skips it.
+                                try { myImg = Image.FromFile(file_list[c]); }
+                                catch (Exception) { continue; }
                                 // Drops files whose width or height is 1 pixel or less. Walking
                                 // from the end keeps the indices still to be checked valid after a
                                 // removal.

@@ -634,9 +634,10 @@ namespace LannoVik.Tests
             SetText(fm, "txt_path", Path.Combine(outDir, "none"));
             Click(fm, "btn_chuli");
             Assert.True(TestEnv.Pump(() => lbl.Text.StartsWith("处理失败：")));
-            // 读不出的图片：记下后跳过，其余照样导入
+            // 读不出的图片（也勾了过滤杂图）：记下后跳过，其余照样导入
             string bad = Path.Combine(Path.GetDirectoryName(p1), "bad.png");
             File.WriteAllText(bad, "not a picture");
+            Check(fm, "cb_guolv");
             TestEnv.CloseDialogs(() => Click(fm, "btn_Daoru"), PickFiles(bad, p1));
             Tiles(fm, 1);
             Assert.Contains("bad.png加载失败", TestEnv.Find<TextBox>(fm, "txt_info").Text);
